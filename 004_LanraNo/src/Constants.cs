@@ -1,0 +1,9 @@
+namespace LanraNo
+{
+    public class Constants
+    {
+        public Constants()
+        {
+        }
+    }
+}

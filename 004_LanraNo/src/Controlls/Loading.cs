@@ -1,0 +1,17 @@
+namespace LanraNo.Controlls
+{
+    public abstract class Loading
+    {
+        public static void Start()
+        {
+        }
+
+        public static void Close()
+        {
+        }
+
+        public Loading()
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace LanraNo.Models
+{
+    public class Ean
+    {
+        public Ean()
+        {
+        }
+
+        public String EanNumber
+        {
+            set { }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace LanraNo.Models
+{
+    public class FormRequest
+    {
+        public FormRequest()
+        {
+        }
+
+        public int Index
+        {
+            set { }
+        }
+    }
+}

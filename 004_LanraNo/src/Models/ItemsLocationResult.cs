@@ -1,0 +1,30 @@
+namespace LanraNo.Models
+{
+    public class ItemsLocationResult
+    {
+        public ItemsLocationResult()
+        {
+        }
+
+        public string Id
+        {
+            set { }
+        }
+
+        public decimal Quanty
+        {
+            set { }
+        }
+
+        public string ShelfCode 
+        {
+            set { }
+        }
+
+        public string ShelfDescription
+        {
+            set { }
+        }
+
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace LanraNo.Models
+{
+    public class LineBarcode
+    {
+        public LineBarcode()
+        {
+        }
+
+        public String Barcode
+        {
+            set { }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+namespace LanraNo.Models
+{
+    public class PositionRequest
+    {
+        public PositionRequest()
+        {
+        }
+
+        public String BussinessgroupId
+        {
+            set { }
+        }
+
+        public String ShelfId
+        {
+            set { }
+        }
+
+        public String ItemId
+        {
+            set { }
+        }
+    }
+}

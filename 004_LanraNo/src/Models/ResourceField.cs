@@ -1,0 +1,26 @@
+using System;
+
+namespace LanraNo.Models
+{
+    public class ResourceField
+    {
+        public ResourceField()
+        {
+        }
+
+        public String ClassName
+        {
+            set { }
+        }
+
+        public String ComponentName
+        {
+            set { }
+        }
+
+        public String Caption
+        {
+            set { }
+        }
+    }
+}

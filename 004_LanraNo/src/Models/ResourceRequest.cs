@@ -1,0 +1,14 @@
+namespace LanraNo.Models
+{
+    public class ResourceRequest
+    {
+        public ResourceRequest()
+        {
+        }
+
+        public string LanguageCode
+        {
+            set { }
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.CompactFramework.Design;
+
+namespace LanraNo.Pages
+{
+    /// <summary>
+    /// Base for every page shown in the page switcher, so handlers declared here apply to all
+    /// screens.
+    /// </summary>
+    [DesktopCompatible(true)]
+    public class fBase : UserControl
+    {
+        protected override void Dispose(bool disposed)
+        {          
+        }
+
+        /// <summary>
+        /// Not virtual: subclasses that declare their own UtilizeState hide this one, so a call
+        /// through an fBase reference runs this body, not theirs.
+        /// </summary>
+        public void UtilizeState(Object parameter)
+        {
+        }
+
+        /// <summary>
+        /// Virtual so pages such as RelocationForm and fRelocationForm can take over key handling.
+        /// </summary>
+        public virtual void OnKeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        public virtual void OnKeyPress(object sender, KeyPressEventArgs e)
+        {
+        }
+
+    }
+}
