@@ -18,7 +18,7 @@ namespace TorlaNix
 
         public static string ReadNodeValue(string NodeName, string DefValue)
         {
-            var path = $"{Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)}\\{"App.config"}";
+            var path = Path.Combine(Path.GetDirectoryName(new System.Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "App.config");
             XmlDocument XmlDoc = new XmlDocument();
             XmlDoc.XmlResolver = null;
             if (!File.Exists(path))
@@ -38,7 +38,7 @@ namespace TorlaNix
 
         public static void WriteNodeValue(string NodeName, string value)
         {
-            var path = $"{Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)}\\{"App.config"}";
+            var path = Path.Combine(Path.GetDirectoryName(new System.Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "App.config");
             XmlDocument XmlDoc = new XmlDocument();
             XmlDoc.XmlResolver = null;
             XmlDoc.Load(path);

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using TorlaNix.CodeOutside;
-using TorlaNix.Objects;
 
 namespace TorlaNix
 {

@@ -1,4 +1,4 @@
-using TorlaNix.Classes;
+using static TorlaNix.Classes;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,9 +25,9 @@ namespace TorlaNix
                 Type[] assemblyTypes = null;
                 
                 // Start loading and processing Custom package, if exists
-                if (File.Exists(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\CustomPackage.dll"))
+                if (File.Exists(Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "CustomPackage.dll")))
                 {
-                    assembly = Assembly.LoadFrom(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\CustomPackage.dll");
+                    assembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "CustomPackage.dll"));
                     assemblyTypes = assembly.GetTypes();
 
                     foreach (Type type in assemblyTypes)
@@ -42,7 +42,7 @@ namespace TorlaNix
                 }
                
                 // Start loading and processing Base package
-                assembly = Assembly.LoadFrom(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\BasePackage.dll");
+                assembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "BasePackage.dll"));
                 assemblyTypes = assembly.GetTypes();
 
                 // Base pages are added after the add-on pages, so in List the add-on types always

@@ -1,16 +1,75 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
-using LanraNo.Controlls;
-using LanraNo.Forms;
+using TorlaNix.Controlls;
+using TorlaNix.Forms;
 using Microsoft.WindowsCE.Forms;
-using LanraNo.Models;
+using TorlaNix.Models;
+using TorlaNix.Pages;
 
-namespace LanraNo
+namespace TorlaNix
 {
+    /// <summary>
+    /// The main window: it hosts one page at a time in pHolder, shows the page's caption in
+    /// lblCaption and hands the keys to the current page.
+    /// </summary>
     public class PageSwitcher : Form
     {
+        public Panel pHolder;
+        public Label lblCaption;
+        private InputPanel inputPanel;
+        private System.ComponentModel.IContainer components;
+        private UserControl currentPage;
+        private bool minimizing;
+
+        public PageSwitcher()
+        {
+            components = new System.ComponentModel.Container();
+            inputPanel = new InputPanel(components);
+            lblCaption = new Label();
+            pHolder = new Panel();
+            SuspendLayout();
+            lblCaption.Dock = DockStyle.Top;
+            lblCaption.Height = 20;
+            lblCaption.BackColor = Color.Navy;
+            lblCaption.ForeColor = Color.White;
+            lblCaption.Font = new Font("Tahoma", 9F, FontStyle.Bold);
+            lblCaption.Name = "lblCaption";
+            pHolder.Location = new Point(0, 20);
+            pHolder.Size = new Size(315, 270);
+            pHolder.Name = "pHolder";
+            ClientSize = new Size(315, 290);
+            Controls.Add(pHolder);
+            Controls.Add(lblCaption);
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            MaximizeBox = false;
+            KeyPreview = true;
+            Name = "PageSwitcher";
+            Text = "TorlaNix";
+            KeyDown += new KeyEventHandler(PageSwitcher_KeyDown);
+            KeyPress += new KeyPressEventHandler(PageSwitcher_KeyPress);
+            ResumeLayout(false);
+
+            Switcher.pageSwitcher = this;
+            AppSetings.LoadSettings();
+            NavigateNew(new LoginForm(), null);
+        }
+
         protected override void Dispose(bool disposed)
         {
+            if (disposed && components != null)
+                components.Dispose();
+            base.Dispose(disposed);
+        }
+
+        public bool isMinimizing()
+        {
+            return minimizing;
+        }
+
+        public InputPanel GetAppKeyboard()
+        {
+            return inputPanel;
         }
 
         public void SetAppSizeAndPos()
@@ -19,6 +78,7 @@ namespace LanraNo
 
         public void Navigate(UserControl ControlToShow)
         {
+            NavigateNew(ControlToShow, currentPage);
         }
 
         /// <summary>
@@ -26,10 +86,38 @@ namespace LanraNo
         /// </summary>
         public void Navigate(UserControl ControlToShow, Object parameter)
         {
+            if (ControlToShow is IBase)
+                (ControlToShow as IBase).UtilizeState(parameter);
+            NavigateNew(ControlToShow, currentPage);
+        }
+
+        /// <summary>
+        /// Puts newPage in place of the page on screen. The old page is disposed once the handler
+        /// that switched away from it has returned.
+        /// </summary>
+        public void NavigateNew(UserControl newPage, UserControl currentPage)
+        {
+            UserControl oldPage = this.currentPage;
+            this.currentPage = newPage;
+            pHolder.Controls.Add(newPage);
+            newPage.Location = new Point(0, 0);
+            newPage.Size = pHolder.Size;
+            newPage.BringToFront();
+            newPage.Focus();
+            foreach (UserControl page in new[] { oldPage, currentPage })
+            {
+                if (page != null && page != newPage && !page.IsDisposed)
+                {
+                    pHolder.Controls.Remove(page);
+                    if (IsHandleCreated)
+                        BeginInvoke(new MethodInvoker(page.Dispose));
+                }
+            }
         }
 
         public void CloseIt()
         {
+            Close();
         }
 
         public static void DeletingOldVersion()
@@ -38,8 +126,22 @@ namespace LanraNo
 
         public void MinimizeIt(Control c)
         {
+            minimizing = true;
+            WindowState = FormWindowState.Minimized;
+            minimizing = false;
         }
 
+        private void PageSwitcher_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (currentPage is IBase)
+                (currentPage as IBase).OnKeyDown(sender, e);
+        }
+
+        private void PageSwitcher_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (currentPage is IBase)
+                (currentPage as IBase).OnKeyPress(sender, e);
+        }
     }
 
 }

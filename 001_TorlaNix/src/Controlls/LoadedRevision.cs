@@ -1,5 +1,4 @@
 using TorlaNix.Models.Revision;
-using BasePackage.Controllers;
 using BasePackage.Models;
 
 namespace TorlaNix.Controlls

@@ -1,10 +1,8 @@
 using System;
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using TorlaNix.Systems;
 using TorlaNix.Controlls;
 using TorlaNix.Models;
-using TorlaNix.Properties;
 using System.Media;
 
 namespace TorlaNix.Pages

@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 
-using TorlaNix.Helpers;
 using TorlaNix.Models;
-using TorlaNix.Network;
-using TorlaNix.Helpers.OperationHelper;
 
 namespace TorlaNix.Pages
 {

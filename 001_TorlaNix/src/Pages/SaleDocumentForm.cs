@@ -10,7 +10,6 @@ using TorlaNix.Controlls;
 using BasePackage.Models;
 using System.Xml;
 using System.Xml.Serialization;
-using TorlaNix.UILocalization;
 using TorlaNix.Pages;
 
 namespace TorlaNix.Pages

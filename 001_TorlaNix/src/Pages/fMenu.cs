@@ -25,7 +25,7 @@ namespace TorlaNix.Pages
             // The designer may construct this control with no running application; return before
             // the session-dependent setup so that case stays side-effect free.
             if (!LocalData.IsApplicationRunning) return;
-            Pages.WMSUtils.DoInitializeForm(this);
+            WMSUtils.DoInitializeForm(this);
             // tbPoint is hidden but takes focus so keypad digits reach tbPoint_KeyPress even when
             // no button has focus.
             this.tbPoint.Focus();

@@ -229,6 +229,7 @@ namespace TorlaNix.Pages
 
         private string pblFromShelf;
         private string pblToShelf;
+        private string pblSelectedItem;
         public Microsoft.WindowsCE.Forms.InputPanel inputPanel1;
         public System.Windows.Forms.Button btnBack;
         private string prItem_Id;

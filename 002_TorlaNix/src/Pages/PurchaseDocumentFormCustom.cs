@@ -253,7 +253,7 @@ namespace TorlaNix.Pages
                 _currentQuanty = 0;
                 _scanedBarcode = tbHidden.Text;
 
-                SearchLinesByBarcode(tbHidden.Text);
+                SearchLinesByBarcode(tbHidden.Text, 0);
             }
             catch (Exception excp)
             {

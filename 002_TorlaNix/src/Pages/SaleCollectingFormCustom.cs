@@ -2,14 +2,12 @@ using System;
 using System.Windows.Forms;
 using TorlaNix.Models;
 using System.Media;
-using BasePackage.Logs;
 using BasePackage.Models;
 using TorlaNix.Forms;
 using System.Xml;
 using System.Drawing.Printing;
 using System.Drawing.Text;
 using BasePackage;
-using BasePackage.Forms;
 using TorlaNix.Controlls;
 
 namespace TorlaNix.Pages

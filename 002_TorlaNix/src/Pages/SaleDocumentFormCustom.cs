@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using TorlaNix.Models;
 using System.Media;
-using BasePackage.Logs;
 using BasePackage.Models;
 using System.Linq;
 using TorlaNix.Forms;
@@ -114,7 +113,7 @@ namespace TorlaNix.Pages
             if (_itemIds.Count > DocIndex + 1)
             {
                 DocIndex++;
-                var res = LinesLoad(_itemIds.ToArray()[DocIndex]);
+                var res = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
                 tbBCode.Focus();
                 ShowItem(res.DocLines.FirstOrDefault());
                 _scannedOrTyped = 1;
@@ -139,7 +138,7 @@ namespace TorlaNix.Pages
             if (0 < DocIndex)
             {
                 DocIndex--;
-                var res = LinesLoad(_itemIds.ToArray()[DocIndex]);
+                var res = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
                 tbBCode.Focus();
                 ShowItem(res.DocLines.FirstOrDefault());
                 _scannedOrTyped = 1;

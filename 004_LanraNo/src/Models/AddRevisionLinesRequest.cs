@@ -1,4 +1,4 @@
-namespace LanraNo.Models
+namespace TorlaNix.Models
 {
     /// <summary>
     /// Request body for adding revision lines; Current carries a quantity and Serials carries

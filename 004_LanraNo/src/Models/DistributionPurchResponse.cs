@@ -1,6 +1,6 @@
 using System;
 
-namespace LanraNo.Models
+namespace TorlaNix.Models
 {
     /// <summary>
     /// Unlike DistributionResponse, this carries DocumentType and DocumentLineId, which tie the
@@ -14,52 +14,57 @@ namespace LanraNo.Models
 
         public String Id
         {
-            set { }
+            get; set;
         }
 
         public String DocumentId
         {
-            set { }
+            get; set;
         }
 
         public String DocumemtNo
         {
-            set { }
+            get; set;
         }
 
         public Int32 DocumentType
         {
-            set { }
+            get; set;
         }
 
         public String DocumentLineId
         {
-            set { }
+            get; set;
         }
 
         public String ReceiverCode
         {
-            set { }
+            get; set;
         }
 
         public String ReceiverName
         {
-            set { }
+            get; set;
         }
 
         public Decimal NeededQuantity
         {
-            set { }
+            get; set;
         }
 
         public Decimal PlaceQuantity
         {
-            set { }
+            get; set;
         }
 
         public String Comment
         {
-            set { }
+            get; set;
+        }
+
+        public Decimal CollectedQuantity
+        {
+            get; set;
         }
 
     }

@@ -1,6 +1,6 @@
 using System;
 
-namespace LanraNo.Models
+namespace TorlaNix.Models
 {
     public class DocumentLineViewModel
     {
@@ -10,27 +10,27 @@ namespace LanraNo.Models
 
         public String ItemId
         {
-            set { }
+            get; set;
         }
 
         public Decimal DocumentQuantity
         {
-            set { }
+            get; set;
         }
 
         public Decimal Total
         {
-            set { }
+            get; set;
         }
 
         public Decimal Difference
         {
-            set { }
+            get; set;
         }
 
         public String Object
         {
-            set { }
+            get; set;
         }
     }
 }

@@ -1,4 +1,4 @@
-namespace LanraNo.Models
+namespace TorlaNix.Models
 {
     public class ItemsLocationResult
     {
@@ -8,22 +8,22 @@ namespace LanraNo.Models
 
         public string Id
         {
-            set { }
+            get; set;
         }
 
         public decimal Quanty
         {
-            set { }
+            get; set;
         }
 
         public string ShelfCode 
         {
-            set { }
+            get; set;
         }
 
         public string ShelfDescription
         {
-            set { }
+            get; set;
         }
 
     }

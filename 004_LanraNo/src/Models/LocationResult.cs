@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace LanraNo.Models
+namespace TorlaNix.Models
 {
     public class LocationResult
     {
@@ -11,32 +11,32 @@ namespace LanraNo.Models
 
         public String ItemId
         {
-            set { }
+            get; set;
         }
 
         public String Description
         {
-            set { }
+            get; set;
         }
 
         public Int32 UseShelf
         {
-            set { }
+            get; set;
         }
 
         public Decimal Quanty
         {
-            set { }
+            get; set;
         }
 
         public List<ShelfItem> Locations
         {
-            set { }
+            get; set;
         }
 
         public List<String> ItemIds
         {
-            set { }
+            get; set;
         }
     }
 }

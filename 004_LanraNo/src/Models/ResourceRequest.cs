@@ -1,4 +1,4 @@
-namespace LanraNo.Models
+namespace TorlaNix.Models
 {
     public class ResourceRequest
     {
@@ -8,7 +8,7 @@ namespace LanraNo.Models
 
         public string LanguageCode
         {
-            set { }
+            get; set;
         }
     }
 }

@@ -1,4 +1,4 @@
-namespace LanraNo.Models
+namespace TorlaNix.Models
 {
     public class RevisionLine
     {
@@ -8,42 +8,42 @@ namespace LanraNo.Models
 
         public string Id
         {
-            set { }
+            get; set;
         }
 
         public string ItemId
         {
-            set { }
+            get; set;
         }
 
         public string Description
         {
-            set { }
+            get; set;
         }
 
         public decimal Quantity
         {
-            set { }
+            get; set;
         }
 
         public bool UseShelfs
         {
-            set { }
+            get; set;
         }
 
         public bool ItemTracking
         {
-            set { }
+            get; set;
         }
 
         public decimal StockQuanty
         {
-            set { }
+            get; set;
         }
 
         public decimal Freequanty
         {
-            set { }
+            get; set;
         }
     }
 }

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
-using LanraNo.Controlls;
-using LanraNo.Models;
+using TorlaNix.Controlls;
+using TorlaNix.Models;
 
-namespace LanraNo.Pages
+namespace TorlaNix.Pages
 {
     public class LocationForm : fBase
     {

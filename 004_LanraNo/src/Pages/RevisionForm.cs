@@ -1,10 +1,12 @@
 using System;
 using System.Windows.Forms;
 
-namespace LanraNo.Pages
+namespace TorlaNix.Pages
 {
     public class RevisionForm : fBase
     {
+        protected TorlaNix.Models.DocumentLineItem _item;
+
         public RevisionForm()
         {
         }
@@ -28,7 +30,7 @@ namespace LanraNo.Pages
         {
         }
 
-        protected virtual void LoadUntrackableItem(LanraNo.Models.RevisionLine revisionLine)
+        protected virtual void LoadUntrackableItem(TorlaNix.Models.RevisionLine revisionLine)
         {
         }
 
@@ -44,7 +46,7 @@ namespace LanraNo.Pages
         {
         }
 
-        protected virtual void ShowDialogForItemSerioalNo(LanraNo.Models.RevisionLine line)
+        protected virtual void ShowDialogForItemSerioalNo(TorlaNix.Models.RevisionLine line)
         {
         }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace LanraNo.Pages
+namespace TorlaNix.Pages
 {
     public class RevisionStastisticsForm : fBase
     {

@@ -1,9 +1,11 @@
 using System;
 
-namespace LanraNo.Pages
+namespace TorlaNix.Pages
 {
     public class SaleDistribForm : fBase
     {
+        protected TorlaNix.Models.DocumentLineItem _item;
+
         public SaleDistribForm()
         {
         }
@@ -16,7 +18,7 @@ namespace LanraNo.Pages
         {
         }
 
-        protected virtual void ShowDialogForItemSerioalNo(LanraNo.Models.DocumentLineItem documentLineItem)
+        protected virtual void ShowDialogForItemSerioalNo(TorlaNix.Models.DocumentLineItem documentLineItem)
         {
         }
 
@@ -24,7 +26,7 @@ namespace LanraNo.Pages
         {
         }
 
-        protected virtual void LoadUntrackableItem(LanraNo.Models.DocumentLineItem item)
+        protected virtual void LoadUntrackableItem(TorlaNix.Models.DocumentLineItem item)
         {
         }
 

@@ -2,17 +2,18 @@ using System;
 using System.Windows.Forms;
 using Microsoft.CompactFramework.Design;
 
-namespace LanraNo.Pages
+namespace TorlaNix.Pages
 {
     /// <summary>
     /// Base for every page shown in the page switcher, so handlers declared here apply to all
     /// screens.
     /// </summary>
     [DesktopCompatible(true)]
-    public class fBase : UserControl
+    public class fBase : UserControl, IBase
     {
         protected override void Dispose(bool disposed)
         {          
+            base.Dispose(disposed);
         }
 
         /// <summary>
@@ -31,6 +32,13 @@ namespace LanraNo.Pages
         }
 
         public virtual void OnKeyPress(object sender, KeyPressEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Runs after Switcher has put the page on screen.
+        /// </summary>
+        public virtual void DoShowForm()
         {
         }
 

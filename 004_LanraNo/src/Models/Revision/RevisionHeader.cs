@@ -1,6 +1,6 @@
 using System;
 
-namespace LanraNo.Models.Revision
+namespace TorlaNix.Models.Revision
 {
     public class RevisionHeader
     {
@@ -10,27 +10,27 @@ namespace LanraNo.Models.Revision
 
         public string Id
         {
-            set { }
+            get; set;
         }
 
         public string RevisionNo
         {
-            set { }
+            get; set;
         }
 
         public DateTime RevisionDate
         {
-            set { }
+            get; set;
         }
 
         public string Coment
         {
-            set { }
+            get; set;
         }
 
         public bool UseShelfs
         {
-            set { }
+            get; set;
         }
     }
 }

@@ -1,0 +1,7 @@
+namespace TorlaNix.Properties
+{
+    public static class Resources
+    {
+        public const string MissingPassword = "Моля, въведете парола!";
+    }
+}
