@@ -34,8 +34,11 @@ namespace WmsServer
             bool byType = call.Query("searchType") == "1";
             var found = Data.Documents.Where(d => d.Bg == bg && !d.Closed && Data.IsSale(d) == sale
                 && (byType ? d.DocumentType.ToString() == call.Query("documentType") : d.DocumentNo.IndexOf(number, StringComparison.OrdinalIgnoreCase) >= 0));
+            // A header's DocumentType is the direction the search by number asks for (0 = sale,
+            // 1 = receipt), which the pages use to pick the page they return to; the document's own
+            // type (the type buttons' 3/4/5 and 0/1/2/6) only selects it in the search by type.
             return X("ArrayOfDocumentHeader", found.OrderBy(d => !Seed.Same(d.DocumentNo, number)).ThenBy(d => d.DocumentNo).Select(d => X("DocumentHeader",
-                X("HeaderId", d.HeaderId), X("DocumentId", d.DocumentId), X("DocumentNo", d.DocumentNo), X("DocumentType", d.DocumentType),
+                X("HeaderId", d.HeaderId), X("DocumentId", d.DocumentId), X("DocumentNo", d.DocumentNo), X("DocumentType", sale ? 0 : 1),
                 X("DocumentDate", d.DocumentDate.HasValue ? (object)d.DocumentDate.Value : ""), X("ContragentName", d.ContragentName),
                 X("DocumentComent", d.DocumentComent), X("IsCombined", d.IsCombined), X("ActionType", d.ActionType))));
         }
