@@ -103,7 +103,6 @@ namespace TorlaNix
             newPage.Location = new Point(0, 0);
             newPage.Size = pHolder.Size;
             newPage.BringToFront();
-            newPage.Focus();
             foreach (UserControl page in new[] { oldPage, currentPage })
             {
                 if (page != null && page != newPage && !page.IsDisposed)
@@ -113,6 +112,11 @@ namespace TorlaNix
                         BeginInvoke(new MethodInvoker(page.Dispose));
                 }
             }
+            // The pages focus their first field while they are built, before they are on screen,
+            // which only the handheld keeps; here the focus goes to the first field in tab order.
+            newPage.SelectNextControl(null, true, true, true, true);
+            if (newPage.ActiveControl != null)
+                newPage.ActiveControl.Focus();
         }
 
         public void CloseIt()

@@ -29,10 +29,14 @@ namespace TorlaNix.Pages
         /// </summary>
         public virtual void OnKeyDown(object sender, KeyEventArgs e)
         {
+            // PageSwitcher hands every key here first; by default the page raises its own KeyDown,
+            // which the pages that handle keys at page level listen to.
+            base.OnKeyDown(e);
         }
 
         public virtual void OnKeyPress(object sender, KeyPressEventArgs e)
         {
+            base.OnKeyPress(e);
         }
 
         /// <summary>
