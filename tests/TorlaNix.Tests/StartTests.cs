@@ -61,7 +61,7 @@ namespace TorlaNix.Tests
                     var expected = new[] { typeof(fGetPurchaseForm), typeof(GetSalesForm), typeof(RevisionEntryForm), typeof(RelocationMenu) };
                     for (int i = 0; i < expected.Length; i++)
                     {
-                        Ui.Type(menu.tbPoint, (i + 1).ToString());
+                        Ui.Type(menu, (i + 1).ToString());
                         Assert.IsType(expected[i], app.Page);
                         Switcher.Switch(menu = new fMenu(), (UserControl)app.Page);
                     }

@@ -73,6 +73,15 @@ namespace TorlaNix.Tests.Harness
         }
 
         /// <summary>
+        /// Only a field that can hold the focus gets the key itself; a page gets its keys through
+        /// the main window.
+        /// </summary>
+        private static bool Receives(Control target)
+        {
+            return !(target is IBase) && target.CanFocus;
+        }
+
+        /// <summary>
         /// A key press as the handheld delivers it: the main window sees it first (KeyPreview),
         /// then the control with the focus.
         /// </summary>
@@ -82,7 +91,7 @@ namespace TorlaNix.Tests.Harness
             Form form = target.FindForm();
             if (form != null && form.KeyPreview && form != target)
                 Raise(form, "OnKeyDown", e);
-            if (!e.Handled)
+            if (!e.Handled && Receives(target))
                 Raise(target, "OnKeyDown", e);
             Pump();
         }
@@ -99,7 +108,7 @@ namespace TorlaNix.Tests.Harness
                 Form form = target.FindForm();
                 if (form != null && form.KeyPreview && form != target)
                     Raise(form, "OnKeyPress", e);
-                if (!e.Handled)
+                if (!e.Handled && Receives(target))
                     Raise(target, "OnKeyPress", e);
                 var box = target as TextBoxBase;
                 if (!e.Handled && box != null)
