@@ -202,7 +202,7 @@ namespace TorlaNix
         {
             try
             {
-                if (System.IO.File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\ValriTro.exe"))
+                if (System.IO.File.Exists(Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "ValriTro.exe")))
                 {
                     string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
                     XmlDocument _result;
@@ -250,13 +250,12 @@ namespace TorlaNix
         {
             try
             {
-                var path = $"{System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)}\\{"ValriTro.exe"}";
-                var AppName = Assembly.GetExecutingAssembly().GetName();
+                var path = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "ValriTro.exe");
                 Process proc = new Process();
                 proc.StartInfo.FileName = path;
-                var AppFile = AppName.CodeBase.Split('\\')[AppName.CodeBase.Split('\\').Count() - 1];
+                var AppFile = Path.GetFileName(Application.ExecutablePath);
                 proc.StartInfo.Arguments = QuoteArgument(ftpAddress) + " " + QuoteArgument(ftpUserName) + " " + QuoteArgument(ftpPassword) + " " + QuoteArgument(ftpFolder) + " " + QuoteArgument(AppFile);
-                proc.StartInfo.WorkingDirectory = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                proc.StartInfo.WorkingDirectory = System.IO.Path.GetDirectoryName(path);
                 proc.Start();
                 return true;
             }

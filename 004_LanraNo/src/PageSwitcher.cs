@@ -112,11 +112,19 @@ namespace TorlaNix
                         BeginInvoke(new MethodInvoker(page.Dispose));
                 }
             }
-            // The pages focus their first field while they are built, before they are on screen,
-            // which only the handheld keeps; here the focus goes to the first field in tab order.
-            newPage.SelectNextControl(null, true, true, true, true);
-            if (newPage.ActiveControl != null)
-                newPage.ActiveControl.Focus();
+            // The pages focus their field while they are built, before they are on screen, which
+            // only the handheld keeps; here the focus goes to the first field in tab order, or to
+            // the first control where the page has no field.
+            Control field = newPage.GetNextControl(null, true);
+            while (field != null && !(field is TextBox && field.CanFocus))
+                field = newPage.GetNextControl(field, true);
+            if (field == null)
+            {
+                newPage.SelectNextControl(null, true, true, true, true);
+                field = newPage.ActiveControl;
+            }
+            if (field != null)
+                field.Focus();
         }
 
         public void CloseIt()

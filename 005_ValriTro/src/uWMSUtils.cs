@@ -107,7 +107,6 @@ namespace ValriTro
 
         public static bool StartProccess(string fullpath)
         {
-            fullpath = fullpath.ToLower();
             try
             {
                 Process pr = new Process();
@@ -175,7 +174,7 @@ namespace ValriTro
         }
         public static String GetLocalFolder()
         {
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + Constants.c_FolderSeparator;
+            return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + Path.DirectorySeparatorChar;
         }
         #endregion
     }

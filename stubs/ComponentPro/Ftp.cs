@@ -6,6 +6,7 @@ using System.Net;
 using System.Threading;
 using ComponentPro.IO;
 using FluentFTP;
+using FluentFTP.Exceptions;
 
 namespace ComponentPro.Net
 {
@@ -44,13 +45,22 @@ namespace ComponentPro.Net
         public void DownloadFile(string remotePath, string localPath)
         {
             CancellationToken token = cancel.Token;
-            FtpStatus status = client.DownloadFile(localPath, remotePath, FtpLocalExists.Overwrite, FtpVerify.None, p =>
+            FtpStatus status;
+            try
             {
-                token.ThrowIfCancellationRequested();
-                // FluentFTP reports -1 while the size is unknown; the caller shows 0-100.
-                if (p.Progress >= 0 && Progress != null)
-                    Progress(this, new FileSystemProgressEventArgs(new ProgressFileItem(p.Progress)));
-            });
+                status = client.DownloadFile(localPath, remotePath, FtpLocalExists.Overwrite, FtpVerify.None, p =>
+                {
+                    token.ThrowIfCancellationRequested();
+                    // FluentFTP reports -1 while the size is unknown; the caller shows 0-100.
+                    if (p.Progress >= 0 && Progress != null)
+                        Progress(this, new FileSystemProgressEventArgs(new ProgressFileItem(p.Progress)));
+                });
+            }
+            catch (FtpException ex) when (ex.InnerException is FtpCommandException)
+            {
+                // FluentFTP wraps the server's reply; the caller shows the message.
+                throw new WebException(remotePath + ": " + ex.InnerException.Message, ex);
+            }
             if (status == FtpStatus.Failed)
                 throw new WebException("Download failed: " + remotePath);
         }

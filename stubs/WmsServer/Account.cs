@@ -1,5 +1,6 @@
 // Stands in for the WMS server the client talks to: business groups, users and login, the forms
 // list, the UI captions and the update settings (K1-K6 of server-api.md).
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
@@ -68,7 +69,9 @@ namespace WmsServer
         private object HaveUpdate(Call call)
         {
             var u = Data.Update;
-            return X("Update", X("FtpAddress", u.FtpAddress), X("FtpFolder", u.FtpFolder), X("UpdateAccess", u.UpdateAccess),
+            Version client;
+            bool older = !Version.TryParse(call.Query("version"), out client) || client < new Version(u.Version);
+            return X("Update", X("FtpAddress", u.FtpAddress), X("FtpFolder", u.FtpFolder), X("UpdateAccess", older ? u.UpdateAccess : 0),
                 X("IsOptional", u.IsOptional), X("FtpPassword", u.FtpPassword), X("FtpUser", u.FtpUser));
         }
 

@@ -199,7 +199,9 @@ namespace WmsServer
         /// <summary>Booked (checked, collected) so far.</summary>
         public decimal Quantity;
         public List<string> Serials = new List<string>();
-        /// <summary>Receivers the incoming quantity is distributed to (purchase lines).</summary>
+        /// <summary>The cart the last collected quantity of a sale line went into.</summary>
+        public string CartCode;
+        /// <summary>Receivers the quantity is distributed to (the incoming one of a purchase, the outgoing one of a sale).</summary>
         public List<Receiver> Receivers = new List<Receiver>();
     }
 
@@ -243,6 +245,8 @@ namespace WmsServer
         public string FtpPassword = "p";
         public int UpdateAccess = 1;
         public int IsOptional = 0;
+        /// <summary>The version in the FTP folder; older clients are offered it.</summary>
+        public string Version = "1.0.0.1";
     }
 
     public class PrintRequest

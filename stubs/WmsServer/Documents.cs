@@ -84,6 +84,11 @@ namespace WmsServer
             else if (doc != null)
             {
                 var items = r.Type == 2 ? Data.Items.Where(i => Seed.Same(i.ItemId, r.itemId)).ToList() : Data.FindItems(r.itemId, true);
+                if (Data.IsSale(doc))
+                {
+                    // A sale ships only what its document holds: an item it lacks is not found.
+                    items = items.Where(i => doc.Lines.Any(l => Seed.Same(l.ItemId, i.ItemId))).ToList();
+                }
                 if (r.Type == 3)
                 {
                     ids = Data.FindItems(r.itemId, false).Select(i => i.ItemId).ToList();
@@ -128,12 +133,13 @@ namespace WmsServer
 
         /// <summary>
         /// Books Current of an untracked item on the line of DocId (or, with LineDetail_Id, on the
-        /// receiver line of a purchase). Answers 0 booked; 1 more than the document (or the receiver
-        /// needs) and CheckBeforeAdd 0: confirm again; for a sale 7 when it is still more on the
-        /// confirmation (a sale never ships more than its document), 6 when the shelf (or the stock
-        /// with no shelf, for an item without shelves) holds less than Current; -1 when the document,
-        /// line, item or shelf is unknown, the document is closed, or the item is tracked by serial.
-        /// A purchase puts the quantity on the shelf, a sale takes it off.
+        /// receiver line of a purchase or a sale). Answers 0 booked; 1 more than the document (or the
+        /// receiver needs) and CheckBeforeAdd 0: confirm again; for a sale 7 when it is still more on
+        /// the confirmation (a sale never ships more than its document), 6 when the shelf (or the
+        /// stock with no shelf, for an item without shelves) holds less than Current; -1 when the
+        /// document, line, item or shelf is unknown, the document is closed, or the item is tracked by
+        /// serial. A purchase puts the quantity on the shelf, a sale takes it off (and keeps the cart
+        /// it went into).
         /// </summary>
         [Route("api/Document/InsertUntrackableDocumentLine")]
         private object InsertUntrackableDocumentLine(Call call)
@@ -200,6 +206,14 @@ namespace WmsServer
                     return 6;
                 }
                 stock.Quantity -= booking.Current;
+                if (receiver != null)
+                {
+                    receiver.CollectedQuantity += booking.Current;
+                }
+                if (!string.IsNullOrEmpty(r.CartCode))
+                {
+                    line.CartCode = r.CartCode;
+                }
             }
             else
             {
@@ -247,6 +261,31 @@ namespace WmsServer
                 PlaceQuantity = Math.Max(Math.Min(x.NeededQuantity - x.CollectedQuantity, r.Quantity), 0),
                 Comment = "",
                 x.CollectedQuantity
+            }));
+        }
+
+        /// <summary>
+        /// The receivers of an item of a sale (its line's receivers) that still need some: what each
+        /// still needs and the share of Quantity proposed for it; Id is the receiver's line, which a
+        /// booking of the share sends as LineDetail_Id with the receiver's DocumentId. [] when none.
+        /// </summary>
+        [Route("api/Document/GetItemsDistribution")]
+        private object GetItemsDistribution(Call call)
+        {
+            var r = call.Body<DistributionRequest>();
+            var doc = Data.Documents.FirstOrDefault(d => d.HeaderId == r.DocumentID && !d.Closed && Data.IsSale(d));
+            var line = doc == null ? null : doc.Lines.FirstOrDefault(l => Seed.Same(l.ItemId, r.ItemId));
+            var receivers = line == null ? new List<Receiver>() : line.Receivers.Where(x => x.NeededQuantity > x.CollectedQuantity).ToList();
+            return new Json(receivers.Select(x => new
+            {
+                Id = x.DocumentLineId,
+                x.DocumentId,
+                DocumemtNo = x.DocumentNo,
+                x.ReceiverCode,
+                x.ReceiverName,
+                NeededQuantity = x.NeededQuantity - x.CollectedQuantity,
+                PlaceQuantity = Math.Max(Math.Min(x.NeededQuantity - x.CollectedQuantity, r.Quantity), 0),
+                Comment = ""
             }));
         }
 

@@ -1,5 +1,7 @@
 // Stands in for the WMS server the client talks to: stock revisions (counting), and the shelf and
-// barcode checks kept under the Revision controller (K18, K19, K31-K33 of server-api.md).
+// barcode checks kept under the Revision controller (K18, K19, K31-K33 of server-api.md; SearchRevision,
+// GetRevisionStatistic and EndRevision for RevisionForm and RevisionStastisticsForm).
+using System.Collections.Generic;
 using System.Linq;
 
 namespace WmsServer
@@ -96,6 +98,69 @@ namespace WmsServer
             return 0;
         }
 
+        /// <summary>
+        /// The item of an open revision by a code: scanned (Selected 0) or picked from the list (2) by
+        /// its id or a barcode, typed (1) also by a part of them or of the description. One item gives
+        /// "line" with what the revision counted of it on all shelves (UseShelfs only when the revision
+        /// and the item use shelves); several give their ids in "itemids"; none or an unknown revision
+        /// give both null.
+        /// </summary>
+        [Route("api/Revision/SearchRevision")]
+        private object SearchRevision(Call call)
+        {
+            var r = call.Body<RevisionSearchRequest>();
+            var revision = Data.Revisions.FirstOrDefault(v => v.Id == r.RevisionId && v.Bg == r.bgID && !v.Closed);
+            var items = revision == null ? new List<Item>() : Data.FindItems(r.code, r.Selected != 1);
+            if (items.Count != 1)
+            {
+                return new Json(new { line = (object)null, itemids = items.Count == 0 ? null : items.Select(i => i.ItemId).ToList() });
+            }
+            var item = items[0];
+            return new Json(new
+            {
+                line = new
+                {
+                    Id = revision.Id,
+                    item.ItemId,
+                    item.Description,
+                    Quantity = revision.Counts.Where(c => Seed.Same(c.ItemId, item.ItemId)).Sum(c => c.Quantity),
+                    UseShelfs = revision.UseShelfs && item.UseShelfs,
+                    item.ItemTracking,
+                    StockQuanty = Data.FreeQuantity(revision.Bg, item.ItemId),
+                    Freequanty = Data.FreeQuantity(revision.Bg, item.ItemId),
+                    item.ProducerTecDocNo
+                },
+                itemids = (object)null
+            });
+        }
+
+        /// <summary>What a revision of the group counted, one line per item (all shelves together).</summary>
+        [Route("api/Revision/GetRevisionStatistic")]
+        private object GetRevisionStatistic(Call call)
+        {
+            var revision = Data.Revisions.FirstOrDefault(v => v.Id == call.Query("revisionId") && v.Bg == call.Query("bgId"));
+            var counts = revision == null ? new List<RevisionCount>() : revision.Counts;
+            return X("ArrayOfRevisionStatLine", counts.GroupBy(c => c.ItemId, System.StringComparer.OrdinalIgnoreCase).OrderBy(g => g.Key).Select(g =>
+            {
+                var item = Data.FindItem(g.Key) ?? new Item { ItemId = g.Key };
+                return X("RevisionStatLine", X("ItemId", item.ItemId), X("No2", item.Description2), X("Description", item.Description), X("MarkedQty", g.Sum(c => c.Quantity)));
+            }));
+        }
+
+        /// <summary>Closes an open revision of the group (DocumentId = its Id): 0; -1 when unknown or closed.</summary>
+        [Route("api/Revision/EndRevision")]
+        private object EndRevision(Call call)
+        {
+            var r = call.Body<EndRevisionRequest>();
+            var revision = Data.Revisions.FirstOrDefault(v => v.Id == r.DocumentId && v.Bg == r.BusinessgroupId && !v.Closed);
+            if (revision == null)
+            {
+                return -1;
+            }
+            revision.Closed = true;
+            return 0;
+        }
+
         private class ShelfValidationRequest
         {
             public string ShelfCode;
@@ -112,6 +177,21 @@ namespace WmsServer
         {
             public string ItemId;
             public string BgId;
+        }
+
+        private class RevisionSearchRequest
+        {
+            public string RevisionId;
+            public string bgID;
+            public string code;
+            public int Selected;
+        }
+
+        private class EndRevisionRequest
+        {
+            public string DocumentId;
+            public string BusinessgroupId;
+            public string UserId;
         }
 
         private class RevisionLineRequest

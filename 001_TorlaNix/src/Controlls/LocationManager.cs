@@ -134,8 +134,7 @@ namespace TorlaNix.Controlls
         }
 
         /// <summary>
-        /// Returns the integer the service replies with, or -1 when the request fails. Unlike the
-        /// other calls, this one never closes the busy indicator.
+        /// Returns the integer the service replies with, or -1 when the request fails.
         /// </summary>
         public static int Relocate(RelocationRequest req)
         {
@@ -144,6 +143,7 @@ namespace TorlaNix.Controlls
             string url = string.Format("{0}api/Document/Relocation?", WebAPI.UrlHost);
             string resXML;
             bool res = WebAPI.SendNewQuanty(url, req, out resXML);
+            Loading.Close();
             if (res)
                 return Int32.Parse(resXML);
             return -1;

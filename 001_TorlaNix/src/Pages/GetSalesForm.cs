@@ -295,14 +295,14 @@ namespace TorlaNix.Pages
                         {
                             LoadedDocument.Document = documentList.ToArray()[DocIndex];
                             LocationManager.LocationType = (int)Response.WHLocationUnique;
-                            // Documents with ActionType 1 go to the restricted issuing screen
-                            // whether or not the form is in collection mode; every other action
-                            // type goes to plain issuing.
+                            // Documents with ActionType 1 go to the restricted issuing screen, or
+                            // in collection mode to collecting by operation and group; every other
+                            // action type goes to plain issuing.
                             if (!isForCollection && LoadedDocument.Document.ActionType == 1)
                                 Switcher.Switch(Response.fRestrictionsIssnDocument, this);
                             else if (isForCollection && LoadedDocument.Document.ActionType == 1)
                             {
-                                Switcher.Switch(Response.fRestrictionsIssnDocument, this);
+                                Switcher.Switch(Response.fIssnByOpAndGroup, this);
                             }
                             else
                                 Switcher.Switch(Response.fIssnDocument, this);
@@ -343,9 +343,8 @@ namespace TorlaNix.Pages
                         else if (searchResult == 2)
                         {
                             LoadedDocument.Document = documentList.ToArray()[DocIndex];
-                            // Unlike the branch above, a collection-mode document with ActionType
-                            // 1 goes to fIssnByOpAndGroup here, and LocationManager.LocationType
-                            // is not set before switching.
+                            // Unlike the branch above, LocationManager.LocationType is not set
+                            // before switching.
                             if (!isForCollection && LoadedDocument.Document.ActionType == 1)
                                 Switcher.Switch(Response.fRestrictionsIssnDocument, this);
                             else if (isForCollection && LoadedDocument.Document.ActionType == 1) {

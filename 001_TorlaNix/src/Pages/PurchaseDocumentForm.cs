@@ -393,6 +393,7 @@ namespace TorlaNix.Pages
             if (!String.IsNullOrEmpty(item.Description2))
             {
                 lblDescription2.Text = item.Description2;
+                lblDescription2.Visible = true;
             }
             else
                 lblDescription2.Visible = false;
@@ -2031,11 +2032,13 @@ namespace TorlaNix.Pages
             // 
             // tbHidden
             // 
-            this.tbHidden.Location = new System.Drawing.Point(191, 3);
+            // Out of sight above the page rather than hidden: a hidden box cannot take the focus
+            // for a scan here, as it can on the handheld.
+            this.tbHidden.Location = new System.Drawing.Point(191, -30);
             this.tbHidden.Name = "tbHidden";
             this.tbHidden.Size = new System.Drawing.Size(68, 23);
             this.tbHidden.TabIndex = 43;
-            this.tbHidden.Visible = false;
+            this.tbHidden.TabStop = false;
             this.tbHidden.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbHidden_KeyDown);
             this.tbHidden.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbHidden_KeyPress);
             // 

@@ -107,9 +107,9 @@ namespace TorlaNix.Pages
 
                                     if (item != null)
                                     {
+                                        pnMain.Visible = true;
                                         ShowItem(CheckLocation(barcode));
 
-                                        pnMain.Visible = true;
                                         lbShelTitle.Visible = true;
 
                                     }
@@ -580,6 +580,10 @@ namespace TorlaNix.Pages
                 _locations = item.Locations;
                 foreach (var shelfItem in item.Locations)
                 {
+                    // The server names the stock with no shelf "$Unlocated"; this page calls it
+                    // "Неподредени".
+                    if (shelfItem.ShelfCode == "$Unlocated")
+                        shelfItem.ShelfCode = Constants.ItemsWithNoLocation;
                     // The row text starts with a 1-based number and a dot, for example "1. A12 /
                     // Брой:5". lsbShelfsKeyDownEnter reads that number back.
                     list.Add(string.Format("{0}. {1} / Брой:{2}", i, shelfItem.ShelfCode, shelfItem.Quanty));
@@ -838,9 +842,6 @@ namespace TorlaNix.Pages
             switch (e.KeyCode)
             {
                 case Keys.Enter:
-                    // While the main panel is showing, Enter sets the form width to 6.
-                    if (pnMain.Visible)
-                        Width = 6;
                     break;
                 default:
                     break;

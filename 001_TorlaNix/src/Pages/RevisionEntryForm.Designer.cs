@@ -92,6 +92,7 @@ namespace TorlaNix.Pages
             }
             else
             {
+                Loading.Close();
                 return -1;
             }
         }

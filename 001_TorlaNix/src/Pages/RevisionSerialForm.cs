@@ -264,7 +264,7 @@ namespace TorlaNix.Pages
             request.ItemId = _lineItem.ItemId;
             request.Serial = serial;
             request.ShelfCode = LocationManager.Shelf;
-            request.DocNo = LoadedDocument.Document.DocumentNo;
+            request.DocNo = LoadedRevision.Revision.RevisionNo;
             request.BgID = LocalData.BussinesGroup_Id;
             request.locatingType = locationType;
             request.UseShelf = useShelf;
@@ -525,21 +525,13 @@ namespace TorlaNix.Pages
             if (!string.IsNullOrEmpty(serialNo))
             {
                 int result;
-                // Document type 0 maps to locatingType 1 and every other type to 0; useShelf is 0
+                // locatingType is the LocationType set when the revision was opened; useShelf is 0
                 // for shelved lines and 1 otherwise, following the same inverted flag used when
                 // adding.
                 if (_lineItem.UseShelfs)
-                {
-                    if (LoadedDocument.Document.DocumentType == 0)
-                        result = RemoveSerial(serialNo, 1, 0);
-                    else result = RemoveSerial(serialNo, 0, 0);
-                }
+                    result = RemoveSerial(serialNo, LocationManager.LocationType, 0);
                 else
-                {
-                    if (LoadedDocument.Document.DocumentType == 0)
-                        result = RemoveSerial(serialNo, 1, 1);
-                    else result = RemoveSerial(serialNo, 0, 1);
-                }
+                    result = RemoveSerial(serialNo, LocationManager.LocationType, 1);
                 if (result == 0)
                 {
                     // Removals first cancel serials added on this screen, and only after that

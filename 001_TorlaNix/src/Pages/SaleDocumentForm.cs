@@ -330,11 +330,12 @@ namespace TorlaNix.Pages
 
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgQuantityExceedCheck", "SaleDocumentForm","Въведените количества на този артикул надвишават очакваните количества по документ! Потвърдете отново заявката!"));
-                                // The line is reloaded from the server so the shown checked
-                                // quantity matches the server. _currentQuanty is not rolled back
-                                // here.
+                                // Nothing was booked, so the entry is taken back as on the other
+                                // failures, and the line is reloaded from the server so the shown
+                                // checked quantity matches the server.
+                                _currentQuanty -= quantyRes;
                                 var p = LinesLoad(_item.ItemId, 0);
-                                ShowItem(p.DocLines[DocIndex]);
+                                ShowItem(p.DocLines.FirstOrDefault());
                                 break;
                             case -6:
                                 SystemSounds.Asterisk.Play();
@@ -414,8 +415,9 @@ namespace TorlaNix.Pages
                             case 7:
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgNotValidQuantity", "SaleDocumentForm", "Количеството на добавените артикули е по-голямо от количеството на документа!"));
+                                _currentQuanty -= quantyRes;
                                 var p2 = LinesLoad(_item.ItemId, 0);
-                                ShowItem(p2.DocLines[DocIndex]);
+                                ShowItem(p2.DocLines.FirstOrDefault());
                                 break;
                                     case 6:
                                 SystemSounds.Asterisk.Play();
@@ -426,7 +428,7 @@ namespace TorlaNix.Pages
                                 // The whole line is reloaded and shown, and ShowItem resets the
                                 // quantity box to 0.
                                 var p3 = LinesLoad(_item.ItemId, 0);
-                                ShowItem(p3.DocLines[DocIndex]);
+                                ShowItem(p3.DocLines.FirstOrDefault());
                                 break;
                             }
                     }

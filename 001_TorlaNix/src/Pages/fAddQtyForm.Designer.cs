@@ -84,11 +84,14 @@ namespace TorlaNix.Pages
             // 
             // tbHidden
             // 
-            this.tbHidden.Location = new System.Drawing.Point(179, 0);
+            // Out of sight above the page rather than hidden: a hidden box cannot take the focus
+            // for a scan here, as it can on the handheld. Last in tab order, so that the page
+            // opens in the quantity box.
+            this.tbHidden.Location = new System.Drawing.Point(179, -30);
             this.tbHidden.Name = "tbHidden";
             this.tbHidden.Size = new System.Drawing.Size(68, 23);
-            this.tbHidden.TabIndex = 44;
-            this.tbHidden.Visible = false;
+            this.tbHidden.TabIndex = 99;
+            this.tbHidden.TabStop = false;
             // 
             // lblLastShelf
             // 

@@ -377,6 +377,9 @@ namespace TorlaNix.Pages
 
                 lblDistribution.BackColor = System.Drawing.Color.Salmon; 
 
+                // The code of the receiver on screen, which a scanned '#' receiver code must match.
+                _currentReceiverCode = item.ReceiverCode;
+
                 tbDistributionAddQty.SelectAll();
                 tbDistributionAddQty.Focus();
 
@@ -584,7 +587,9 @@ namespace TorlaNix.Pages
 
         /// <summary>
         /// The checked-quantity label is raised by the entered amount right after SendPreparation,
-        /// whatever the server answered. Then the screen always switches back to article selection.
+        /// whatever the server answered. The screen switches back to article selection once the
+        /// line is booked (the item cleared); otherwise it stays, so that a quantity over the
+        /// document can be confirmed again.
         /// </summary>
         protected virtual void AddQuantyToUntrackableItem()
         {
@@ -598,7 +603,8 @@ namespace TorlaNix.Pages
                     SendPreparation(itemId, itemQuantity);
                     lbCheckedQuantyNum.Text = (decimal.Parse(lbCheckedQuantyNum.Text) + decimal.Parse(tbEnterQuantity.Text)).ToString();
 
-                    Switcher.Switch(new fSelectItemPurchaseForm(), this);
+                    if (_currentLoadedItem == null)
+                        Switcher.Switch(new fSelectItemPurchaseForm(), this);
                 }
                 catch (Exception)
                 {

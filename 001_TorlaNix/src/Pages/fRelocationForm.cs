@@ -165,8 +165,8 @@ namespace TorlaNix.Pages
                             return;
                         }
 
-                        LoadItemInfo(itemInfo);
                         pItemInfo.Visible = true;
+                        LoadItemInfo(itemInfo);
                     }
                     else
                     {

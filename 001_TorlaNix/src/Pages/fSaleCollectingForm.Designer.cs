@@ -66,7 +66,6 @@ namespace TorlaNix.Pages
             this.tbBCode.Name = "tbBCode";
             this.tbBCode.Size = new System.Drawing.Size(129, 23);
             this.tbBCode.TabIndex = 22;
-            this.tbBCode.Visible = false;
             this.tbBCode.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbBCode_KeyDown);
             this.tbBCode.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbBCode_KeyPress);
             // 

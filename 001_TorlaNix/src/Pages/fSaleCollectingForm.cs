@@ -295,11 +295,13 @@ namespace TorlaNix.Pages
 
                             switch (result)
                             {
-                                // A DBError keeps _currentQuanty and reloads the line from the
-                                // server so the quantities on screen match what was stored.
+                                // A DBError takes the entry back, as nothing was booked, and
+                                // reloads the line from the server so the quantities on screen
+                                // match what was stored.
                                 case (int)Enumerators.RequestResult.DBError:
                                     System.Media.SystemSounds.Asterisk.Play();
                                     MessageBox.Show(ResourceManager.GetResource("msgQuantityExceedCheck", "SaleDocumentForm", "Въведените количества на този артикул надвишават очакваните количества по документ! Потвърдете отново заявката!"));
+                                    _currentQuanty -= tempQuanty;
                                     uDocumentLinesResult item = LinesLoad(_item.ItemId, 0);
                                     ShowItem(item.DocLines.FirstOrDefault());
                                     break;
@@ -329,6 +331,7 @@ namespace TorlaNix.Pages
                                 case (int)Enumerators.RequestResult.Failed:
                                     System.Media.SystemSounds.Asterisk.Play();
                                     MessageBox.Show(ResourceManager.GetResource("msgNotValidQuantity", "SaleDocumentForm", "Количеството на добавените артикули е по-голямо от количеството на документа!"));
+                                    _currentQuanty -= tempQuanty;
                                     uDocumentLinesResult sitem = LinesLoad(_item.ItemId, 0);
                                     ShowItem(sitem.DocLines.FirstOrDefault());
                                     break;

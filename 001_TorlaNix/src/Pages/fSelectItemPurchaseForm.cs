@@ -84,7 +84,10 @@ namespace TorlaNix.Pages
         public override void DoShowForm()
         {
             base.DoShowForm();
-            SearchLinesByBarcode(_currentScannedBarcode, 0);
+            // Only a page opened with a scanned code searches at once; opened empty (after a
+            // booking) it waits for the next code.
+            if (_currentScannedBarcode != null)
+                SearchLinesByBarcode(_currentScannedBarcode, 0);
         }
 
         protected virtual void ControlLoad()
@@ -528,6 +531,7 @@ namespace TorlaNix.Pages
             this.btnCancelEnd.Size = new System.Drawing.Size(124, 48);
             this.btnCancelEnd.TabIndex = 3;
             this.btnCancelEnd.Text = "НЕ";
+            this.btnCancelEnd.Click += new System.EventHandler(this.btnCancelEnd_Click);
             // 
             // btnConfirm
             // 
@@ -553,6 +557,8 @@ namespace TorlaNix.Pages
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.BackColor = System.Drawing.Color.White;
+            // The confirmation panel first, so that it lies over the buttons it covers.
+            this.Controls.Add(this.panelConfirmEndDocument);
             this.Controls.Add(this.btnCloseDocument);
             this.Controls.Add(this.btnShowStatistic);
             this.Controls.Add(this.btnEndDocument);
@@ -561,7 +567,6 @@ namespace TorlaNix.Pages
             this.Controls.Add(this.lblCodeText);
             this.Controls.Add(this.tbHidden);
             this.Controls.Add(this.lblDocumentNumber);
-            this.Controls.Add(this.panelConfirmEndDocument);
             this.Name = "fSelectItemPurchaseForm";
             this.Size = new System.Drawing.Size(315, 270);
             this.panelConfirmEndDocument.ResumeLayout(false);

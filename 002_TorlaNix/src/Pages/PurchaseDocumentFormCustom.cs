@@ -208,10 +208,17 @@ namespace TorlaNix.Pages
             DistributionPurchResponse d;
             try
             {
-                // A leading '#' marks a receiver-code scan rather than an item barcode. An empty
-                // field throws here, and the catch below turns that into the error message.
+                // A leading '#' marks a receiver code, or a shelf when no receivers are shown,
+                // rather than an item barcode. An empty field throws here, and the catch below
+                // turns that into the error message.
                 if (tbHidden.Text[0] == '#')
                 {
+                    // The base page checks a shelf.
+                    if (!panelDistribution.Visible)
+                    {
+                        base.tbHiddenKeyDownEnter();
+                        return;
+                    }
                     // The '#' is stripped before the lookup, so ReceiverCode must match the rest
                     // of the text exactly.
                     tbHidden.Text = tbHidden.Text.Substring(1);

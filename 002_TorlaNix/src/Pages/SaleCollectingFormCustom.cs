@@ -21,7 +21,10 @@ namespace TorlaNix.Pages
         public SaleCollectingFormCustom()
         {
             InitializeComponent();
-            // Runs only once, in the constructor, with whatever _item holds at that moment.
+            // Runs only once, in the constructor, with whatever _item holds at that moment; a
+            // document with no line left to collect has none, as SaleDocumentFormCustom allows.
+            if (_item == null)
+                return;
             if (lblDescription2.Text == "Description2")
             {
                 lblDescription2.Text = "Свободно количество:" + _item.FreeQty;

@@ -45,5 +45,10 @@ namespace TorlaNix.Models
         {
             get; set;
         }
+
+        public string ProducerTecDocNo
+        {
+            get; set;
+        }
     }
 }

@@ -1,4 +1,4 @@
-namespace LanraNo.Models
+namespace TorlaNix.Models
 {
     public class RevisionSearchRequest
     {
@@ -8,22 +8,22 @@ namespace LanraNo.Models
 
         public string RevisionId
         {
-            set { }
+            get; set;
         }
 
         public string bgID
         {
-            set { }
+            get; set;
         }
 
         public string code
         {
-            set { }
+            get; set;
         }
 
         public int Selected
         {
-            set { }
+            get; set;
         }
     }
 }

@@ -39,6 +39,9 @@ namespace TorlaNix.Tests.Harness
                 LocalData.Clear();
                 LocalData.AllForms.Clear();
                 LoadedDocument.Document = null;
+                LoadedRevision.Revision = null;
+                RevisionShelf.CurrentShelf = null;
+                LocationManager.Shelf = "DefaultShelf";
                 Classes.List.Clear();
                 foreach (var assembly in new[] { typeof(SaleDocumentFormCustom).Assembly, typeof(Classes).Assembly })
                     Classes.List.AddRange(assembly.GetTypes().Where(t => typeof(UserControl).IsAssignableFrom(t)));

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -21,6 +23,9 @@ namespace TorlaNix.Tests.Harness
             {
                 if (marshal != null)
                     return marshal;
+                // Without a sound card the pages' beeps go to the null device (stubs/sound).
+                if (!File.Exists("/proc/asound/cards") || !File.ReadAllText("/proc/asound/cards").Trim().Any(char.IsDigit))
+                    Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", "/usr/share/alsa/alsa.conf:" + Path.Combine(TestApp.Folder, "asound.conf"));
                 Control control = null;
                 var ready = new ManualResetEvent(false);
                 var thread = new Thread(() =>

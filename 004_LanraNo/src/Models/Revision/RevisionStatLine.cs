@@ -1,4 +1,4 @@
-namespace LanraNo.Models.Revision
+namespace TorlaNix.Models.Revision
 {
     public class RevisionStatLine
     {
@@ -8,22 +8,22 @@ namespace LanraNo.Models.Revision
 
         public string ItemId
         {
-            set { }
+            get; set;
         }
 
         public string No2
         {
-            set { }
+            get; set;
         }
 
         public string Description
         {
-            set { }
+            get; set;
         }
 
         public decimal MarkedQty
         {
-            set { }
+            get; set;
         }
 
     }

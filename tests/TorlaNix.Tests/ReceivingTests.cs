@@ -1,0 +1,374 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using TorlaNix.Controlls;
+using TorlaNix.Models;
+using TorlaNix.Pages;
+using TorlaNix.Tests.Harness;
+using Xunit;
+
+namespace TorlaNix.Tests
+{
+    /// <summary>
+    /// Receiving from menu (1): the document list, the document page of the group (0011:
+    /// PurchaseDocumentFormCustom; 0022: fSelectItemPurchaseForm and fAddQtyForm), serials and
+    /// statistics. A scan is '^' + code + Enter; in a quantity box the '^' sends the rest to the
+    /// page's hidden box.
+    /// </summary>
+    public class ReceivingTests
+    {
+        private const string Over = "Въведените количества на този артикул надвишават";
+
+        /// <summary>Logged in, on the menu; a new program has no shelf chosen.</summary>
+        private static void Run(Action<TestApp> body, string group = "0011")
+        {
+            using (var app = new TestApp(group))
+                Ui.Run(() =>
+                {
+                    LocationManager.Shelf = "DefaultShelf";
+                    app.Login(group == "0011" ? "1" : "3", group == "0011" ? "1111" : "3333");
+                    body(app);
+                });
+        }
+
+        private static fGetPurchaseForm List(TestApp app)
+        {
+            Ui.Type(app.PageAs<fMenu>().tbPoint, "1");
+            return app.PageAs<fGetPurchaseForm>();
+        }
+
+        private static T Open<T>(TestApp app, string number) where T : Control
+        {
+            var list = app.Page as fGetPurchaseForm ?? List(app);
+            Ui.Scan(list.tbDocumentNo, number);
+            Ui.Key(list.tbDocumentNo, Keys.Enter);
+            return app.PageAs<T>();
+        }
+
+        private static T F<T>(Control page, string name) where T : Control
+        {
+            return (T)page.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>A scan while the field has the focus.</summary>
+        private static void ScanAt(Control focused, TextBox hidden, string code)
+        {
+            Ui.Type(focused, "^");
+            Ui.Scan(hidden, code);
+        }
+
+        /// <summary>The code entered, the shelf scanned, the quantity entered.</summary>
+        private static void Book(PurchaseDocumentFormCustom page, string code, string shelf, string quantity)
+        {
+            Ui.Scan(page.tbBCode, code);
+            if (shelf != null)
+                ScanAt(page.tbQuanty, page.tbHidden, shelf);
+            Ui.Scan(page.tbQuanty, quantity);
+        }
+
+        private static WmsServer.DocumentLine Line(TestApp app, string number, string item)
+        {
+            return app.Server.Data.Documents.First(d => d.DocumentNo == number).Lines.First(l => l.ItemId == item);
+        }
+
+        private static decimal Stock(TestApp app, string item, string shelf)
+        {
+            return app.Server.Data.Stock.First(s => s.ItemId == item && s.Shelf == shelf).Quantity;
+        }
+
+        [Fact]
+        public void TheListShowsTheTypeCountsBrowsesTheFoundDocumentsAndOpensTheChosenOne()
+        {
+            Run(app =>
+            {
+                var list = List(app);
+                Assert.Equal(new[] { "Доставки: 1", "Рекламация:(1)", "Трансфер:(1)" }, new[] { list.btnDocType3, list.btnDocType4, list.btnDocType5 }.Select(b => b.Text));
+                Ui.Click(list.btnDocType4);
+                Assert.Equal("PO-1002", list.tbDocumentNo.Text);
+                Ui.Click(list.btnCloseList);
+                Assert.False(list.documentPanel.Visible);
+                // PO-1004 is closed, so "po-100" finds three.
+                Ui.Scan(list.tbDocumentNo, "po-100");
+                Assert.Equal("Документ:PO-1001 / 10.05.24", list.lbDocNo.Text);
+                foreach (var i in new[] { 1, 2, 3 })
+                    Ui.Click(list.btnNext);
+                Ui.Click(list.btnPrevious);
+                Assert.Equal("Контрагент:Иванов Авто ЕООД", list.lbContragent.Text);
+                Ui.Scan(list.tbDocumentNo, "PO-1004");
+                Assert.Equal("Няма документ с номер:PO-1004", Dialogs.Last);
+
+                LocationManager.LocationType = 5;
+                Assert.Equal("PO-1002 / 11.05.24г.", Open<PurchaseDocumentFormCustom>(app, "PO-1002").lblDocNo.Text);
+                Assert.Equal("D-PO-1002", LoadedDocument.Document.DocumentID);
+                Assert.Equal(0, LocationManager.LocationType);
+            });
+        }
+
+        [Fact]
+        public void AScannedShelfAndAQuantityAreBookedOnTheDocumentLineAndTheShelf()
+        {
+            Run(app =>
+            {
+                var page = Open<PurchaseDocumentFormCustom>(app, "PO-1001");
+                Ui.Scan(page.tbBCode, "^3800000000100");
+                // The shelves holding the item come from CheckItemLocation, the lowest first.
+                Assert.Equal("Рафт:#A1", page.lblSCode.Text);
+                ScanAt(page.tbQuanty, page.tbHidden, "#B1");
+                Assert.Equal("Текущ рафт:#B1", page.lblCurrentShelf.Text);
+                // The same code scanned again books the quantity typed and shows the item again.
+                page.tbQuanty.SelectAll();
+                Ui.Type(page.tbQuanty, "3");
+                ScanAt(page.tbQuanty, page.tbHidden, "3800000000100");
+                Assert.Equal(3, Line(app, "PO-1001", "ART-100").Quantity);
+                Assert.Equal("3", page.lbCheckedQuantyNum.Text);
+                Ui.Scan(page.tbQuanty, "2");
+                Assert.False(page.LinePanel.Visible);
+                Assert.Equal(5, Line(app, "PO-1001", "ART-100").Quantity);
+                Assert.Equal(10, Stock(app, "ART-100", "#B1"));
+                Assert.Empty(Dialogs.Seen);
+            });
+        }
+
+        [Fact]
+        public void AQuantityOverTheDocumentIsBookedOnlyWhenConfirmedAgain()
+        {
+            Run(app =>
+            {
+                var page = Open<PurchaseDocumentFormCustom>(app, "PO-1001");
+                Book(page, "^3800000000300", null, "9");
+                Assert.StartsWith(Over, Dialogs.Last);
+                Assert.Equal(2, Line(app, "PO-1001", "ART-300").Quantity);
+                Ui.Key(page.tbQuanty, Keys.Enter);
+                Assert.Equal(11, Line(app, "PO-1001", "ART-300").Quantity);
+                Assert.False(page.LinePanel.Visible);
+            });
+        }
+
+        [Fact]
+        public void AScannedReceiverCodeBooksItsShareOnTheReceiverLine()
+        {
+            Run(app =>
+            {
+                var page = Open<PurchaseDocumentFormCustom>(app, "PO-1001");
+                Book(page, "ART-100", "#A2", "1");
+                Ui.Scan(page.tbBCode, "^3800000000200");
+                Assert.Equal(new[] { "R1", "R2" }, page.dgShelfs.Items.Cast<ListViewItem>().Select(i => i.Text));
+                ScanAt(page.tbDistQuantity, page.tbHidden, "#R9");
+                ScanAt(page.tbDistQuantity, page.tbHidden, "#R2");
+                var receivers = Line(app, "PO-1001", "ART-200").Receivers;
+                Assert.Equal(new[] { 0m, 1m }, receivers.Select(r => r.CollectedQuantity));
+                // R2 needs no more: its row turns green and a second share is not sent.
+                Assert.Equal(Color.Green, page.dgShelfs.Items[1].BackColor);
+                ScanAt(page.tbDistQuantity, page.tbHidden, "#R2");
+                ScanAt(page.tbDistQuantity, page.tbHidden, "#R1");
+                Assert.Equal(new[] { 1m, 1m }, receivers.Select(r => r.CollectedQuantity));
+                Assert.Equal(2, Line(app, "PO-1001", "ART-200").Quantity);
+                Assert.Equal(10, Stock(app, "ART-200", "#A2"));
+            });
+        }
+
+        [Fact]
+        public void ASerialIsBookedOnItsShelfRemovedAgainAndThePageReturnsToTheDocument()
+        {
+            Run(app =>
+            {
+                Ui.Scan(Open<PurchaseDocumentFormCustom>(app, "PO-1001").tbBCode, "^3800000000400");
+                var serials = app.PageAs<SerialNumsForm>();
+                Ui.Scan(serials.tbSerial, "^BAT-100");
+                Assert.Equal("Рафт:#B2", serials.lblSCode.Text);
+                Ui.Scan(serials.tbShelfId, "^#B2");
+                Ui.Scan(serials.tbSerial, "^BAT-101");
+                Ui.Scan(serials.tbShelfId, "^#B2");
+                Assert.Equal(new[] { "BAT-100", "BAT-101" }, serials.lsbSerialNumsList.Items.Cast<string>());
+                Assert.Equal("2 бр.", serials.lbCheckedQuanty.Text);
+                Assert.Equal(4, Stock(app, "ART-400", "#B2"));
+
+                serials.lsbSerialNumsList.SelectedItem = "BAT-100";
+                Ui.Click(serials.btnRemove);
+                Assert.Equal(new[] { "BAT-101" }, serials.lsbSerialNumsList.Items.Cast<string>());
+                Assert.Equal(new[] { "BAT-101" }, Line(app, "PO-1001", "ART-400").Serials);
+                Assert.Equal(1, Line(app, "PO-1001", "ART-400").Quantity);
+                Assert.Equal(3, Stock(app, "ART-400", "#B2"));
+                Assert.Empty(Dialogs.Seen);
+                Ui.Click(serials.btnReady);
+                app.PageAs<PurchaseDocumentFormCustom>();
+            });
+        }
+
+        [Fact]
+        public void TheSerialAnswersOfTheServerAreShown()
+        {
+            Run(app =>
+            {
+                Ui.Scan(Open<PurchaseDocumentFormCustom>(app, "PO-1001").tbBCode, "ART-400");
+                var serials = app.PageAs<SerialNumsForm>();
+                // Serial then shelf: in the warehouse already, an unknown shelf, no shelf (booked
+                // without one), the same serial again.
+                foreach (var pair in new[] { "BAT-002 #B2", "BAT-200 #Z9", "BAT-201 ", "BAT-201 #B2" })
+                {
+                    Ui.Scan(serials.tbSerial, pair.Split(' ')[0]);
+                    Ui.Scan(serials.tbShelfId, pair.Split(' ')[1]);
+                }
+                Assert.Equal(new[] { "Артикул с този сериен е вече наличен в склада!", "Грешка при записването на сериен номер!",
+                    "Вече съществува артикул с такъв сериен номер!" }, Dialogs.Seen);
+                Assert.Equal(new[] { "BAT-201" }, serials.lsbSerialNumsList.Items.Cast<string>());
+                Assert.Equal("", app.Server.Data.Serials.First(s => s.Number == "BAT-201").Shelf);
+            });
+        }
+
+        [Fact]
+        public void TheStatisticsShowThePendingLinesThenAllAndGoBackToTheDocument()
+        {
+            Run(app =>
+            {
+                var page = Open<PurchaseDocumentFormCustom>(app, "PO-1001");
+                Book(page, "ART-300", null, "6");
+                Ui.Click(page.btnStat);
+                var stats = app.PageAs<StastisticsForm>();
+                Func<string[]> rows = () => ((BindingSource)F<DataGrid>(stats, "dgStats").DataSource).Cast<DocumentLineViewModel>()
+                    .Select(r => r.ItemId + ":" + r.Difference).ToArray();
+                Assert.Equal(new[] { "ART-100:-10", "ART-200:-6", "ART-400:-3" }, rows());
+                Ui.Click(F<Button>(stats, "btnGetAllStats"));
+                Assert.Equal(new[] { "ART-100:-10", "ART-200:-6", "ART-300:0", "ART-400:-3" }, rows());
+                Assert.Equal("Разлика", F<Button>(stats, "btnGetAllStats").Text);
+                Ui.Click(F<Button>(stats, "btnBack"));
+                app.PageAs<PurchaseDocumentFormCustom>();
+            });
+        }
+
+        [Fact]
+        public void EndingTheDocumentClosesItPostsTheTransferAndReturnsToTheList()
+        {
+            Run(app =>
+            {
+                var page = Open<PurchaseDocumentFormCustom>(app, "PO-1001");
+                Ui.Click(page.btnCloseDocument);
+                Assert.True(page.pnEndConfirm.Visible);
+                Ui.Click(page.btnConfirm);
+                Assert.True(app.Server.Data.Documents.First(d => d.DocumentNo == "PO-1001").Closed);
+                Assert.Equal(new[] { "D-PO-1001" }, app.Server.Data.ReceiptTransfers);
+                Assert.Equal("Доставки: 0", app.PageAs<fGetPurchaseForm>().btnDocType3.Text);
+                Assert.Empty(Dialogs.Seen);
+
+                // A document closed meanwhile cannot be ended again.
+                page = Open<PurchaseDocumentFormCustom>(app, "PO-1002");
+                app.Server.Data.Documents.First(d => d.DocumentNo == "PO-1002").Closed = true;
+                Ui.Click(page.btnCloseDocument);
+                Ui.Click(page.btnConfirm);
+                Assert.Contains("Грешка! Проверете връзката си с интернет!", Dialogs.Seen);
+            });
+        }
+
+        [Fact]
+        public void F9SendsTheItemForALabelAndF10ShowsItsPhoto()
+        {
+            Run(app =>
+            {
+                var page = Open<PurchaseDocumentFormCustom>(app, "PO-1001");
+                Ui.Scan(page.tbBCode, "^3800000000100");
+                Ui.Key(page.tbQuanty, Keys.F9);
+                Assert.Equal("Артикулът е изпратен за печат!", Dialogs.Last);
+                var print = app.Server.Data.PrintRequests.Single();
+                Assert.Equal("ART-100 3800000000100", print.ItemId + " " + print.Barcode);
+
+                Size shown = Size.Empty;
+                Dialogs.Inspect = form => shown = form.Controls.OfType<PictureBox>().Single().Image.Size;
+                Ui.Key(page.tbQuanty, Keys.F10);
+                Assert.Equal("[uArticleImage] Артикул", Dialogs.Last);
+                Assert.Equal(new Size(240, 160), shown);
+
+                Ui.Scan(page.tbBCode, "ART-200");
+                Ui.Key(page.tbDistQuantity, Keys.F10);
+                Assert.Equal("Липсва картинка в Текдок!", Dialogs.Last);
+                Ui.Key(page.tbDistQuantity, Keys.Escape);
+                Ui.Scan(page.tbBCode, "ART-300");
+                Ui.Key(page.tbQuanty, Keys.F10);
+                Assert.Equal("Невалиден Текдок номер!", Dialogs.Last);
+            });
+        }
+
+        [Fact]
+        public void AShelfMustBeValidAndChosenBeforeAShelfItemIsBooked()
+        {
+            Run(app =>
+            {
+                var page = Open<PurchaseDocumentFormCustom>(app, "PO-1001");
+                Ui.Scan(page.tbBCode, "ART-100");
+                ScanAt(page.tbQuanty, page.tbHidden, "#P1");
+                Assert.Equal("Невалиден Рафт!", Dialogs.Last);
+                Ui.Scan(page.tbQuanty, "2");
+                Assert.Equal("Не сте въвели рафт!", Dialogs.Last);
+                Assert.Equal(0, Line(app, "PO-1001", "ART-100").Quantity);
+            });
+        }
+
+        [Fact]
+        public void ACodeIsFoundByBarcodeOrFromThePickListsOfTypedText()
+        {
+            Run(app =>
+            {
+                var page = Open<PurchaseDocumentFormCustom>(app, "PO-1001");
+                Ui.Scan(page.tbBCode, "^3800000000300");
+                Assert.False(page.lblDescription2.Visible);
+                Ui.Key(page.tbQuanty, Keys.Escape);
+                Ui.Scan(page.tbBCode, "^9999");
+                Assert.Equal("Не е намерен артикул с такъв баркод!", Dialogs.Last);
+                // Typed text: the document's items that contain it, then more from the catalogue.
+                Ui.Scan(page.tbBCode, "филтър");
+                Assert.Equal(new[] { "Избери артикул", "ART-100", "ART-200", "Още артикули" }, page.lsbResults.Items.Cast<string>());
+                page.lsbResults.SelectedItem = "Още артикули";
+                Ui.Key(page.lsbResults, Keys.Enter);
+                Assert.Equal(3, page.lsbResults.Items.Count);
+                page.lsbResults.SelectedItem = "ART-200";
+                Ui.Key(page.lsbResults, Keys.Enter);
+                Assert.Equal("ART-200 6 MANN C25", page.lbItemId.Text + " " + page.lbDocQuantyNum.Text + " " + page.lblDescription2.Text);
+                Assert.True(page.lblDescription2.Visible);
+                // An item that is not on the document is shown in red, with a warning.
+                Ui.Key(page.tbDistQuantity, Keys.Escape);
+                Ui.Scan(page.tbBCode, "^3800000000600");
+                Assert.Equal("Този артикул не присъства в документа!", Dialogs.Last);
+                Assert.Equal(Color.Red, page.lbDocQuantyNum.ForeColor);
+            });
+        }
+
+        [Fact]
+        public void TheSecondPathBooksAQuantityAndAShareAndEndsTheDocument()
+        {
+            Run(app =>
+            {
+                Ui.Scan(Open<fSelectItemPurchaseForm>(app, "PO-2001").tbBCodeBar, "^3800000000500");
+                Ui.Scan(F<TextBox>(app.PageAs<fAddQtyForm>(), "tbEnterQuantity"), "2");
+                Assert.Equal(2, Line(app, "PO-2001", "ART-500").Quantity);
+
+                // A second scan of the code confirms the quantity; over the document it is asked again.
+                Ui.Scan(app.PageAs<fSelectItemPurchaseForm>().tbBCodeBar, "^3800000000500");
+                var add = app.PageAs<fAddQtyForm>();
+                F<TextBox>(add, "tbEnterQuantity").Text = "5";
+                ScanAt(F<TextBox>(add, "tbEnterQuantity"), F<TextBox>(add, "tbHidden"), "3800000000500");
+                Assert.StartsWith(Over, Dialogs.Last);
+                Assert.Equal(2, Line(app, "PO-2001", "ART-500").Quantity);
+                ScanAt(F<TextBox>(add, "tbEnterQuantity"), F<TextBox>(add, "tbHidden"), "3800000000500");
+                Assert.Equal(7, Line(app, "PO-2001", "ART-500").Quantity);
+
+                Ui.Scan(app.PageAs<fSelectItemPurchaseForm>().tbBCodeBar, "ART-300");
+                add = app.PageAs<fAddQtyForm>();
+                Assert.Equal("Получател: Сервиз Тракия/R7", F<Label>(add, "lblDistribution").Text);
+                F<TextBox>(add, "tbDistributionAddQty").Text = "2";
+                ScanAt(F<TextBox>(add, "tbDistributionAddQty"), F<TextBox>(add, "tbHidden"), "#R7");
+                Assert.Equal(2, Line(app, "PO-2001", "ART-300").Receivers[0].CollectedQuantity);
+
+                // Back on the item page after each booking, with no "no code" message.
+                Assert.DoesNotContain("Не сте въвели код на артикул!", Dialogs.Seen);
+                var select = app.PageAs<fSelectItemPurchaseForm>();
+                Ui.Click(select.btnEndDocument);
+                Ui.Click(select.btnCancelEnd);
+                Assert.False(select.panelConfirmEndDocument.Visible);
+                Ui.Click(select.btnEndDocument);
+                Ui.Click(select.btnConfirm);
+                app.PageAs<fGetPurchaseForm>();
+                Assert.True(app.Server.Data.Documents.First(d => d.DocumentNo == "PO-2001").Closed);
+            }, "0022");
+        }
+    }
+}
