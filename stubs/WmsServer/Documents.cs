@@ -420,7 +420,8 @@ namespace WmsServer
                 Data.StockAt(doc.Bg, line.ItemId, serial.Shelf).Quantity += serial.InStock ? 1 : -1;
                 return 0;
             }
-            var count = Data.Revisions.Where(v => v.Bg == r.BgID && !v.Closed).SelectMany(v => v.Counts)
+            // The revision serial page sends the revision number as DocNo.
+            var count = Data.Revisions.Where(v => v.Bg == r.BgID && !v.Closed && v.RevisionNo == r.DocNo).SelectMany(v => v.Counts)
                 .FirstOrDefault(c => Seed.Same(c.ItemId, r.ItemId) && c.Serials.Contains(r.Serial));
             if (count != null)
             {
