@@ -36,16 +36,6 @@ namespace TorlaNix.Tests
             return app.Page;
         }
 
-        private static WmsServer.DocumentLine Line(TestApp app, string number, string item)
-        {
-            return app.Server.Data.Documents.First(d => d.DocumentNo == number).Lines.First(l => l.ItemId == item);
-        }
-
-        private static decimal Stock(TestApp app, string item, string shelf)
-        {
-            return app.Server.Data.Stock.First(s => s.Bg == "0011" && s.ItemId == item && s.Shelf == shelf).Quantity;
-        }
-
         private static Button Named(Control page, string text)
         {
             return page.Controls.OfType<Button>().First(b => b.Text == text);
@@ -107,13 +97,13 @@ namespace TorlaNix.Tests
                     Ui.Scan(page.tbBCode, "^3800000000100");
                     Assert.Equal("1", page.tbQuanty.Text);
                     Ui.Scan(page.tbQuanty, "3");
-                    Assert.Equal(3, Line(app, "SO-2001", "ART-100").Quantity);
-                    Assert.Equal(7, Stock(app, "ART-100", "#A1"));
+                    Assert.Equal(3, app.Line("SO-2001", "ART-100").Quantity);
+                    Assert.Equal(7, app.Stock("ART-100", "#A1"));
 
                     // The full line is gone; the next needs no shelf and takes the quantity at once.
                     Assert.Equal("ART-500", page.lbItemId.Text);
                     Ui.Scan(page.tbQuanty, "5");
-                    Assert.Equal(5, Line(app, "SO-2001", "ART-500").Quantity);
+                    Assert.Equal(5, app.Line("SO-2001", "ART-500").Quantity);
 
                     Assert.Equal("ART-400", page.lbItemId.Text);
                     Ui.Scan(page.tbBCode, "#B2");
@@ -121,7 +111,7 @@ namespace TorlaNix.Tests
                     Ui.Scan(serials.tbSerial, "BAT-003");
                     Assert.Equal("Артикул с този сериен номер не е наличен!", Dialogs.Last);
                     Ui.Scan(serials.tbSerial, "BAT-001");
-                    Assert.Equal(new[] { "BAT-001" }, Line(app, "SO-2001", "ART-400").Serials);
+                    Assert.Equal(new[] { "BAT-001" }, app.Line("SO-2001", "ART-400").Serials);
                     Ui.Click(serials.btnReady);
 
                     page = app.PageAs<SaleDocumentFormCustom>();
@@ -163,9 +153,9 @@ namespace TorlaNix.Tests
                     Ui.Scan(page.tbBCode, "#A1");
                     Ui.Scan(page.tbBCode, "^3800000000100");
                     Ui.Scan(page.tbBCode, "^3800000000100");
-                    Assert.Equal(1, Line(app, "SO-2004", "ART-100").Quantity);
-                    Assert.Equal("#K7", Line(app, "SO-2004", "ART-100").CartCode);
-                    Assert.Equal(9, Stock(app, "ART-100", "#A1"));
+                    Assert.Equal(1, app.Line("SO-2004", "ART-100").Quantity);
+                    Assert.Equal("#K7", app.Line("SO-2004", "ART-100").CartCode);
+                    Assert.Equal(9, app.Stock("ART-100", "#A1"));
 
                     Assert.Equal("ART-700", page.lbItemId.Text);
                     // Another worker books the serial item: the statistics come back to a collecting
@@ -204,9 +194,9 @@ namespace TorlaNix.Tests
                     Ui.Type(page.tbDistQuantity, "^");
                     Ui.Scan(page.tbHidden, "#R4");
                     Assert.False(page.LinePanel.Visible);
-                    var line = Line(app, "SO-2002", "ART-200");
+                    var line = app.Line("SO-2002", "ART-200");
                     Assert.Equal(new decimal[] { 2, 1, 1 }, new[] { line.Quantity, line.Receivers[0].CollectedQuantity, line.Receivers[1].CollectedQuantity });
-                    Assert.Equal(6, Stock(app, "ART-200", "#A2"));
+                    Assert.Equal(6, app.Stock("ART-200", "#A2"));
 
                     Ui.Scan(page.tbBCode, "ART-300");
                     Assert.Equal("3", page.lblDistNeedQty.Text);
@@ -217,7 +207,7 @@ namespace TorlaNix.Tests
                     Ui.Scan(page.tbDistQuantity, "1");
                     Assert.Contains("R3", page.lblListDist.Text);
                     Ui.Scan(page.tbDistQuantity, "3");
-                    Assert.Equal(4, Line(app, "SO-2002", "ART-300").Quantity);
+                    Assert.Equal(4, app.Line("SO-2002", "ART-300").Quantity);
 
                     Ui.Click(page.btnStat);
                     Ui.Click(Named(app.PageAs<StastisticsForm>(), "Назад"));
@@ -263,8 +253,8 @@ namespace TorlaNix.Tests
                     Ui.Scan(page.tbQuanty, "5");
                     Ui.Scan(page.tbBCode, "^3800000000500");
                     Assert.Equal("Този артикул е достигнал нужните по документ бройки!", Dialogs.Last);
-                    Assert.Equal(0, Line(app, "SO-2001", "ART-100").Quantity);
-                    Assert.Equal(5, Line(app, "SO-2001", "ART-500").Quantity);
+                    Assert.Equal(0, app.Line("SO-2001", "ART-100").Quantity);
+                    Assert.Equal(5, app.Line("SO-2001", "ART-500").Quantity);
                 });
             }
         }
@@ -290,7 +280,7 @@ namespace TorlaNix.Tests
                     Assert.Equal("20 бр.", page.lbCheckedQuantyNum.Text);
                     Ui.Scan(page.tbQuanty, "10");
                     Assert.Contains("Няма наличен артикул с този номер в склада!", Dialogs.Seen);
-                    Assert.Equal(20, Line(app, "SO-2005", "ART-300").Quantity);
+                    Assert.Equal(20, app.Line("SO-2005", "ART-300").Quantity);
 
                     // After "confirm again" what fits the document is booked.
                     Ui.Click(page.btnEnd);
@@ -300,7 +290,7 @@ namespace TorlaNix.Tests
                     Ui.Scan(page.tbQuanty, "5");
                     Assert.Equal("1 бр.", page.lbCheckedQuantyNum.Text);
                     Ui.Scan(page.tbQuanty, "4");
-                    Assert.Equal(5, Line(app, "SO-2001", "ART-500").Quantity);
+                    Assert.Equal(5, app.Line("SO-2001", "ART-500").Quantity);
 
                     Assert.Equal("ART-100", page.lbItemId.Text);
                     Ui.Scan(page.tbBCode, "#A1");
@@ -311,7 +301,7 @@ namespace TorlaNix.Tests
                     app.Server.Stop();
                     Ui.Scan(page.tbQuanty, "1");
                     Assert.Equal("Проблем с връзката ви с интернет!", Dialogs.Last);
-                    Assert.Equal(0, Line(app, "SO-2001", "ART-100").Quantity);
+                    Assert.Equal(0, app.Line("SO-2001", "ART-100").Quantity);
                 });
             }
         }

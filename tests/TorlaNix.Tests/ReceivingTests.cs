@@ -20,13 +20,12 @@ namespace TorlaNix.Tests
     {
         private const string Over = "Въведените количества на този артикул надвишават";
 
-        /// <summary>Logged in, on the menu; a new program has no shelf chosen.</summary>
+        /// <summary>Logged in, on the menu.</summary>
         private static void Run(Action<TestApp> body, string group = "0011")
         {
             using (var app = new TestApp(group))
                 Ui.Run(() =>
                 {
-                    LocationManager.Shelf = "DefaultShelf";
                     app.Login(group == "0011" ? "1" : "3", group == "0011" ? "1111" : "3333");
                     body(app);
                 });
@@ -65,16 +64,6 @@ namespace TorlaNix.Tests
             if (shelf != null)
                 ScanAt(page.tbQuanty, page.tbHidden, shelf);
             Ui.Scan(page.tbQuanty, quantity);
-        }
-
-        private static WmsServer.DocumentLine Line(TestApp app, string number, string item)
-        {
-            return app.Server.Data.Documents.First(d => d.DocumentNo == number).Lines.First(l => l.ItemId == item);
-        }
-
-        private static decimal Stock(TestApp app, string item, string shelf)
-        {
-            return app.Server.Data.Stock.First(s => s.ItemId == item && s.Shelf == shelf).Quantity;
         }
 
         [Fact]
@@ -120,12 +109,12 @@ namespace TorlaNix.Tests
                 page.tbQuanty.SelectAll();
                 Ui.Type(page.tbQuanty, "3");
                 ScanAt(page.tbQuanty, page.tbHidden, "3800000000100");
-                Assert.Equal(3, Line(app, "PO-1001", "ART-100").Quantity);
+                Assert.Equal(3, app.Line("PO-1001", "ART-100").Quantity);
                 Assert.Equal("3", page.lbCheckedQuantyNum.Text);
                 Ui.Scan(page.tbQuanty, "2");
                 Assert.False(page.LinePanel.Visible);
-                Assert.Equal(5, Line(app, "PO-1001", "ART-100").Quantity);
-                Assert.Equal(10, Stock(app, "ART-100", "#B1"));
+                Assert.Equal(5, app.Line("PO-1001", "ART-100").Quantity);
+                Assert.Equal(10, app.Stock("ART-100", "#B1"));
                 Assert.Empty(Dialogs.Seen);
             });
         }
@@ -138,9 +127,9 @@ namespace TorlaNix.Tests
                 var page = Open<PurchaseDocumentFormCustom>(app, "PO-1001");
                 Book(page, "^3800000000300", null, "9");
                 Assert.StartsWith(Over, Dialogs.Last);
-                Assert.Equal(2, Line(app, "PO-1001", "ART-300").Quantity);
+                Assert.Equal(2, app.Line("PO-1001", "ART-300").Quantity);
                 Ui.Key(page.tbQuanty, Keys.Enter);
-                Assert.Equal(11, Line(app, "PO-1001", "ART-300").Quantity);
+                Assert.Equal(11, app.Line("PO-1001", "ART-300").Quantity);
                 Assert.False(page.LinePanel.Visible);
             });
         }
@@ -156,15 +145,15 @@ namespace TorlaNix.Tests
                 Assert.Equal(new[] { "R1", "R2" }, page.dgShelfs.Items.Cast<ListViewItem>().Select(i => i.Text));
                 ScanAt(page.tbDistQuantity, page.tbHidden, "#R9");
                 ScanAt(page.tbDistQuantity, page.tbHidden, "#R2");
-                var receivers = Line(app, "PO-1001", "ART-200").Receivers;
+                var receivers = app.Line("PO-1001", "ART-200").Receivers;
                 Assert.Equal(new[] { 0m, 1m }, receivers.Select(r => r.CollectedQuantity));
                 // R2 needs no more: its row turns green and a second share is not sent.
                 Assert.Equal(Color.Green, page.dgShelfs.Items[1].BackColor);
                 ScanAt(page.tbDistQuantity, page.tbHidden, "#R2");
                 ScanAt(page.tbDistQuantity, page.tbHidden, "#R1");
                 Assert.Equal(new[] { 1m, 1m }, receivers.Select(r => r.CollectedQuantity));
-                Assert.Equal(2, Line(app, "PO-1001", "ART-200").Quantity);
-                Assert.Equal(10, Stock(app, "ART-200", "#A2"));
+                Assert.Equal(2, app.Line("PO-1001", "ART-200").Quantity);
+                Assert.Equal(10, app.Stock("ART-200", "#A2"));
             });
         }
 
@@ -182,14 +171,14 @@ namespace TorlaNix.Tests
                 Ui.Scan(serials.tbShelfId, "^#B2");
                 Assert.Equal(new[] { "BAT-100", "BAT-101" }, serials.lsbSerialNumsList.Items.Cast<string>());
                 Assert.Equal("2 бр.", serials.lbCheckedQuanty.Text);
-                Assert.Equal(4, Stock(app, "ART-400", "#B2"));
+                Assert.Equal(4, app.Stock("ART-400", "#B2"));
 
                 serials.lsbSerialNumsList.SelectedItem = "BAT-100";
                 Ui.Click(serials.btnRemove);
                 Assert.Equal(new[] { "BAT-101" }, serials.lsbSerialNumsList.Items.Cast<string>());
-                Assert.Equal(new[] { "BAT-101" }, Line(app, "PO-1001", "ART-400").Serials);
-                Assert.Equal(1, Line(app, "PO-1001", "ART-400").Quantity);
-                Assert.Equal(3, Stock(app, "ART-400", "#B2"));
+                Assert.Equal(new[] { "BAT-101" }, app.Line("PO-1001", "ART-400").Serials);
+                Assert.Equal(1, app.Line("PO-1001", "ART-400").Quantity);
+                Assert.Equal(3, app.Stock("ART-400", "#B2"));
                 Assert.Empty(Dialogs.Seen);
                 Ui.Click(serials.btnReady);
                 app.PageAs<PurchaseDocumentFormCustom>();
@@ -299,7 +288,7 @@ namespace TorlaNix.Tests
                 Assert.Equal("Невалиден Рафт!", Dialogs.Last);
                 Ui.Scan(page.tbQuanty, "2");
                 Assert.Equal("Не сте въвели рафт!", Dialogs.Last);
-                Assert.Equal(0, Line(app, "PO-1001", "ART-100").Quantity);
+                Assert.Equal(0, app.Line("PO-1001", "ART-100").Quantity);
             });
         }
 
@@ -339,7 +328,7 @@ namespace TorlaNix.Tests
             {
                 Ui.Scan(Open<fSelectItemPurchaseForm>(app, "PO-2001").tbBCodeBar, "^3800000000500");
                 Ui.Scan(F<TextBox>(app.PageAs<fAddQtyForm>(), "tbEnterQuantity"), "2");
-                Assert.Equal(2, Line(app, "PO-2001", "ART-500").Quantity);
+                Assert.Equal(2, app.Line("PO-2001", "ART-500").Quantity);
 
                 // A second scan of the code confirms the quantity; over the document it is asked again.
                 Ui.Scan(app.PageAs<fSelectItemPurchaseForm>().tbBCodeBar, "^3800000000500");
@@ -347,16 +336,16 @@ namespace TorlaNix.Tests
                 F<TextBox>(add, "tbEnterQuantity").Text = "5";
                 ScanAt(F<TextBox>(add, "tbEnterQuantity"), F<TextBox>(add, "tbHidden"), "3800000000500");
                 Assert.StartsWith(Over, Dialogs.Last);
-                Assert.Equal(2, Line(app, "PO-2001", "ART-500").Quantity);
+                Assert.Equal(2, app.Line("PO-2001", "ART-500").Quantity);
                 ScanAt(F<TextBox>(add, "tbEnterQuantity"), F<TextBox>(add, "tbHidden"), "3800000000500");
-                Assert.Equal(7, Line(app, "PO-2001", "ART-500").Quantity);
+                Assert.Equal(7, app.Line("PO-2001", "ART-500").Quantity);
 
                 Ui.Scan(app.PageAs<fSelectItemPurchaseForm>().tbBCodeBar, "ART-300");
                 add = app.PageAs<fAddQtyForm>();
                 Assert.Equal("Получател: Сервиз Тракия/R7", F<Label>(add, "lblDistribution").Text);
                 F<TextBox>(add, "tbDistributionAddQty").Text = "2";
                 ScanAt(F<TextBox>(add, "tbDistributionAddQty"), F<TextBox>(add, "tbHidden"), "#R7");
-                Assert.Equal(2, Line(app, "PO-2001", "ART-300").Receivers[0].CollectedQuantity);
+                Assert.Equal(2, app.Line("PO-2001", "ART-300").Receivers[0].CollectedQuantity);
 
                 // Back on the item page after each booking, with no "no code" message.
                 Assert.DoesNotContain("Не сте въвели код на артикул!", Dialogs.Seen);

@@ -75,6 +75,18 @@ namespace TorlaNix.Tests.Harness
             return PageAs<fMenu>();
         }
 
+        /// <summary>A document line as the server holds it.</summary>
+        public WmsServer.DocumentLine Line(string number, string item)
+        {
+            return Server.Data.Documents.First(d => d.DocumentNo == number).Lines.First(l => l.ItemId == item);
+        }
+
+        /// <summary>What the server holds of an item on a shelf.</summary>
+        public decimal Stock(string item, string shelf, string businessGroup = "0011")
+        {
+            return Server.Data.Stock.First(s => s.Bg == businessGroup && s.ItemId == item && s.Shelf == shelf).Quantity;
+        }
+
         /// <summary>A GET against the server, as the client's WebAPI.Call makes it.</summary>
         public string Get(string pathAndQuery)
         {
