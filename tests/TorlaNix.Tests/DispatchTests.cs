@@ -150,6 +150,7 @@ namespace TorlaNix.Tests
                     Assert.Equal("Невалиден код на количка!", Dialogs.Last);
                     Ui.Scan(page.tbCartCode, "^#K7");
                     Assert.False(page.panelCart.Visible);
+                    Assert.True(page.tbBCode.Focused);
                     Ui.Scan(page.tbBCode, "#A1");
                     Ui.Scan(page.tbBCode, "^3800000000100");
                     Ui.Scan(page.tbBCode, "^3800000000100");

@@ -241,6 +241,7 @@ namespace TorlaNix.Tests
                         Ui.Scan(serials.tbSerial, c[0]);
                         Ui.Scan(serials.tbShelfId, c[1]);
                         Assert.Equal(c[2], Dialogs.Last);
+                        Assert.False(Application.OpenForms.OfType<TorlaNix.Forms.LoadingForm>().Any(f => f.Visible));
                     }
                     serials.lsbSerialNumsList.SelectedIndex = -1;
                     Ui.Click(serials.btnRemove);

@@ -68,6 +68,13 @@ namespace TorlaNix.Tests
                     Ui.Click(menu.btnLogout);
                     Assert.IsType<LoginForm>(app.Page);
                     Assert.Null(LocalData.User_Id);
+
+                    // The next login works with its own group's forms.
+                    var login = app.PageAs<LoginForm>();
+                    login.cmbBGroups.SelectedIndex = 1;
+                    app.Login("3", "3333");
+                    using (var page = Classes.CreateClass(6))
+                        Assert.IsType<fSelectItemPurchaseForm>(page);
                 });
             }
         }
@@ -117,8 +124,11 @@ namespace TorlaNix.Tests
                     Assert.Equal("TorlaNix - Menu", app.Main.lblCaption.Text);
                     login = new LoginForm();
                     Switcher.Switch(login, menu);
+                    login.cmbLang.SelectedItem = "DEU";
+                    Assert.Equal("Geschäftsbereich", login.lblBGroupDesc.Text);
                     login.cmbLang.SelectedItem = "BG";
-                    Assert.Equal("(3) Ревизия", new fMenu().btnRevision.Text);
+                    Assert.Equal("Бизнес група", login.lblBGroupDesc.Text);
+                    Assert.Equal("(3) Ревизия", app.Login("1", "1111").btnRevision.Text);
                 });
             }
         }

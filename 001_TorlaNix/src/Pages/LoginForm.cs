@@ -182,6 +182,7 @@ namespace TorlaNix.Pages
             XmlDocument xdoc2 = new XmlDocument();
             xdoc2.LoadXml(ret2);
 
+            LocalData.AllForms.Clear();
             for (int i = 0; i < xdoc2.DocumentElement.ChildNodes.Count; i++)
             {
                 string[] valuses = xdoc2.DocumentElement.ChildNodes[i].InnerText.Split('^');

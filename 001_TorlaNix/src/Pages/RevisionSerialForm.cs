@@ -243,6 +243,7 @@ namespace TorlaNix.Pages
             Application.DoEvents();
             string json = string.Empty;
             bool R = WebAPI.SendNewQuanty(url, request, out json);
+            Loading.Close();
             // The shelf is reset whatever the outcome, so every serial on a shelved line needs a
             // fresh shelf scan.
             LocationManager.Shelf = "DefaultShelf";

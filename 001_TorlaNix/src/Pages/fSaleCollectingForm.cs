@@ -576,6 +576,7 @@ namespace TorlaNix.Pages
                 _cartSavedCode = tbCartCode.Text;
                 tbCartCode.Text = string.Empty;
                 panelCart.Visible = false;
+                tbBCode.Focus();
             }
             else
             {
