@@ -67,7 +67,7 @@ namespace TorlaNix
                         else
                         {
                             left = (int)(c.Left + ((decimal)newFormWidth - (decimal)oldFormWidth));
-                            top = (int)(c.Top + (decimal)newFormHeight / (decimal)oldFormHeight);
+                            top = (int)(c.Top + ((decimal)newFormHeight - (decimal)oldFormHeight));
                             width = c.Width;
                             height = c.Height;
                         }
@@ -113,6 +113,7 @@ namespace TorlaNix
         {
             TorlaNix.Forms.Information frmInfoShow = new Information(sender);
             frmInfoShow.ShowDialog();
+            frmInfoShow.Dispose();
             sender.BringToFront();
         }
 
@@ -146,6 +147,7 @@ namespace TorlaNix
                 if (Sender != null)
                     Sender.BringToFront();
             }
+            _frm.Dispose();
         }
 
         public static void DoControlTransation(Control Sender, Control Owner)

@@ -26,13 +26,16 @@ namespace WmsServer
             return X("ArrayOfUser", users.Select(u => X("User", X("Id", u.Id), X("Name", u.Name))));
         }
 
-        /// <summary>Positional: [0] ConfirmQtyScan, [1] DefaultShelf, [2] true = logged in.</summary>
+        /// <summary>
+        /// Positional: [0] ConfirmQtyScan, [1] DefaultShelf, [2] true = logged in. The password comes
+        /// in the form body, "password=...".
+        /// </summary>
         [Route("api/Master/Login")]
         private object Login(Call call)
         {
             var group = Data.BusinessGroups.FirstOrDefault(g => g.Id == call.Query("businessgroup"));
             var user = group == null ? null : group.Users.FirstOrDefault(u => u.Id == call.Query("userId"));
-            bool valid = user != null && user.Password == call.Query("password");
+            bool valid = user != null && user.Password == System.Web.HttpUtility.ParseQueryString(call.Text)["password"];
             if (valid)
             {
                 loggedInGroup = group.Id;

@@ -51,6 +51,36 @@ namespace TorlaNix.Tests
         }
 
         [Fact]
+        public void AServerThatStopsAnsweringIsReportedOnTheLoginPageWithNoPasswordInTheLog()
+        {
+            string log = Path.Combine(TestApp.Folder, "TorlaNix.log");
+            using (var app = new TestApp())
+            {
+                Ui.Run(() =>
+                {
+                    var login = app.PageAs<LoginForm>();
+                    app.Server.Stop();
+                    File.Delete(log);
+                    Ui.Scan(login.tbPassword, "1111");
+                    Assert.Equal("Има проблем с изтеглянето на данните!", Dialogs.Last);
+                    Assert.Contains("api/Master/Login?", File.ReadAllText(log));
+                    Assert.DoesNotContain("password", File.ReadAllText(log));
+                    Assert.False(Application.OpenForms.OfType<TorlaNix.Forms.LoadingForm>().Any(f => f.Visible));
+
+                    // Another group's users cannot be loaded either, and Enter then asks to set up again.
+                    Dialogs.Clear();
+                    login.cmbBGroups.SelectedIndex = 1;
+                    Assert.Equal(new[] { "Има проблем с изтеглянето на данните!" }, Dialogs.Seen);
+                    Assert.Empty(login.cmbUsers.Items);
+                    Ui.Scan(login.tbPassword, "3333");
+                    Assert.StartsWith("Има проблем с изтеглянето на данните.Пренастройте", Dialogs.Last);
+                    Assert.Same(login, app.Page);
+                    Assert.Null(LocalData.User_Id);
+                });
+            }
+        }
+
+        [Fact]
         public void TheMenuKeysOpenTheirPagesAndLogoutClearsTheSession()
         {
             using (var app = new TestApp())

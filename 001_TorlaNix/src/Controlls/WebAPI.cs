@@ -42,14 +42,13 @@ namespace TorlaNix.Controlls
                 // Raises the process-wide connection limit before every request; this affects all
                 // later requests in the application, not only this one.
                 ServicePointManager.DefaultConnectionLimit = 200;
-                WebResponse response = request.GetResponse();
-                Stream dataStream = response.GetResponseStream();
-                var reader = new StreamReader(dataStream);
-                result = reader.ReadToEnd();
-                reader.Close();
-                // Close calls run only on success. After an exception the response is left to the
-                // garbage collector.
-                response.Close();
+                using (WebResponse response = request.GetResponse())
+                {
+                    Stream dataStream = response.GetResponseStream();
+                    var reader = new StreamReader(dataStream);
+                    result = reader.ReadToEnd();
+                    reader.Close();
+                }
             }
             catch (Exception e)
             {
@@ -61,10 +60,11 @@ namespace TorlaNix.Controlls
         }
 
         /// <summary>
-        /// Same as Call but with the POST verb and no body. Failures are logged under the name
-        /// "WebAPI.Call", so log entries do not show which of the two methods failed.
+        /// Same as Call but with the POST verb and a form body, empty unless one is given. Failures
+        /// are logged under the name "WebAPI.Call" with the URL only, so log entries do not show
+        /// which of the two methods failed, nor the body.
         /// </summary>
-        public static string CallPost(string url)
+        public static string CallPost(string url, string body = "")
         {
             var result = string.Empty;
             try
@@ -72,15 +72,21 @@ namespace TorlaNix.Controlls
                 WebRequest request = WebRequest.Create(url);
                 request.Method = WebRequestMethods.Http.Post;
 
-                request.ContentType = "text/xml";
-                request.ContentLength = 0;
+                byte[] byteArray = Encoding.UTF8.GetBytes(body);
+                request.ContentType = body == "" ? "text/xml" : "application/x-www-form-urlencoded";
+                request.ContentLength = byteArray.Length;
                 ServicePointManager.DefaultConnectionLimit = 200;
-                WebResponse response = request.GetResponse();
-                Stream dataStream = response.GetResponseStream();
-                var reader = new StreamReader(dataStream);
-                result = reader.ReadToEnd();
-                reader.Close();
-                response.Close();
+                using (var stream = request.GetRequestStream())
+                {
+                    stream.Write(byteArray, 0, byteArray.Length);
+                }
+                using (WebResponse response = request.GetResponse())
+                {
+                    Stream dataStream = response.GetResponseStream();
+                    var reader = new StreamReader(dataStream);
+                    result = reader.ReadToEnd();
+                    reader.Close();
+                }
             }
             catch (Exception e)
             {

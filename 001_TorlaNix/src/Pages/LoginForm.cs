@@ -125,7 +125,17 @@ namespace TorlaNix.Pages
             string ret = WebAPI.Call(url);
 
             XmlDocument xdoc = new XmlDocument();
-            xdoc.LoadXml(ret);
+            try
+            {
+                xdoc.LoadXml(ret);
+            }
+            catch (Exception)
+            {
+                Loading.Close();
+                SystemSounds.Asterisk.Play();
+                MessageBox.Show(ResourceManager.GetResource("msgDownloadError", "LoginForm", "Има проблем с изтеглянето на данните!"));
+                return result;
+            }
 
             XmlNodeList nodeList = xdoc.DocumentElement.GetElementsByTagName("User");
 
@@ -162,8 +172,9 @@ namespace TorlaNix.Pages
 
             #region Permission
 
-            string url = string.Format("{0}api/Master/Login?userId={1}&password={2}&businessgroup={3}&deviceId={4}", WebAPI.UrlHost, userId, Uri.EscapeDataString(password), bussinesGroup, Device.GetDeviceID());
-            string ret = WebAPI.Call(url);
+            // The password goes in the request body, so that it shows in no address or log.
+            string url = string.Format("{0}api/Master/Login?userId={1}&businessgroup={2}&deviceId={3}", WebAPI.UrlHost, userId, bussinesGroup, Device.GetDeviceID());
+            string ret = WebAPI.CallPost(url, "password=" + Uri.EscapeDataString(password));
 
             XmlDocument xdoc = new XmlDocument();
             xdoc.LoadXml(ret);
@@ -210,7 +221,19 @@ namespace TorlaNix.Pages
 
             if (!string.IsNullOrEmpty(password))
             {
-                if (LogIn(user.Id, bGroup.Id, password))
+                bool validUser;
+                try
+                {
+                    validUser = LogIn(user.Id, bGroup.Id, password);
+                }
+                catch (Exception)
+                {
+                    Loading.Close();
+                    SystemSounds.Asterisk.Play();
+                    MessageBox.Show(ResourceManager.GetResource("msgDownloadError", "LoginForm", "Има проблем с изтеглянето на данните!"));
+                    return;
+                }
+                if (validUser)
                 {
                     LocalData.User_Id = user.Id;
                     LocalData.BussinesGroup_Id = bGroup.Id;
@@ -274,7 +297,7 @@ namespace TorlaNix.Pages
         {
             if (e.KeyCode == Keys.Enter)
             {
-                CheckLogIn();
+                btnLoginClick();
             }
         }
 

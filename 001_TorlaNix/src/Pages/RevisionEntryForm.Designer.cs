@@ -48,47 +48,55 @@ namespace TorlaNix.Pages
 
             if (!string.IsNullOrEmpty(res))
             {
-                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-                doc.XmlResolver = null;
-                doc.LoadXml(res);
-                System.Xml.XmlNodeList nodes = doc.DocumentElement.ChildNodes;
-                List<RevisionHeader> list = new List<RevisionHeader>();
-                foreach (System.Xml.XmlNode node in nodes)
+                try
                 {
-                    RevisionHeader h = new RevisionHeader();
-                    System.Xml.XmlNodeList cNodes = node.ChildNodes;
-                    foreach (System.Xml.XmlNode childNode in cNodes)
+                    System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                    doc.XmlResolver = null;
+                    doc.LoadXml(res);
+                    System.Xml.XmlNodeList nodes = doc.DocumentElement.ChildNodes;
+                    List<RevisionHeader> list = new List<RevisionHeader>();
+                    foreach (System.Xml.XmlNode node in nodes)
                     {
-                        switch (childNode.Name)
+                        RevisionHeader h = new RevisionHeader();
+                        System.Xml.XmlNodeList cNodes = node.ChildNodes;
+                        foreach (System.Xml.XmlNode childNode in cNodes)
                         {
-                            case "Coment":
-                                h.Coment = childNode.InnerText;
-                                break;
-                            case "Id":
-                                h.Id = childNode.InnerText;
-                                break;
-                            case "RevisionDate":
-                                h.RevisionDate = DateTime.Parse(childNode.InnerText);
-                                break;
-                            case "RevisionNo":
-                                h.RevisionNo = childNode.InnerText;
-                                break;
-                            case "UseShelfs":
-                                h.UseShelfs = bool.Parse(childNode.InnerText);
-                                break;
-                        }
+                            switch (childNode.Name)
+                            {
+                                case "Coment":
+                                    h.Coment = childNode.InnerText;
+                                    break;
+                                case "Id":
+                                    h.Id = childNode.InnerText;
+                                    break;
+                                case "RevisionDate":
+                                    h.RevisionDate = DateTime.Parse(childNode.InnerText);
+                                    break;
+                                case "RevisionNo":
+                                    h.RevisionNo = childNode.InnerText;
+                                    break;
+                                case "UseShelfs":
+                                    h.UseShelfs = bool.Parse(childNode.InnerText);
+                                    break;
+                            }
 
+                        }
+                        list.Add(h);
                     }
-                    list.Add(h);
+                    Loading.Close();
+                    if (list.Count() > 0)
+                    {
+                        _list = list;
+                        DocIndex = 0;
+                        return 0;
+                    }
+                    return -1;
                 }
-                Loading.Close();
-                if (list.Count() > 0)
+                catch (Exception)
                 {
-                    _list = list;
-                    DocIndex = 0;
-                    return 0;
+                    Loading.Close();
+                    return -1;
                 }
-                return -1;
             }
             else
             {

@@ -26,8 +26,8 @@ namespace TorlaNix.Pages
             // the session-dependent setup so that case stays side-effect free.
             if (!LocalData.IsApplicationRunning) return;
             WMSUtils.DoInitializeForm(this);
-            // tbPoint is hidden but takes focus so keypad digits reach tbPoint_KeyPress even when
-            // no button has focus.
+            // A hidden tbPoint cannot hold the focus; the keypad digits reach MenuKeyPress through
+            // the menu's own KeyPress, which the main window hands on whichever button has focus.
             this.tbPoint.Focus();
         }
 
