@@ -107,11 +107,11 @@ namespace TorlaNix.Tests
                     Assert.Equal("ART-100", page.lbItemId.Text);
                     Assert.Equal("10", page.lbCheckedQuantyNum.Text);
 
-                    System.Drawing.Image photo = null;
-                    Dialogs.Inspect = f => photo = f.Controls.OfType<PictureBox>().Single().Image;
+                    int photoWidth = 0;
+                    Dialogs.Inspect = f => photoWidth = f.Controls.OfType<PictureBox>().Single().Image.Width;
                     Ui.Key(page.tbQuanty, Keys.F10);
                     Assert.Equal("[uArticleImage] Артикул", Dialogs.Last);
-                    Assert.Equal(240, photo.Width);
+                    Assert.Equal(240, photoWidth);
 
                     Ui.Scan(page.tbQuanty, "3");
                     Assert.False(page.LinePanel.Visible);

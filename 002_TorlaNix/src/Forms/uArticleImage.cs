@@ -20,6 +20,10 @@ namespace TorlaNix.Forms
             {
                 components.Dispose();
             }
+            if (disposing && pictureBox1.Image != null)
+            {
+                pictureBox1.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -84,13 +88,14 @@ namespace TorlaNix.Forms
 
             // Throws on an HTTP error or an unreachable host, and the exception leaves the
             // constructor to the caller.
-            var httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-            Bitmap bmp;
+            using (var httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+            {
+                Bitmap bmp;
 
-            bmp = new Bitmap(httpWebResponse.GetResponseStream());
-            this.pictureBox1.Image = bmp;
-            pictureBox1.Visible = true;
-            httpWebResponse.Close();
+                bmp = new Bitmap(httpWebResponse.GetResponseStream());
+                this.pictureBox1.Image = bmp;
+                pictureBox1.Visible = true;
+            }
         }
 
         public virtual void OnKeyDown(object sender, KeyEventArgs e)

@@ -79,6 +79,7 @@ namespace TorlaNix.Pages
                         Forms.uArticleImage ui = new Forms.uArticleImage(murl);
 
                         ui.ShowDialog();
+                        ui.Dispose();
                         this.BringToFront();
 
                     }

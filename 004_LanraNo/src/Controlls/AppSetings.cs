@@ -49,7 +49,7 @@ namespace LanraNo.Controlls
             }
             catch (Exception e)
             {
-                LogManager.getInstance().log("exception on load setings: HIL-b-0015" + Environment.NewLine + Environment.StackTrace);
+                LogManager.getInstance().log("exception on load setings: HIL-b-0015" + Environment.NewLine + e);
             }
         }
 

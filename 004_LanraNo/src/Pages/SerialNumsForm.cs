@@ -31,22 +31,25 @@ namespace LanraNo.Pages
 		}
 		protected override void Dispose(Boolean disposing)
 		{
-            label1.Dispose();
-            labelBarCode.Dispose();
-            labelItemId.Dispose();
-            labelLine.Dispose();
-            lblNo2.Dispose();
-            labelTotal.Dispose();
-            labelWorker.Dispose();
-            label6.Dispose();
-            tbShelfId.Dispose();
-            tbQuantity.Dispose();
-            tbSerials.Dispose();
-            btnRemove.Dispose();
-            btnReady.Dispose();
-            tlpSerials.Dispose();
-            groupBox2.Dispose();
-			
+            if (disposing)
+            {
+                label1.Dispose();
+                labelBarCode.Dispose();
+                labelItemId.Dispose();
+                labelLine.Dispose();
+                lblNo2.Dispose();
+                labelTotal.Dispose();
+                labelWorker.Dispose();
+                label6.Dispose();
+                tbShelfId.Dispose();
+                tbQuantity.Dispose();
+                tbSerials.Dispose();
+                btnRemove.Dispose();
+                btnReady.Dispose();
+                tlpSerials.Dispose();
+                groupBox2.Dispose();
+            }
+            base.Dispose(disposing);
 		}
 		/// <summary>
 		/// make copy of passed objects
@@ -159,7 +162,9 @@ namespace LanraNo.Pages
             MessageBox.Show(QueryManager.TestHost().ToString() == "PROD_HOST_PLACEHOLDER" ? "Prod" : "Test");
             // Inserting only happens when the typed quantity equals the line quantity; otherwise
             // only a log entry is written.
-            if (((controller as SerialNumsController).LoadedLineItem.Quantity - Convert.ToDecimal(tbQuantity.Text) != 0))
+            // A quantity that is not a number does not match either.
+            decimal quantity;
+            if (!decimal.TryParse(tbQuantity.Text, out quantity) || (controller as SerialNumsController).LoadedLineItem.Quantity - quantity != 0)
             {
                 LogManager.getInstance().log("დასკანერუბული კოდები შეესაბამება არასაკმარის ოდენობას. გუისთვის დაუბრუნდი");
             }
@@ -182,10 +187,13 @@ namespace LanraNo.Pages
 
         protected virtual void btnRemoveClick()
         {
-            // Drops the last split element, which is expected to be the empty part after a
-            // trailing newline.
+            // Drops the last split element when it is the empty part after a trailing newline;
+            // with no serial left there is nothing to remove.
             String[] data = tbSerial.Text.Split('\n');
-            Array.Resize(ref data, data.Length - 1);
+            if (data[data.Length - 1] == "")
+                Array.Resize(ref data, data.Length - 1);
+            if (data.Length == 0)
+                return;
 
             string prodTestStr = "PROD_HOST_PLACEHOLDER";
             bool testOrProd = QueryManager.TestHost().ToString() == prodTestStr;
@@ -201,11 +209,11 @@ namespace LanraNo.Pages
                 ShelfCode = tbShelfId.Text.Trim(),
             };
             WebApi.PostHttpRequest(Settings.SerialUrl + "?action=DeleteSerial", req);
-            // Replace removes every occurrence of that text, not only the last line.
-            tbSerial.Text = tbSerial.Text.Replace(data[data.Length - 1], "");
-            data = tbSerial.Text.Split('\n');
-            // The quantity shown is the number of lines left after the removal.
-            tbQuantity.Text = data.Length.ToString();
+            // Only the last line goes, with its newline.
+            tbSerial.Text = tbSerial.Text.Substring(0, tbSerial.Text.LastIndexOf(data[data.Length - 1]));
+            data = tbSerial.Text.TrimEnd('\n').Split('\n');
+            // The quantity shown is the number of serials left after the removal.
+            tbQuantity.Text = (tbSerial.Text == string.Empty ? 0 : data.Length).ToString();
             // Once all serials are removed, the shelf box is unlocked again and shown red.
             if (tbSerial.Text == string.Empty)
             {

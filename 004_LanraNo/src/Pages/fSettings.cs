@@ -22,17 +22,21 @@ namespace LanraNo.Pages
         /// </summary>
         protected override void Dispose(Boolean disposing)
         {
-            label2.Dispose();
-            label4.Dispose();
-            label1.Dispose();
-            groupBox1.Dispose();
-            tbIp.Dispose();
-            tbPrinterIp.Dispose();
-            tbVersion.Dispose();
-            panel1.Dispose();
-            cbWifi.Dispose();
-            panel1.Dispose();
-            label3.Dispose();
+            if (disposing)
+            {
+                label2.Dispose();
+                label4.Dispose();
+                label1.Dispose();
+                groupBox1.Dispose();
+                tbIp.Dispose();
+                tbPrinterIp.Dispose();
+                tbVersion.Dispose();
+                panel1.Dispose();
+                cbWifi.Dispose();
+                panel1.Dispose();
+                label3.Dispose();
+            }
+            base.Dispose(disposing);
         }
         /// <summary>
         /// Taking copies of Passed Objects
