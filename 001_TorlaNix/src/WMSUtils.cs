@@ -257,6 +257,7 @@ namespace TorlaNix
                 proc.StartInfo.Arguments = QuoteArgument(ftpAddress) + " " + QuoteArgument(ftpUserName) + " " + QuoteArgument(ftpPassword) + " " + QuoteArgument(ftpFolder) + " " + QuoteArgument(AppFile);
                 proc.StartInfo.WorkingDirectory = System.IO.Path.GetDirectoryName(path);
                 proc.Start();
+                proc.Dispose();
                 return true;
             }
             catch (Exception ex)

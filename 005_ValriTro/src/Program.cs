@@ -9,6 +9,8 @@ namespace ValriTro
         [MTAThread]
         static void Main(string[] args)
         {
+            //Missing arguments stay empty
+            if (args.Length < 5) Array.Resize(ref args, 5);
             //URL to FTP with data to update (login, pass)
             pblVar.FtpUrl = args[0];
             pblVar.Username = args[1];
@@ -25,7 +27,7 @@ namespace ValriTro
 
             if (String.IsNullOrEmpty(pblVar.FtpUrl))
             {
-                MessageBox.Show(Constants.c_Error, Constants.err_BadParams, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(Constants.err_BadParams, Constants.c_Error, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                 if (!String.IsNullOrEmpty(pblVar.ProcessName))
                 {
                     uWMSUtils.StartProccess(pblVar.LocalFolder + pblVar.ProcessName);

@@ -83,6 +83,8 @@ namespace ValriTro
                 if (ftpFileColl.Count == 0)
                 {
                     pblUpdating = false;
+                    uWMSUtils.StartProccess(pblVar.LocalFolder + pblVar.ProcessName);
+                    this.Close();
                     return;//Nothing to upadate
                 }
                 //Set count of files for progressbar
@@ -156,6 +158,7 @@ namespace ValriTro
                 //If any error occuring , restore files
                 if (pblUpdating)
                 {
+                    FTP.Disconnect();
                     int i = 0;
                     foreach (String fileName in pblUpdatedFiles)
                     {

@@ -58,7 +58,7 @@ namespace ValriTro
         internal static void KillProccess(IntPtr pid)
         {
             IntPtr hProcess = OpenProcess(PROCESS_TERMINATE, false, (int)pid);
-            if (hProcess == (IntPtr)INVALID_HANDLE_VALUE)
+            if (hProcess == IntPtr.Zero)
                 throw new Win32Exception(Marshal.GetLastWin32Error(), "OpenProcess failed.");
 
             try
@@ -112,6 +112,7 @@ namespace ValriTro
                 Process pr = new Process();
                 pr.StartInfo.FileName = fullpath;
                 pr.Start();
+                pr.Dispose();
             }
             catch
             {

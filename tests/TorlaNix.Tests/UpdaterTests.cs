@@ -116,15 +116,18 @@ namespace TorlaNix.Tests
         }
 
         [Fact]
-        public void WithNoFtpAddressItShowsItsErrorAndStartsTheProgramAgain()
+        public void WithNoFtpAddressOrTooFewArgumentsItShowsItsErrorAndStartsTheProgramAgain()
         {
             string app = Path.Combine(Program, "UpdaterTestApp.exe");
             File.Copy(Path.Combine(ftp.Root, "new.exe"), app, true);
             try
             {
                 Ui.Run(() => typeof(fMainForm).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "", "u", "p", "/upd", "UpdaterTestApp.exe" } }));
-                Assert.Equal(new[] { "Грешка" }, Dialogs.Seen);
+                Assert.Equal(new[] { "Некоректни параметри" }, Dialogs.Seen);
                 WaitFor(() => File.Exists(ftp.Log));
+
+                Ui.Run(() => typeof(fMainForm).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] }));
+                Assert.Equal(new[] { "Некоректни параметри", "Некоректни параметри" }, Dialogs.Seen);
             }
             finally { File.Delete(app); }
         }

@@ -141,7 +141,7 @@ namespace TorlaNix.Pages
                 }
 
                 string port = xmlUpdateWebServiceUrl.Split(new char[] { ':' })[2];
-                string hostName = host.Split(new char[] { ':' })[0];
+                string hostName = host.Substring(0, host.LastIndexOf(':'));
                 string newUrl = String.Format("{0}:{1}", hostName, port);
             }
             catch (Exception)
