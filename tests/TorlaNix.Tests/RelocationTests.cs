@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using TorlaNix.Forms;
 using TorlaNix.Pages;
@@ -108,6 +110,8 @@ namespace TorlaNix.Tests
                 Ui.Run(() =>
                 {
                     var page = OpenFRelocationForm(app);
+                    // A second item scanned over the first one's shelves replaces them.
+                    Ui.Scan(page.edSearchItem, "ART-100");
                     Ui.Scan(page.edSearchItem, "ART-600");
                     Assert.True(page.pItemInfo.Visible);
                     Assert.Equal(new[] { "#A1 3", "Без рафт 2" }, page.dgShelfs.Items.Cast<ListViewItem>().Select(r => r.SubItems[2].Text + " " + r.SubItems[3].Text));
@@ -209,6 +213,51 @@ namespace TorlaNix.Tests
         }
 
         [Fact]
+        public void FractionalShelfQuantitiesAreReadOnADeviceWithADecimalComma()
+        {
+            using (var app = new TestApp())
+            {
+                app.Server.Data.StockAt("0011", "ART-100", "#A1").Quantity = 2.5m;
+                Ui.Run(() =>
+                {
+                    var culture = Thread.CurrentThread.CurrentCulture;
+                    try
+                    {
+                        Thread.CurrentThread.CurrentCulture = new CultureInfo("bg-BG");
+                        // The sale line shows the lowest shelf holding the item (CheckItemLocation).
+                        Ui.Type(app.Login("1", "1111"), "2");
+                        Ui.Scan(app.PageAs<GetSalesForm>().tbDocumentNo, "SO-2001");
+                        Ui.Key(app.PageAs<GetSalesForm>().tbDocumentNo, Keys.Enter);
+                        Assert.Contains("#A1", app.PageAs<SaleDocumentFormCustom>().lblSCode.Text);
+
+                        // A preset source shelf is asked for its quantity (CheckItemPosition).
+                        Switcher.Switch(new RelocationForm(true), (UserControl)app.Page);
+                        var page = app.PageAs<RelocationForm>();
+                        Ui.Click(page.btnDefFromShelf);
+                        Ui.Scan(page.tbDefaultShelf, "#A1");
+                        Ui.Scan(page.tbBCode, "ART-100");
+                        Assert.Equal("Текущ рафт:#A1", page.lblCurrentShelf.Text);
+
+                        // fRelocationForm moves a whole part of it.
+                        Switcher.Switch(new fRelocationForm(), page);
+                        var fPage = app.PageAs<fRelocationForm>();
+                        Ui.Scan(fPage.edSearchItem, "ART-100");
+                        Dialogs.Clear();
+                        Dialogs.Answer("#B1", "2");
+                        Ui.Key(fPage.dgShelfs, Keys.Enter);
+                        Assert.Equal(new[] { "Избор на рафт", "К-во" }, Dialogs.Seen);
+                        Assert.False(fPage.pItemInfo.Visible);
+                    }
+                    finally
+                    {
+                        Thread.CurrentThread.CurrentCulture = culture;
+                    }
+                });
+                Assert.Equal(0.5m, app.Stock("ART-100", "#A1"));
+            }
+        }
+
+        [Fact]
         public void FRelocationFormTakesTheShelvesFromItsSelectorsAndRefusesTooMuch()
         {
             using (var app = new TestApp())
@@ -240,6 +289,15 @@ namespace TorlaNix.Tests
                     Dialogs.Answer("4");
                     Ui.Key(page.dgShelfs, Keys.Enter);
                     Assert.Equal(new[] { "К-во", "Няма достатъчно к-во за преместване." }, Dialogs.Seen);
+                    // Neither 0 nor a quantity that is no whole number is moved.
+                    Dialogs.Answer("0");
+                    page.dgShelfs.Focus();
+                    Ui.Key(page.dgShelfs, Keys.Enter);
+                    Assert.Equal("Невалидна бройка!", Dialogs.Last);
+                    Dialogs.Answer("1,5");
+                    page.dgShelfs.Focus();
+                    Ui.Key(page.dgShelfs, Keys.Enter);
+                    Assert.Equal("Невалидна бройка!", Dialogs.Last);
                     Dialogs.Answer("3");
                     page.dgShelfs.Focus();
                     Ui.Key(page.dgShelfs, Keys.Enter);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using TorlaNix.Models;
 using System.Xml;
@@ -57,7 +58,7 @@ namespace TorlaNix.Controlls
                         // The element name "Quanty" must match the service's spelling exactly, or
                         // the quantity stays 0.
                         case "Quanty":
-                            item.Quanty = decimal.Parse(node.InnerText);
+                            item.Quanty = decimal.Parse(node.InnerText, CultureInfo.InvariantCulture);
                             break;
                         case "ShelfCode":
                             item.ShelfCode = node.InnerText;
@@ -80,9 +81,8 @@ namespace TorlaNix.Controlls
         {
             Loading.Start();
             Application.DoEvents();
-            // The quantity is formatted with the current culture, so the decimal separator depends
-            // on the device settings.
-            string url = string.Format("{0}api/Document/AddItemLocation?itemId={1}&shelfId={2}&bgId={3}&quanty={4}&locatingType={5}", WebAPI.UrlHost, ItemId, shelfId, LocalData.BussinesGroup_Id, quanty, LocationType);
+            // The quantity is sent with a '.' decimal separator, whatever the device settings.
+            string url = string.Format("{0}api/Document/AddItemLocation?itemId={1}&shelfId={2}&bgId={3}&quanty={4}&locatingType={5}", WebAPI.UrlHost, ItemId, shelfId, LocalData.BussinesGroup_Id, quanty.ToString(CultureInfo.InvariantCulture), LocationType);
             string resXML = WebAPI.Call(url);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(resXML);
@@ -129,7 +129,7 @@ namespace TorlaNix.Controlls
                 return -6;
 
             if (!string.IsNullOrEmpty(resXML))
-                return decimal.Parse(resXML);
+                return decimal.Parse(resXML, CultureInfo.InvariantCulture);
             return  -1;
         }
 

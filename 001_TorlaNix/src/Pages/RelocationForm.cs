@@ -87,7 +87,7 @@ namespace TorlaNix.Pages
                 {
                     List<string> results = SearchLine(barcode);
 
-                    if (results != null)
+                    if (results != null && results.Count > 0)
                     {
                         if (results.Count == 1)
                         {
@@ -222,12 +222,11 @@ namespace TorlaNix.Pages
                 Loading.Start();
                 Application.DoEvents();
 
-                // The barcode and BussinesGroup_Id are placed in the query without any escaping.
-                string url = string.Format("{0}api/Document/GetItemByBarcode?itemId={1}&bgId={2}", WebAPI.UrlHost, barcode, LocalData.BussinesGroup_Id);
+                string url = string.Format("{0}api/Document/GetItemByBarcode?itemId={1}&bgId={2}", WebAPI.UrlHost, Uri.EscapeDataString(barcode), LocalData.BussinesGroup_Id);
                 string response = WebAPI.Call(url);
 
-                // An empty response gives an empty list, not null, so the caller takes the
-                // multiple-results path with only the placeholder row.
+                // An empty response gives an empty list, not null, and the caller reports it as
+                // no such item.
                 List<string> items = new List<string>();
                 if (!string.IsNullOrEmpty(response))
                 {
@@ -380,11 +379,17 @@ namespace TorlaNix.Pages
             {
                 if (!String.IsNullOrEmpty(tbNewShelf.Text) && !String.IsNullOrEmpty(tbQuanty.Text) && !String.IsNullOrEmpty(tbBCode.Text))
                 {
-                    // _quanty is the stock found on the source shelf by the last lookup. The check
-                    // only blocks amounts above it, so 0 or a negative amount gets through.
-                    // decimal.Parse throws on text that is not a number, and the catch below
-                    // handles that.
-                    if (_quanty < decimal.Parse(tbQuanty.Text))
+                    // _quanty is the stock found on the source shelf by the last lookup. Amounts
+                    // above it, and 0 or a negative amount, are refused. decimal.Parse throws on
+                    // text that is not a number, and the catch below handles that.
+                    if (decimal.Parse(tbQuanty.Text) <= 0)
+                    {
+                        SystemSounds.Asterisk.Play();
+                        MessageBox.Show("Невалидна бройка!");
+                        tbQuanty.SelectAll();
+                        tbQuanty.Focus();
+                    }
+                    else if (_quanty < decimal.Parse(tbQuanty.Text))
                     {
                         SystemSounds.Asterisk.Play();
                         MessageBox.Show("Въвели сте бройка по голяма от наличната на рафта!");

@@ -81,6 +81,7 @@ namespace TorlaNix.Pages
             lblDescription.Text = string.Format("Описание: {0}", item.Description);
             lblFreeQty.Text = string.Format("Свободно количество: {0}", item.Quanty);
             // Зареждане на рафтове в ListView
+            dgShelfs.Items.Clear();
             if (item.Locations != null)
             {
                 foreach (var shelf in item.Locations)
@@ -144,7 +145,7 @@ namespace TorlaNix.Pages
             {
                 XmlDocument result;
                 if (WMSUtils.RequestData(string.Format("{0}api/Document/GetItemByBarcode?itemId={1}&bgId={2}&exactMatch={3}",
-                    WebAPI.UrlHost, Barcode, LocalData.BussinesGroup_Id, ExactMatch), out result) > 0)
+                    WebAPI.UrlHost, Uri.EscapeDataString(Barcode), LocalData.BussinesGroup_Id, ExactMatch), out result) > 0)
                 {
                     // Exactly one match loads the item at once. Zero or several matches fall
                     // through to the pick list, which then holds only the prompt when nothing
@@ -205,7 +206,7 @@ namespace TorlaNix.Pages
             string shelfTo;
             string shelfFrom;
             int qty = 0;
-            int availableQty = 0;
+            decimal availableQty = 0;
 
             if (dgShelfs.SelectedIndices.Count > 0 && dgShelfs.SelectedIndices[0] > -1)
             {
@@ -216,9 +217,9 @@ namespace TorlaNix.Pages
                     shelfFrom = "";
                 else
                     shelfFrom = selectedRow.SubItems[2].Text;
-                // The quantity cell was filled from shelf.Quanty.ToString(), so a non-integer or
-                // culture-formatted value makes int.Parse throw here.
-                availableQty = int.Parse(selectedRow.SubItems[3].Text);
+                // The quantity cell was filled from shelf.Quanty.ToString(), so it is read back
+                // with the same culture.
+                availableQty = decimal.Parse(selectedRow.SubItems[3].Text);
             }
             else
             {
@@ -258,9 +259,12 @@ namespace TorlaNix.Pages
             new fQueryDlg("К-во", "Въведете к-во за преместване.", "1", out inputQty);
             if (inputQty == null)
                 return;
-            // Typed input that is not a whole number throws here. A zero or negative number passes
-            // the check below.
-            qty = int.Parse(inputQty);
+            // Only a whole number above zero is moved.
+            if (!int.TryParse(inputQty, out qty) || qty <= 0)
+            {
+                MessageBox.Show("Невалидна бройка!");
+                return;
+            }
 
             if (qty > availableQty)
                 MessageBox.Show("Няма достатъчно к-во за преместване.");

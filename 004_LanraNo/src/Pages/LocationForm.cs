@@ -54,7 +54,7 @@ namespace TorlaNix.Pages
                 Loading.Start();
                 Application.DoEvents();
                 XmlDocument items;
-                int count = WMSUtils.RequestData(string.Format("{0}api/Document/GetItemByBarcode?itemId={1}&bgId={2}", WebAPI.UrlHost, Code, LocalData.BussinesGroup_Id), out items);
+                int count = WMSUtils.RequestData(string.Format("{0}api/Document/GetItemByBarcode?itemId={1}&bgId={2}", WebAPI.UrlHost, Uri.EscapeDataString(Code), LocalData.BussinesGroup_Id), out items);
                 LocationResult result = null;
                 if (count == 1)
                 {
