@@ -1,8 +1,11 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using TorlaNix.Controlls;
+using TorlaNix.Forms;
 using TorlaNix.Models;
 using TorlaNix.Pages;
 using TorlaNix.Tests.Harness;
@@ -86,6 +89,13 @@ namespace TorlaNix.Tests
                 Assert.Equal("Контрагент:Иванов Авто ЕООД", list.lbContragent.Text);
                 Ui.Scan(list.tbDocumentNo, "PO-1004");
                 Assert.Equal("Няма документ с номер:PO-1004", Dialogs.Last);
+                // A reply that is not XML (here the JSON of another call) finds nothing either.
+                string host = WebAPI.UrlHost;
+                WebAPI.UrlHost = app.Host + "api/Document/GetItemsPurchaseDistribution?";
+                try { Ui.Scan(list.tbDocumentNo, "PO-1001"); }
+                finally { WebAPI.UrlHost = host; }
+                Assert.Equal("Няма документ с номер:PO-1001", Dialogs.Last);
+                Assert.False(Application.OpenForms.OfType<LoadingForm>().Any(f => f.Visible));
 
                 LocationManager.LocationType = 5;
                 Assert.Equal("PO-1002 / 11.05.24г.", Open<PurchaseDocumentFormCustom>(app, "PO-1002").lblDocNo.Text);
@@ -223,6 +233,33 @@ namespace TorlaNix.Tests
                 Assert.Equal("Разлика", F<Button>(stats, "btnGetAllStats").Text);
                 Ui.Click(F<Button>(stats, "btnBack"));
                 app.PageAs<PurchaseDocumentFormCustom>();
+
+                // Quantities come in the service's invariant form, also on a device with a decimal
+                // comma.
+                app.Line("PO-1001", "ART-200").Quantity = 2.5m;
+                var culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("bg-BG");
+                try { Ui.Click(app.PageAs<PurchaseDocumentFormCustom>().btnStat); }
+                finally { Thread.CurrentThread.CurrentCulture = culture; }
+                stats = app.PageAs<StastisticsForm>();
+                Assert.Equal(new[] { "ART-100:-10", "ART-200:-3.5", "ART-400:-3" }, rows());
+
+                // With no server the toggle keeps the rows and the page opens with none, each with an
+                // error shown, and no loading window is left.
+                string host = WebAPI.UrlHost;
+                WebAPI.UrlHost = "http://127.0.0.1:" + WmsServer.Server.FreePort() + "/";
+                try
+                {
+                    Ui.Click(F<Button>(stats, "btnGetAllStats"));
+                    Assert.Equal(new[] { "ART-100:-10", "ART-200:-3.5", "ART-400:-3" }, rows());
+                    Ui.Click(F<Button>(stats, "btnBack"));
+                    Ui.Click(app.PageAs<PurchaseDocumentFormCustom>().btnStat);
+                }
+                finally { WebAPI.UrlHost = host; }
+                stats = app.PageAs<StastisticsForm>();
+                Assert.Empty(rows());
+                Assert.Equal(2, Dialogs.Seen.Count(m => m == "Възникна грешка с базата или връзката бе изгубена!"));
+                Assert.False(Application.OpenForms.OfType<LoadingForm>().Any(f => f.Visible));
             });
         }
 
@@ -346,6 +383,24 @@ namespace TorlaNix.Tests
                 F<TextBox>(add, "tbDistributionAddQty").Text = "2";
                 ScanAt(F<TextBox>(add, "tbDistributionAddQty"), F<TextBox>(add, "tbHidden"), "#R7");
                 Assert.Equal(2, app.Line("PO-2001", "ART-300").Receivers[0].CollectedQuantity);
+
+                // With more receivers a scanned code books the share on that receiver; a share over
+                // the shown receiver's need is not sent and the page stays for it.
+                var receivers = app.Line("PO-2001", "ART-300").Receivers;
+                receivers.Add(new WmsServer.Receiver { ReceiverCode = "R8", DocumentId = "D-SO-98", DocumentLineId = "DL-98-1", NeededQuantity = 3 });
+                receivers.Add(new WmsServer.Receiver { ReceiverCode = "R9", DocumentId = "D-SO-99", DocumentLineId = "DL-99-1", NeededQuantity = 2 });
+                Ui.Scan(app.PageAs<fSelectItemPurchaseForm>().tbBCodeBar, "ART-300");
+                add = app.PageAs<fAddQtyForm>();
+                ScanAt(F<TextBox>(add, "tbDistributionAddQty"), F<TextBox>(add, "tbHidden"), "#R9");
+                Assert.Equal(new[] { 2m, 0m, 1m }, receivers.Select(r => r.CollectedQuantity));
+                Ui.Scan(app.PageAs<fSelectItemPurchaseForm>().tbBCodeBar, "ART-300");
+                add = app.PageAs<fAddQtyForm>();
+                Ui.Click(F<Button>(add, "btnDistributionNext"));
+                Ui.Scan(F<TextBox>(add, "tbDistributionAddQty"), "2");
+                Assert.Same(add, app.Page);
+                Assert.EndsWith("/R8", F<Label>(add, "lblDistribution").Text);
+                Ui.Scan(F<TextBox>(add, "tbDistributionAddQty"), "2");
+                Assert.Equal(new[] { 2m, 2m, 1m }, receivers.Select(r => r.CollectedQuantity));
 
                 // Back on the item page after each booking, with no "no code" message.
                 Assert.DoesNotContain("Не сте въвели код на артикул!", Dialogs.Seen);

@@ -86,32 +86,37 @@ namespace TorlaNix.Pages
         protected virtual List<SerialNo> GetSerials()
         {
             Loading.Start();
-            Application.DoEvents();
-
-            string addres = string.Format("{0}api/Document/GetItemSerials?itemId={1}&documentNo={2}&bgId={3}",
-                WebAPI.UrlHost, _lineItem.ItemId, LoadedDocument.Document.DocumentNo, LocalData.BussinesGroup_Id);
-            string xml = WebAPI.Call(addres);
-
-            List<TorlaNix.Models.SerialNo> ss = new List<TorlaNix.Models.SerialNo>();
-
-            XmlDocument doc = new XmlDocument();
-            // No resolver is set, so external references in the response are not fetched.
-            doc.XmlResolver = null;
-            doc.LoadXml(xml);
-
-            foreach (XmlNode n in doc.DocumentElement.ChildNodes)
+            try
             {
-                // Only each child's first element is read, and only when it is named SerialNumber.
-                // A child with no children would make m null and throw.
-                XmlNode m = n.FirstChild;
-                if (m.Name == "SerialNumber")
-                    ss.Add(new SerialNo() { SerialNumber = m.InnerText });
-            }
+                Application.DoEvents();
 
-            // Loading.Close is reached only when no exception is thrown, so a failed call or parse
-            // leaves the indicator open.
-            Loading.Close();
-            return ss;
+                string addres = string.Format("{0}api/Document/GetItemSerials?itemId={1}&documentNo={2}&bgId={3}",
+                    WebAPI.UrlHost, _lineItem.ItemId, LoadedDocument.Document.DocumentNo, LocalData.BussinesGroup_Id);
+                string xml = WebAPI.Call(addres);
+
+                List<TorlaNix.Models.SerialNo> ss = new List<TorlaNix.Models.SerialNo>();
+
+                XmlDocument doc = new XmlDocument();
+                // No resolver is set, so external references in the response are not fetched.
+                doc.XmlResolver = null;
+                doc.LoadXml(xml);
+
+                foreach (XmlNode n in doc.DocumentElement.ChildNodes)
+                {
+                    // Only each child's first element is read, and only when it is named SerialNumber.
+                    // A child with no children would make m null and throw.
+                    XmlNode m = n.FirstChild;
+                    if (m.Name == "SerialNumber")
+                        ss.Add(new SerialNo() { SerialNumber = m.InnerText });
+                }
+
+                return ss;
+            }
+            finally
+            {
+                // Closed also when the call or the parse throws.
+                Loading.Close();
+            }
         }
         protected virtual void SendSerial()
         {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 using TorlaNix.Controlls;
@@ -179,7 +180,16 @@ namespace TorlaNix.Pages
         {
             List<DocumentLineViewModel> documentLines = new List<DocumentLineViewModel>();
 
-            List<DocumentLineItem> documentLinesWS = this.LoadStatistic();
+            // A failed call or reply leaves the grid empty.
+            List<DocumentLineItem> documentLinesWS = new List<DocumentLineItem>();
+            try
+            {
+                documentLinesWS = this.LoadStatistic();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(ResourceManager.GetResource("msgInvalidParams", "PurchaseDocumentForm", "Възникна грешка с базата или връзката бе изгубена!"));
+            }
 
             foreach(DocumentLineItem dItem in documentLinesWS)
             {
@@ -231,9 +241,10 @@ namespace TorlaNix.Pages
                             item.Description = prop.InnerText;
                             break;
                         case "DocumentQuantity":
-                            // decimal.Parse and bool.Parse use the current culture and throw on
-                            // empty or malformed text, which aborts the whole load.
-                            item.DocumentQuantity = decimal.Parse(prop.InnerText);
+                            // The service writes quantities in the invariant form. decimal.Parse
+                            // and bool.Parse throw on empty or malformed text, which aborts the
+                            // whole load.
+                            item.DocumentQuantity = decimal.Parse(prop.InnerText, CultureInfo.InvariantCulture);
                             break;
                         case "Id":
                             item.Id = prop.InnerText;
@@ -245,7 +256,7 @@ namespace TorlaNix.Pages
                             item.ItemTracking = bool.Parse(prop.InnerText);
                             break;
                         case "Quantity":
-                            item.Quantity = decimal.Parse(prop.InnerText);
+                            item.Quantity = decimal.Parse(prop.InnerText, CultureInfo.InvariantCulture);
                             break;
                         case "UseShelfs":
                             item.UseShelfs = bool.Parse(prop.InnerText);
@@ -302,7 +313,7 @@ namespace TorlaNix.Pages
 
         /// <summary>
         /// Loading.Start followed by DoEvents lets the busy indicator paint before the blocking
-        /// service call. Close is skipped if parsing throws.
+        /// service call. A failed call or reply closes it and leaves the grid as it was.
         /// </summary>
         protected virtual void btnGetAllStatsClick()
         {
@@ -310,7 +321,17 @@ namespace TorlaNix.Pages
             Application.DoEvents();
             List<DocumentLineViewModel> documentLines = new List<DocumentLineViewModel>();
 
-            List<DocumentLineItem> documentLinesWS = this.LoadStatistic();
+            List<DocumentLineItem> documentLinesWS;
+            try
+            {
+                documentLinesWS = this.LoadStatistic();
+            }
+            catch (Exception)
+            {
+                Loading.Close();
+                MessageBox.Show(ResourceManager.GetResource("msgInvalidParams", "PurchaseDocumentForm", "Възникна грешка с базата или връзката бе изгубена!"));
+                return;
+            }
 
             foreach (DocumentLineItem dItem in documentLinesWS)
             {

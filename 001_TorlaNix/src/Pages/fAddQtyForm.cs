@@ -377,8 +377,10 @@ namespace TorlaNix.Pages
 
                 lblDistribution.BackColor = System.Drawing.Color.Salmon; 
 
-                // The code of the receiver on screen, which a scanned '#' receiver code must match.
+                // The receiver on screen: its code, which a scanned '#' receiver code must match,
+                // and its place in the list, which a share is booked on.
                 _currentReceiverCode = item.ReceiverCode;
+                DocIndex = _distributionList.IndexOf(item);
 
                 tbDistributionAddQty.SelectAll();
                 tbDistributionAddQty.Focus();
@@ -511,9 +513,9 @@ namespace TorlaNix.Pages
                             // проверява наличността
                             if (distributionQuantity > 0 && _distributionList.FirstOrDefault().NeededQuantity >= distributionQuantity)
                             {
-                                _currentQuantity -= distributionQuantity; 
-                                // The cast truncates the remaining amount. Example: 2.7 is
-                                // requested as 2.
+                                // Nothing is sent: the receivers are shown again from the first,
+                                // for the share to be entered there. The cast truncates the
+                                // remaining amount. Example: 2.7 is requested as 2.
                                 LoadItemDistribution(_currentLoadedItem.ItemId, (int)_currentQuantity);
 
                                 return;
@@ -525,7 +527,7 @@ namespace TorlaNix.Pages
 
 
                         // The amount is deducted before the result is known. Error cases -1, 1 and
-                        // 21 subtract it again in ErrorAddingQtyDistribution.
+                        // 21 add it back in ErrorAddingQtyDistribution, and 22 adds it back here.
                         _currentQuantity-= distributionQuantity;
 
                         LoadItemDistribution(_currentLoadedItem.ItemId, (int)_currentQuantity);
@@ -543,6 +545,7 @@ namespace TorlaNix.Pages
                                 ErrorAddingQtyDistribution("msgNoShelfEntered", "Не сте въвели рафт!", distributionQuantity);
                                 break;
                             case 22:
+                                _currentQuantity += distributionQuantity;
                                 tbDistributionAddQty.Focus();
                                 tbDistributionAddQty.SelectAll();
                                 break;
@@ -750,7 +753,7 @@ namespace TorlaNix.Pages
                     if (_foundTilda)
                     {
                         //проверка за това че е получател, а не баркод
-                        if (tbHidden.Text[0] == '#')
+                        if (tbHidden.Text.StartsWith("#"))
                         {
                             _foundTilda = false;
                             tbHidden.Text = tbHidden.Text.Substring(1);
@@ -758,8 +761,8 @@ namespace TorlaNix.Pages
                             var item = _distributionList.FirstOrDefault(dl => dl.ReceiverCode == tbHidden.Text);
 
                             // The matched receiver is shown only when DocIndex is not on the last
-                            // entry. DocIndex itself does not move, and a code with no match
-                            // yields null, which ShowDistributionInCatalog ignores.
+                            // entry, and DocIndex then moves to it. A code with no match yields
+                            // null, which ShowDistributionInCatalog ignores.
                             if (_distributionList.Count > DocIndex + 1)
                             {
                                 LocatonChecked = false;
@@ -876,7 +879,7 @@ namespace TorlaNix.Pages
         {
             SystemSounds.Asterisk.Play();
             MessageBox.Show(ResourceManager.GetResource(componentName, "PurchaseDocumentForm", errorMessage));
-            _currentQuantity -= itemQuantity;
+            _currentQuantity += itemQuantity;
             tbDistributionAddQty.Focus();
             tbDistributionAddQty.SelectAll();
         }
@@ -917,8 +920,9 @@ namespace TorlaNix.Pages
        }
 
        /// <summary>
-       /// After a non-zero share is processed, the screen always returns to article selection, even
-       /// when the remaining receivers were shown.
+       /// After a non-zero share is sent, or its entry failed, the screen returns to article
+       /// selection, even when the remaining receivers were shown. A share that was not sent, being
+       /// more than the receiver needs, stays on screen to be entered again.
        /// </summary>
        public void AddQty()
        {
@@ -926,7 +930,8 @@ namespace TorlaNix.Pages
            {
                AddDistributionQuantity();
                LocatonChecked = false;
-               ReturnToSelectItemForm();
+               if (_currentDistributionQuantity != 0 || _currentLoadedItem == null)
+                   ReturnToSelectItemForm();
            }
            else
            {

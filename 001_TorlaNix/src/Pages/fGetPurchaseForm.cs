@@ -169,89 +169,97 @@ namespace TorlaNix.Pages
             documentList.Clear();
             DocIndex = 0;
 
-            Loading.Start();
-            // This lets the loading indicator paint before the blocking web call starts.
-            Application.DoEvents();
-
-            var urlCallString = string.Format("{0}api/Document/GetDocuments_New?documentNo={1}&bgId={2}&documentType=1&searchType=0&userId={3}", WebAPI.UrlHost, docNO, bgroup, LocalData.User_Id);
-
-            var result = WebAPI.Call(urlCallString);
-
-            if (!string.IsNullOrEmpty(result))
+            try
             {
-                XmlDocument xmlDoc = new XmlDocument();
-                // With a null resolver, the parser does not fetch external DTDs or entities
-                // referenced by the reply.
-                xmlDoc.XmlResolver = null;
-                xmlDoc.LoadXml(result);
-                var childNodeList = xmlDoc.DocumentElement.ChildNodes;
+                Loading.Start();
+                // This lets the loading indicator paint before the blocking web call starts.
+                Application.DoEvents();
 
-                // Each child of the root element is one document header. Unknown element names are
-                // ignored, and missing ones leave the property at its default.
-                foreach (XmlNode node in childNodeList)
+                var urlCallString = string.Format("{0}api/Document/GetDocuments_New?documentNo={1}&bgId={2}&documentType=1&searchType=0&userId={3}", WebAPI.UrlHost, Uri.EscapeDataString(docNO), bgroup, LocalData.User_Id);
+
+                var result = WebAPI.Call(urlCallString);
+
+                if (!string.IsNullOrEmpty(result))
                 {
-                    XmlNodeList childList = node.ChildNodes;
+                    XmlDocument xmlDoc = new XmlDocument();
+                    // With a null resolver, the parser does not fetch external DTDs or entities
+                    // referenced by the reply.
+                    xmlDoc.XmlResolver = null;
+                    xmlDoc.LoadXml(result);
+                    var childNodeList = xmlDoc.DocumentElement.ChildNodes;
 
-                    var header = new DocumentHeader();
-                    DateTime? dateTemp = null;
-
-                    foreach (XmlNode headerProp in childList)
+                    // Each child of the root element is one document header. Unknown element names are
+                    // ignored, and missing ones leave the property at its default.
+                    foreach (XmlNode node in childNodeList)
                     {
-                        switch (headerProp.Name)
-                        {
-                            case "HeaderId":
-                                header.HeaderId = headerProp.InnerText;
-                                break;
-                            case "DocumentId":
-                                header.DocumentID = headerProp.InnerText;
-                                break;
-                            case "DocumentNo":
-                                header.DocumentNo = headerProp.InnerText;
-                                break;
-                            case "DocumentType":
-                                // int.Parse throws on empty or non-numeric text. This method has
-                                // no catch, so the exception reaches Search and the loading
-                                // indicator is not closed.
-                                header.DocumentType = int.Parse(headerProp.InnerText);
-                                break;
-                            case "DocumentDate":
-                                // An empty date leaves DocumentDate null. Any other value is
-                                // parsed with the device's current culture.
-                                header.DocumentDate = string.IsNullOrEmpty(headerProp.InnerText) ? dateTemp = null : dateTemp = DateTime.Parse(headerProp.InnerText);
-                                break;
-                            case "ContragentName":
-                                header.ContragentName = headerProp.InnerText;
-                                break;
-                            case "Lines":
-                                // Lines are not loaded in the search result, whatever the reply
-                                // contains.
-                                header.Lines = null;
-                                break;
-                            case "DocumentComent":
-                                header.DocumentComent = headerProp.InnerText;
-                                break;
-                            case "IsCombined":
-                                header.IsCombined = int.Parse(headerProp.InnerText);
-                                break;
-                        }
-                    }
+                        XmlNodeList childList = node.ChildNodes;
 
-                    documentList.Add(header);
+                        var header = new DocumentHeader();
+                        DateTime? dateTemp = null;
+
+                        foreach (XmlNode headerProp in childList)
+                        {
+                            switch (headerProp.Name)
+                            {
+                                case "HeaderId":
+                                    header.HeaderId = headerProp.InnerText;
+                                    break;
+                                case "DocumentId":
+                                    header.DocumentID = headerProp.InnerText;
+                                    break;
+                                case "DocumentNo":
+                                    header.DocumentNo = headerProp.InnerText;
+                                    break;
+                                case "DocumentType":
+                                    // int.Parse throws on empty or non-numeric text. The catch
+                                    // below closes the loading indicator and returns 1, the same
+                                    // as no documents.
+                                    header.DocumentType = int.Parse(headerProp.InnerText);
+                                    break;
+                                case "DocumentDate":
+                                    // An empty date leaves DocumentDate null. Any other value is
+                                    // parsed with the device's current culture.
+                                    header.DocumentDate = string.IsNullOrEmpty(headerProp.InnerText) ? dateTemp = null : dateTemp = DateTime.Parse(headerProp.InnerText);
+                                    break;
+                                case "ContragentName":
+                                    header.ContragentName = headerProp.InnerText;
+                                    break;
+                                case "Lines":
+                                    // Lines are not loaded in the search result, whatever the reply
+                                    // contains.
+                                    header.Lines = null;
+                                    break;
+                                case "DocumentComent":
+                                    header.DocumentComent = headerProp.InnerText;
+                                    break;
+                                case "IsCombined":
+                                    header.IsCombined = int.Parse(headerProp.InnerText);
+                                    break;
+                            }
+                        }
+
+                        documentList.Add(header);
+                    }
+                    Loading.Close();
+                    // The result is 1 when the reply parsed but held no documents, the same as an
+                    // empty reply.
+                    if (documentList.Count() == 0)
+                        return 1;
+                    else
+                        return 0;
                 }
-                Loading.Close();
-                // The result is 1 when the reply parsed but held no documents, the same as an
-                // empty reply.
-                if (documentList.Count() == 0)
-                    return 1;
                 else
-                    return 0;
+                {
+                    Loading.Close();
+                    return 1;
+                }
             }
-            else
+            catch (Exception)
             {
                 Loading.Close();
+
                 return 1;
             }
-
             
 
         }
