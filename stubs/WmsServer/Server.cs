@@ -158,7 +158,9 @@ namespace WmsServer
             }
             byte[] body;
             response.ContentType = Write(reply, out body);
-            WriteLog(string.Format("{0} {1} {2} {3}", context.Request.HttpMethod, context.Request.Url.PathAndQuery, Regex.Replace(call.Text, @"\s+", " "), response.StatusCode));
+            // A form body (the login's password) is left out of the log.
+            string logged = context.Request.ContentType == "application/x-www-form-urlencoded" ? "" : Regex.Replace(call.Text, @"\s+", " ");
+            WriteLog(string.Format("{0} {1} {2} {3}", context.Request.HttpMethod, context.Request.Url.PathAndQuery, logged, response.StatusCode));
             response.ContentLength64 = body.Length;
             response.OutputStream.Write(body, 0, body.Length);
             response.Close();
