@@ -63,8 +63,8 @@ namespace TorlaNix.Tests
                     Assert.IsType<SaleCollectingFormCustom>(Open(app, "SO-2004", app.PageAs<GetSalesForm>().btnDocTypeSp));
                     Ui.Click(app.PageAs<SaleCollectingFormCustom>().btnEnd);
                     Ui.Type(app.PageAs<fMenu>(), "2");
-                    // The search by number does not read ActionType: plain issuing.
-                    Assert.IsType<SaleDocumentFormCustom>(Open(app, "SO-2002"));
+                    // The search by number reads ActionType as well.
+                    Assert.IsType<SaleDistribFormCustom>(Open(app, "SO-2002"));
                 });
             }
             using (var app = new TestApp("0022"))
@@ -230,11 +230,11 @@ namespace TorlaNix.Tests
                 {
                     Dispatch(app);
                     var page = (SaleDocumentFormCustom)Open(app, "SO-2001");
-                    PictureBox picture = null;
-                    Dialogs.Inspect = f => picture = f.Controls.OfType<PictureBox>().First();
+                    int width = 0;
+                    Dialogs.Inspect = f => width = f.Controls.OfType<PictureBox>().First().Image.Width;
                     Ui.Key(page, Keys.F10);
                     Assert.Equal("[uArticleImage] Артикул", Dialogs.Last);
-                    Assert.Equal(240, picture.Image.Width);
+                    Assert.Equal(240, width);
                     Ui.Scan(page.tbBCode, "#B1");
                     Assert.Equal("Невалиден рафт!", Dialogs.Last);
                     Ui.Scan(page.tbBCode, "^3800000000200");
@@ -256,6 +256,22 @@ namespace TorlaNix.Tests
                     Assert.Equal("Този артикул е достигнал нужните по документ бройки!", Dialogs.Last);
                     Assert.Equal(0, app.Line("SO-2001", "ART-100").Quantity);
                     Assert.Equal(5, app.Line("SO-2001", "ART-500").Quantity);
+
+                    // An item that lies on no shelf takes none, not even the shelf of the line before.
+                    app.Server.Data.Stock.First(s => s.ItemId == "ART-400").Quantity = 0;
+                    Ui.Click(page.btnNext);
+                    Assert.Equal("ART-400", page.lbItemId.Text);
+                    Ui.Scan(page.tbBCode, "#A1");
+                    Assert.Equal("Невалиден рафт!", Dialogs.Last);
+                    Ui.Click(page.btnEnd);
+                    app.Server.Data.Items.First(i => i.ItemId == "ART-700").UseShelfs = true;
+                    var collecting = (SaleCollectingFormCustom)Open(app, "SO-2004", app.PageAs<GetSalesForm>().btnDocTypeSp);
+                    Ui.Scan(collecting.tbCartCode, "^#K7");
+                    Ui.Click(collecting.btnNext);
+                    Assert.Equal("ART-700", collecting.lbItemId.Text);
+                    Ui.Scan(collecting.tbBCode, "#A1");
+                    Assert.Same(collecting, app.Page);
+                    Assert.Equal("Невалиден рафт!", Dialogs.Last);
                 });
             }
         }
@@ -283,14 +299,22 @@ namespace TorlaNix.Tests
                     Assert.Contains("Няма наличен артикул с този номер в склада!", Dialogs.Seen);
                     Assert.Equal(20, app.Line("SO-2005", "ART-300").Quantity);
 
-                    // After "confirm again" what fits the document is booked.
+                    // The same answers on the second line; in the end what fits the document is booked.
                     Ui.Click(page.btnEnd);
                     page = (SaleDocumentFormCustom)Open(app, "SO-2001");
                     Ui.Click(page.btnNext);
                     Book(app, "H-SO-2001", "ART-500", 1);
                     Ui.Scan(page.tbQuanty, "5");
                     Assert.Equal("1 бр.", page.lbCheckedQuantyNum.Text);
+                    Book(app, "H-SO-2001", "ART-500", 1);
                     Ui.Scan(page.tbQuanty, "4");
+                    Assert.Equal("2 бр.", page.lbCheckedQuantyNum.Text);
+                    var stock = app.Server.Data.Stock.First(s => s.Bg == "0011" && s.ItemId == "ART-500");
+                    stock.Quantity = 2;
+                    Ui.Scan(page.tbQuanty, "3");
+                    Assert.Equal("Няма наличен артикул с този номер в склада!", Dialogs.Last);
+                    stock.Quantity = 50;
+                    Ui.Scan(page.tbQuanty, "3");
                     Assert.Equal(5, app.Line("SO-2001", "ART-500").Quantity);
 
                     Assert.Equal("ART-100", page.lbItemId.Text);
@@ -303,6 +327,27 @@ namespace TorlaNix.Tests
                     Ui.Scan(page.tbQuanty, "1");
                     Assert.Equal("Проблем с връзката ви с интернет!", Dialogs.Last);
                     Assert.Equal(0, app.Line("SO-2001", "ART-100").Quantity);
+                });
+            }
+            using (var app = new TestApp("0022"))
+            {
+                Ui.Run(() =>
+                {
+                    // The collecting page, SO-3003 asking 10 of ART-500 (no shelf): the item scan
+                    // sends no zero quantity, and what the server refuses is taken back.
+                    app.Line("SO-3003", "ART-500").DocumentQuantity = 10;
+                    var page = (fSaleCollectingForm)Open(app, "SO-3003", Dispatch(app, "3", "3333").btnDocTypeSp);
+                    Ui.Scan(page.tbBCode, "^3800000000500");
+                    Assert.DoesNotContain("Грешка при записването!", Dialogs.Seen);
+                    Assert.Equal("1", page.tbQuanty.Text);
+                    Book(app, "H-SO-3003", "ART-500", 5);
+                    Ui.Scan(page.tbQuanty, "8");
+                    Assert.Contains(ConfirmAgain, Dialogs.Seen);
+                    Book(app, "H-SO-3003", "ART-500", 2);
+                    Ui.Scan(page.tbQuanty, "4");
+                    Assert.Equal("7 бр.", page.lbCheckedQuantyNum.Text);
+                    Ui.Scan(page.tbQuanty, "3");
+                    Assert.Equal(10, app.Line("SO-3003", "ART-500").Quantity);
                 });
             }
         }

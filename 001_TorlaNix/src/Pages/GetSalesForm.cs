@@ -449,6 +449,9 @@ namespace TorlaNix.Pages
                             case "DocumentComent":
                                 row.DocumentComent = subNode.InnerText;
                                 break;
+                            case "ActionType":
+                                row.ActionType = Int32.Parse(subNode.InnerText);
+                                break;
                             case "IsCombined":
                                 row.IsCombined = Int32.Parse(subNode.InnerText);
                                 break;
@@ -474,9 +477,8 @@ namespace TorlaNix.Pages
         }
 
         /// <summary>
-        /// Same parsing as CheckForSimilarDocNo, but it filters by type rather than number, also
-        /// reads ActionType, and any exception is turned into an unsuccessful result that closes
-        /// the loading indicator.
+        /// Same parsing as CheckForSimilarDocNo, but it filters by type rather than number, and
+        /// any exception is turned into an unsuccessful result that closes the loading indicator.
         /// </summary>
         protected virtual int CheckForDocumentByType(int docType, string bgroup)
         {

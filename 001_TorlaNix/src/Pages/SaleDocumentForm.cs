@@ -156,8 +156,8 @@ namespace TorlaNix.Pages
                 _item = item;
                 lbItemId.Text = item.ItemId;
                 lbItemDescription.Text = item.Description;
-                lbDocQuantyNum.Text = string.Format("{0:0} бр.", item.DocumentQuantity.ToString());
-                lbCheckedQuantyNum.Text = string.Format("{0:0} бр.", item.Quantity.ToString());
+                lbDocQuantyNum.Text = string.Format("{0:0} бр.", item.DocumentQuantity);
+                lbCheckedQuantyNum.Text = string.Format("{0:0} бр.", item.Quantity);
                 // The quantity box is reset to 0 on every line change. tbQuantyKeyDownEnter
                 // ignores "0", so nothing is sent until a quantity is typed or set by a scan.
                 tbQuanty.Text = "0";
@@ -229,6 +229,7 @@ namespace TorlaNix.Pages
             else
             {
                 lblSCode.Visible = false;
+                _shelfCode = null;
             }
 
         }
@@ -240,7 +241,7 @@ namespace TorlaNix.Pages
         /// </summary>
         protected virtual int CheckItem(string barcode)
         {
-            string check = string.Format("{0}api/Document/ValidateItemByBarcode?itemCode={1}&itemId={2}&bgId={3}", WebAPI.UrlHost, barcode, _item.ItemId, LocalData.BussinesGroup_Id);
+            string check = string.Format("{0}api/Document/ValidateItemByBarcode?itemCode={1}&itemId={2}&bgId={3}", WebAPI.UrlHost, Uri.EscapeDataString(barcode), _item.ItemId, LocalData.BussinesGroup_Id);
             string answer = WebAPI.Call(check);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(answer);
@@ -443,7 +444,7 @@ namespace TorlaNix.Pages
                 {
                     SystemSounds.Asterisk.Play();
                     MessageBox.Show(ResourceManager.GetResource("msgInvalidQuantity", "SaleDocumentForm",  "Невалидно количество!"));
-                    _currentQuanty -= quantyRes;
+                    _currentQuanty = Math.Max(_currentQuanty - quantyRes, 0);
                     tbQuanty.SelectAll();
                 }
 

@@ -146,8 +146,8 @@ namespace TorlaNix.Pages
 
                 lbItemId.Text = item.ItemId;
                 lbItemDescription.Text = _item.Description;
-                lbDocQuantyNum.Text = String.Format("{0:0} бр.", _item.DocumentQuantity.ToString());
-                lbCheckedQuantyNum.Text = String.Format("{0:0} бр.", _item.CollectedQuantity.ToString());
+                lbDocQuantyNum.Text = String.Format("{0:0} бр.", _item.DocumentQuantity);
+                lbCheckedQuantyNum.Text = String.Format("{0:0} бр.", _item.CollectedQuantity);
 
                 tbQuanty.Text = "0";
                 if (!string.IsNullOrEmpty(item.Description2))
@@ -189,7 +189,7 @@ namespace TorlaNix.Pages
 
         protected virtual void LoadExistingLocation(string ItemId)
         {
-            // _shelfCode keeps the value of the previous line when this item has no location.
+            // With no location for this item _shelfCode is cleared, so no shelf is accepted.
             List<ItemsLocationResult> result = LocationManager.ItemsLoacation(ItemId);
             if (result.Count > 0)
             {
@@ -201,6 +201,7 @@ namespace TorlaNix.Pages
             else
             {
                 lblSCode.Visible = false;
+                _shelfCode = null;
             }
         }
 
@@ -210,7 +211,7 @@ namespace TorlaNix.Pages
         protected virtual int CheckItem(string barcode)
         {
             string url = string.Format("{0}api/Document/ValidateItemByBarcode?itemCode={1}&itemId={2}&bgId={3}",
-                WebAPI.UrlHost, barcode, _item.ItemId, LocalData.BussinesGroup_Id);
+                WebAPI.UrlHost, Uri.EscapeDataString(barcode), _item.ItemId, LocalData.BussinesGroup_Id);
 
             string result = WebAPI.Call(url);
 
@@ -399,8 +400,9 @@ namespace TorlaNix.Pages
                     System.Media.SystemSounds.Asterisk.Play();
                     MessageBox.Show(ResourceManager.GetResource("msgInvalidQuantity", "SaleDocumentForm", "Невалидно количество!"));
                     // The catch also runs when decimal.Parse fails, before tempQuanty is set, so
-                    // the subtraction removes 0 in that case.
-                    _currentQuanty -= tempQuanty;
+                    // the subtraction removes 0 in that case; an entry that a branch above has
+                    // already taken back or reset is not taken back again.
+                    _currentQuanty = Math.Max(_currentQuanty - tempQuanty, 0);
                     tbQuanty.SelectAll();
                     return;
                 }
@@ -464,8 +466,8 @@ namespace TorlaNix.Pages
         }
 
         /// <summary>
-        /// isSale is 0 here, while LinesLoad sends 1; an empty barcode returns null, and
-        /// LoadDirectItem would then throw on result.DocLines.
+        /// isSale is 0 here, while LinesLoad sends 1; an empty barcode returns null, which
+        /// LoadDirectItem reports as no such item.
         /// </summary>
         protected virtual uDocumentLinesResult SearchLine(string barcode, int isSelected)
         {
@@ -501,7 +503,7 @@ namespace TorlaNix.Pages
         protected virtual void LoadDirectItem(string barcode, int isSelected)
         {
             uDocumentLinesResult result = SearchLine(barcode, isSelected);
-            if (result.DocLines != null)
+            if (result != null && result.DocLines != null)
             {
                 // A line with an empty Id means the item is not in this document.
                 if (!string.IsNullOrEmpty(result.DocLines.FirstOrDefault().Id))
@@ -743,10 +745,10 @@ namespace TorlaNix.Pages
                         }
                         else
                         {
-                            // On a shelf line a pending quantity of "0" is not sent.
+                            // A pending quantity of "0" is not sent.
                             if (_item.UseShelfs && ShelfChecked && tbQuanty.Text != "0")
                                 AddQuantyToUntrackableItem();
-                            else if (!_item.UseShelfs) AddQuantyToUntrackableItem();
+                            else if (!_item.UseShelfs && tbQuanty.Text != "0") AddQuantyToUntrackableItem();
                             lblItemIndicator.BackColor = Color.LawnGreen;
                             ItemChecked = true;
                             tbQuanty.Text = "1";

@@ -108,6 +108,7 @@ namespace TorlaNix.Pages
                         Forms.uArticleImage ui = new Forms.uArticleImage(murl);
                         
                         ui.ShowDialog();
+                        ui.Dispose();
                         this.BringToFront();
                         
                     }

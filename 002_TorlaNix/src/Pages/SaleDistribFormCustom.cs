@@ -79,6 +79,7 @@ namespace TorlaNix.Pages
                         // Modal until closed. The form is then brought back in front of other
                         // windows.
                         ui.ShowDialog();
+                        ui.Dispose();
                         this.BringToFront();
 
                     }

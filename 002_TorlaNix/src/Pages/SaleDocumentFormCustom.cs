@@ -86,6 +86,7 @@ namespace TorlaNix.Pages
                             // quantity field with its text selected, so the next keystroke
                             // replaces it.
                             ui.ShowDialog();
+                            ui.Dispose();
                             this.BringToFront();
                         tbQuanty.SelectAll();
                         tbQuanty.Focus();
@@ -167,8 +168,8 @@ namespace TorlaNix.Pages
 
                 lbItemId.Text = item.ItemId;
                 lbItemDescription.Text = item.Description;
-                lbDocQuantyNum.Text = string.Format("{0:0} бр.", item.DocumentQuantity.ToString());
-                lbCheckedQuantyNum.Text = string.Format("{0:0} бр.", item.Quantity.ToString());
+                lbDocQuantyNum.Text = string.Format("{0:0} бр.", item.DocumentQuantity);
+                lbCheckedQuantyNum.Text = string.Format("{0:0} бр.", item.Quantity);
                 tbQuanty.Text = "0";
 
                 if (!string.IsNullOrEmpty(item.Description2))
