@@ -131,6 +131,24 @@ namespace TorlaNix.Tests
                 Ui.Key(page.tbQuanty, Keys.Enter);
                 Assert.Equal(11, app.Line("PO-1001", "ART-300").Quantity);
                 Assert.False(page.LinePanel.Visible);
+
+                // Confirmed by scanning the code again, here and on the base page: the count
+                // waits, as it was typed, for the second scan.
+                Ui.Scan(page.tbBCode, "^3800000000300");
+                page.tbQuanty.SelectAll();
+                Ui.Type(page.tbQuanty, "2");
+                ScanAt(page.tbQuanty, page.tbHidden, "3800000000300");
+                Assert.StartsWith(Over, Dialogs.Last);
+                ScanAt(page.tbQuanty, page.tbHidden, "3800000000300");
+                Assert.Equal(13, app.Line("PO-1001", "ART-300").Quantity);
+                var plain = new PurchaseDocumentForm();
+                Switcher.Switch(plain, page);
+                Ui.Scan(plain.tbBCode, "^3800000000300");
+                ScanAt(plain.tbQuanty, plain.tbHidden, "3800000000300");
+                Assert.StartsWith(Over, Dialogs.Last);
+                Assert.Equal(13, app.Line("PO-1001", "ART-300").Quantity);
+                ScanAt(plain.tbQuanty, plain.tbHidden, "3800000000300");
+                Assert.Equal(14, app.Line("PO-1001", "ART-300").Quantity);
             });
         }
 
@@ -154,6 +172,50 @@ namespace TorlaNix.Tests
                 Assert.Equal(new[] { 1m, 1m }, receivers.Select(r => r.CollectedQuantity));
                 Assert.Equal(2, app.Line("PO-1001", "ART-200").Quantity);
                 Assert.Equal(10, app.Stock("ART-200", "#A2"));
+                // An unknown code keeps the receiver chosen: Enter books R1's last one.
+                ScanAt(page.tbDistQuantity, page.tbHidden, "#R9");
+                Ui.Key(page.tbDistQuantity, Keys.Enter);
+                Assert.Equal(new[] { 2m, 1m }, receivers.Select(r => r.CollectedQuantity));
+            });
+        }
+
+        [Fact]
+        public void TheBasePageSharesACountedQuantityAmongTheReceiversAndBooksTheRestOnTheLine()
+        {
+            Run(app =>
+            {
+                Book(Open<PurchaseDocumentFormCustom>(app, "PO-1001"), "ART-100", "#A2", "1");
+                var page = new PurchaseDocumentForm();
+                Switcher.Switch(page, (UserControl)app.Page);
+                // A share for R1, R2 looked at, the item left: the next item books only its own count.
+                Ui.Scan(page.tbBCode, "ART-200");
+                Ui.Scan(page.tbDistQuantity, "1");
+                Ui.Click(page.btnNextDistr);
+                Ui.Click(page.btnDismissCheck);
+                Ui.Scan(page.tbBCode, "ART-300");
+                Ui.Scan(page.tbQuanty, "2");
+                var line = app.Line("PO-1001", "ART-300");
+                Assert.Equal(4, line.Quantity);
+
+                // Receivers that come after the item is shown get their shares of the 4 counted.
+                Ui.Scan(page.tbBCode, "ART-300");
+                line.Receivers.Add(new WmsServer.Receiver { ReceiverCode = "R5", DocumentId = "D-SO-75", DocumentLineId = "DL-75-1", NeededQuantity = 2 });
+                line.Receivers.Add(new WmsServer.Receiver { ReceiverCode = "R6", DocumentId = "D-SO-76", DocumentLineId = "DL-76-1", NeededQuantity = 1 });
+                Ui.Scan(page.tbQuanty, "4");
+                ScanAt(page.tbDistQuantity, page.tbHidden, "#R9");
+                // R5's order line renumbered meanwhile: its share is not saved.
+                line.Receivers[0].DocumentLineId = "DL-75-2";
+                Ui.Scan(page.tbDistQuantity, "2");
+                Assert.Equal("Грешка при записването!", Dialogs.Last);
+                // More than any receiver needs, then more than R6 needs: nothing is booked.
+                Ui.Scan(page.tbDistQuantity, "3");
+                Ui.Click(page.btnNextDistr);
+                Ui.Scan(page.tbDistQuantity, "2");
+                // R5 and R6 get theirs, and the 1 left of the 4 goes on the line.
+                Ui.Scan(page.tbDistQuantity, "2");
+                Ui.Scan(page.tbDistQuantity, "1");
+                Assert.Equal(new[] { 2m, 1m }, line.Receivers.Select(r => r.CollectedQuantity));
+                Assert.Equal(8, line.Quantity);
             });
         }
 

@@ -276,6 +276,7 @@ namespace TorlaNix.Pages
                         // Code 2 opens the first receiver. The list was just filled by
                         // GetItemDistribution inside the send.
                         var dist1 = _distributionList.FirstOrDefault();
+                        DocIndex = 0;
                         ShowDistributionInCatalog(dist1);
                         break;
                     case 21:
@@ -491,9 +492,12 @@ namespace TorlaNix.Pages
                                     else
                                     {
                                         AddQuantyToUntrackableItem();
+                                        // A line the service did not take stays open as it is,
+                                        // with its quantity, for the user's answer.
+                                        if (LinePanel.Visible)
+                                            return;
                                         // This adds the tbQuanty text to the local copy for
-                                        // display only. It does not depend on whether the send
-                                        // above succeeded.
+                                        // display only.
                                         item.Quantity += decimal.Parse(tbQuanty.Text);
                                         _item = item;
                                         LoadUntrackableItem(item);
@@ -502,6 +506,8 @@ namespace TorlaNix.Pages
                                 }
                                 else
                                 {
+                                    // A new item starts without the previous item's total.
+                                    _currentQuanty = 0;
                                     panelDistribution.Visible = false;
                                     LoadUntrackableItem(item);
                                 }
@@ -766,6 +772,7 @@ namespace TorlaNix.Pages
                 if (_distributionList != null && _distributionList.Count > 0)
                 {
                     var item = _distributionList.FirstOrDefault();
+                    DocIndex = 0;
                     ShowDistributionInCatalog(item);
                 }
                 else
@@ -868,12 +875,11 @@ namespace TorlaNix.Pages
                             else
                             {
                                 // When the amount does not fit the selected receiver, it is
-                                // compared with the first receiver instead. If it fits there, it
-                                // is only subtracted and the receivers are reloaded, with nothing
-                                // sent.
+                                // compared with the first receiver instead. If it fits there, the
+                                // receivers are reloaded and the first one is shown for it, with
+                                // nothing sent and the total kept.
                                 if (quantity > 0 && _distributionList.FirstOrDefault().NeededQuantity >= quantity)
                                 {
-                                    _currentQuanty -= quantity;
                                     // The cast drops any fraction before the reload.
                                     LoadItemDistribution(_item.ItemId, (int)_currentQuanty);
                                     return;
@@ -883,8 +889,8 @@ namespace TorlaNix.Pages
                                 response = 22;
                             }
                             // The remaining total is cut and the receivers are reloaded before the
-                            // reply is handled. The error cases below then subtract the quantity
-                            // once more.
+                            // reply is handled. The error cases below and 22, where nothing was
+                            // booked, add the quantity back.
                             _currentQuanty -= quantity;
                             LoadItemDistribution(_item.ItemId, (int)_currentQuanty);
 
@@ -893,7 +899,7 @@ namespace TorlaNix.Pages
                                 case -1:
                                     SystemSounds.Asterisk.Play();
                                     MessageBox.Show(ResourceManager.GetResource("msgSaveError", "PurchaseDocumentForm", "Грешка при записването!"));
-                                    _currentQuanty -= quantity;
+                                    _currentQuanty += quantity;
                                     tbDistQuantity.Focus();
                                     tbDistQuantity.SelectAll();
                                     break;
@@ -902,7 +908,7 @@ namespace TorlaNix.Pages
                                     SystemSounds.Asterisk.Play();
                                     MessageBox.Show(ResourceManager.GetResource("msgQuantityMoreThanNormal", "PurchaseDocumentForm",
                                       "Въведените количества на този артикул надвишават очакваните количества по документ! Потвърдете отново заявката!"));
-                                    _currentQuanty -= quantity;
+                                    _currentQuanty += quantity;
                                     tbDistQuantity.Focus();
                                     tbDistQuantity.SelectAll();
                                     break;
@@ -910,12 +916,13 @@ namespace TorlaNix.Pages
                                 case 21:
                                     SystemSounds.Asterisk.Play();
                                     MessageBox.Show(ResourceManager.GetResource("msgNoShelfEntered", "PurchaseDocumentForm", "Не сте въвели рафт!"));
-                                    _currentQuanty -= quantity;
+                                    _currentQuanty += quantity;
                                     tbDistQuantity.Focus();
                                     tbDistQuantity.SelectAll();
                                     break;
 
                                 case 22:
+                                    _currentQuanty += quantity;
                                     tbDistQuantity.Focus();
                                     tbDistQuantity.SelectAll();
                                     break;
@@ -950,7 +957,6 @@ namespace TorlaNix.Pages
                         _item = null;
                         _scanedBarcode = null;
                         MessageBox.Show(ResourceManager.GetResource("msgInvalidQuantity", "PurchaseDocumentForm", "Невалидно количество!"));
-                        _currentQuanty -= quantity;
                         tbDistQuantity.SelectAll();
                     }
                 }
@@ -981,7 +987,7 @@ namespace TorlaNix.Pages
                     Current = _currentDistQuanty,
                     ScanedOrTyped = _scannedOrTyped,
                     Barcode = _scanedBarcode,
-                    CheckBeforeAdd = 1,
+                    CheckBeforeAdd = checkBeforeAdd,
                     LineDetail_Id = lineId
                 };
 
@@ -1377,9 +1383,10 @@ namespace TorlaNix.Pages
 
                         var findShelf = _distributionList.FirstOrDefault(dl => dl.ReceiverCode == tbHidden.Text);
 
-                        // IndexOf gives -1 for an unknown code, which still passes the count check
-                        // below. The null receiver is then not shown and no quantity is sent.
-                        DocIndex = _distributionList.IndexOf(findShelf);
+                        // An unknown code leaves DocIndex on the receiver chosen before. The null
+                        // receiver is then not shown and no quantity is sent.
+                        if (findShelf != null)
+                            DocIndex = _distributionList.IndexOf(findShelf);
 
                         if (_distributionList.Count >= (DocIndex + 1))
                         {
@@ -1442,6 +1449,10 @@ namespace TorlaNix.Pages
                                 }
                                 LocatonChecked = false;
                                 fictiveLocationCheck = false;
+                                // A line the service did not take stays open for the user's
+                                // answer, so the scan is not searched and sent again.
+                                if (LinePanel.Visible)
+                                    return;
                             }
                             else
                             {

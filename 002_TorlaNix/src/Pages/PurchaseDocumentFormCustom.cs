@@ -224,7 +224,9 @@ namespace TorlaNix.Pages
                     tbHidden.Text = tbHidden.Text.Substring(1);
                     d = _distributionList.FirstOrDefault(dl => dl.ReceiverCode == tbHidden.Text);
 
-                    DocIndex = _distributionList.IndexOf(d);
+                    // An unknown code leaves DocIndex on the receiver chosen before.
+                    if (d != null)
+                        DocIndex = _distributionList.IndexOf(d);
                     if (_distributionList.Count >= DocIndex + 1)
                     {
                         LocatonChecked = false;
@@ -336,7 +338,7 @@ namespace TorlaNix.Pages
             try
             {
                 var url =
-                    $"{WebAPI.UrlHost}api/Custom/SendBarcodeForPrint?itemBarcode={_scanedBarcode}&bgId={LocalData.BussinesGroup_Id}&itemId={_item.ItemId}&documentId=";
+                    $"{WebAPI.UrlHost}api/Custom/SendBarcodeForPrint?itemBarcode={Uri.EscapeDataString(_scanedBarcode)}&bgId={LocalData.BussinesGroup_Id}&itemId={_item.ItemId}&documentId=";
                 var response = WebAPI.CallPost(url);
 
                 if (response != null && response != "")
