@@ -317,6 +317,7 @@ namespace TorlaNix.Pages
                     {
                         var frm = new uArticleImage(tecDocURL);
                         frm.ShowDialog();
+                        frm.Dispose();
                         BringToFront();
                         tbQuanty.SelectAll();
                         tbQuanty.Focus();
