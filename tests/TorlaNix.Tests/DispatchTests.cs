@@ -15,6 +15,7 @@ namespace TorlaNix.Tests
     public class DispatchTests
     {
         private const string Over = "Количеството на добавените артикули е по-голямо от количеството на документа!";
+        private const string DownloadError = "Има проблем с изтеглянето на данните!";
         private const string ConfirmAgain = "Въведените количества на този артикул надвишават очакваните количества по документ! Потвърдете отново заявката!";
 
         private static GetSalesForm Dispatch(TestApp app, string user = "1", string password = "1111")
@@ -298,6 +299,11 @@ namespace TorlaNix.Tests
                     Ui.Scan(page.tbQuanty, "10");
                     Assert.Contains("Няма наличен артикул с този номер в склада!", Dialogs.Seen);
                     Assert.Equal(20, app.Line("SO-2005", "ART-300").Quantity);
+                    // With one more in stock, a booking whose reload fails is not called an invalid quantity.
+                    app.Server.Data.Stock.First(s => s.Bg == "0011" && s.ItemId == "ART-300").Quantity = 1;
+                    BookWithAFailedReload(app, page.tbQuanty, "SO-2005", "1");
+                    Assert.Equal(DownloadError, Dialogs.Last);
+                    Assert.Equal(21, app.Line("SO-2005", "ART-300").Quantity);
 
                     // The same answers on the second line; in the end what fits the document is booked.
                     Ui.Click(page.btnEnd);
@@ -346,9 +352,37 @@ namespace TorlaNix.Tests
                     Book(app, "H-SO-3003", "ART-500", 2);
                     Ui.Scan(page.tbQuanty, "4");
                     Assert.Equal("7 бр.", page.lbCheckedQuantyNum.Text);
-                    Ui.Scan(page.tbQuanty, "3");
+                    BookWithAFailedReload(app, page.tbQuanty, "SO-3003", "1");
+                    Assert.Equal(DownloadError, Dialogs.Last);
+                    Ui.Scan(page.tbQuanty, "2");
                     Assert.Equal(10, app.Line("SO-3003", "ART-500").Quantity);
                 });
+            }
+        }
+
+        /// <summary>Enters the quantity while the server loses the document's lines once it has booked it.</summary>
+        private static void BookWithAFailedReload(TestApp app, TextBox quantity, string number, string value)
+        {
+            var document = app.Server.Data.Documents.First(d => d.DocumentNo == number);
+            var lines = document.Lines;
+            app.Server.Log = new AfterEachRequest(request => { if (request.Contains("InsertUntrackableDocumentLine")) document.Lines = null; });
+            Ui.Scan(quantity, value);
+            app.Server.Log = null;
+            document.Lines = lines;
+        }
+
+        private sealed class AfterEachRequest : System.IO.StringWriter
+        {
+            private readonly System.Action<string> action;
+
+            public AfterEachRequest(System.Action<string> action)
+            {
+                this.action = action;
+            }
+
+            public override void WriteLine(string value)
+            {
+                action(value);
             }
         }
 

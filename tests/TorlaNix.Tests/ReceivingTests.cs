@@ -439,7 +439,15 @@ namespace TorlaNix.Tests
                 ScanAt(F<TextBox>(add, "tbEnterQuantity"), F<TextBox>(add, "tbHidden"), "3800000000500");
                 Assert.Equal(7, app.Line("PO-2001", "ART-500").Quantity);
 
-                Ui.Scan(app.PageAs<fSelectItemPurchaseForm>().tbBCodeBar, "ART-300");
+                // A receiver comes in before the quantity is entered: a share over every need is not
+                // sent, and the receivers are shown again for the whole quantity.
+                Ui.Scan(app.PageAs<fSelectItemPurchaseForm>().tbBCodeBar, "^3800000000500");
+                add = app.PageAs<fAddQtyForm>();
+                app.Line("PO-2001", "ART-500").Receivers.Add(new WmsServer.Receiver { ReceiverCode = "R6", DocumentId = "D-SO-96", DocumentLineId = "DL-96-1", NeededQuantity = 3 });
+                Ui.Scan(F<TextBox>(add, "tbEnterQuantity"), "4");
+                Ui.Scan(F<TextBox>(add, "tbDistributionAddQty"), "4");
+                Assert.Equal("3", F<TextBox>(add, "tbDistributionAddQty").Text);
+                ScanAt(F<TextBox>(add, "tbDistributionAddQty"), F<TextBox>(add, "tbHidden"), "ART-300");
                 add = app.PageAs<fAddQtyForm>();
                 Assert.Equal("Получател: Сервиз Тракия/R7", F<Label>(add, "lblDistribution").Text);
                 F<TextBox>(add, "tbDistributionAddQty").Text = "2";

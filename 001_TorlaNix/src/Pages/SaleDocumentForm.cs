@@ -263,6 +263,7 @@ namespace TorlaNix.Pages
             if (!string.IsNullOrEmpty(tbQuanty.Text))
             {
                 decimal quantyRes = 0;
+                bool answered = false;
                 try
                 {
                     quantyRes = decimal.Parse(tbQuanty.Text);
@@ -325,6 +326,7 @@ namespace TorlaNix.Pages
                         // saving error, 7 means over quantity, 6 means no stock, and 0 or anything
                         // else means accepted. The code 2 returned for a zero quantity by
                         // SendTheLineQuanty also lands in default.
+                        answered = true;
                         switch (result)
                         {
                             case 1:
@@ -443,8 +445,17 @@ namespace TorlaNix.Pages
                 catch (Exception)
                 {
                     SystemSounds.Asterisk.Play();
-                    MessageBox.Show(ResourceManager.GetResource("msgInvalidQuantity", "SaleDocumentForm",  "Невалидно количество!"));
-                    _currentQuanty = Math.Max(_currentQuanty - quantyRes, 0);
+                    // Once the server has answered, what failed is the reload of the line, and the
+                    // branch of the answer has already kept, taken back or reset the entry.
+                    if (answered)
+                    {
+                        MessageBox.Show(ResourceManager.GetResource("msgDownloadError", "SaleDocumentForm", "Има проблем с изтеглянето на данните!"));
+                    }
+                    else
+                    {
+                        MessageBox.Show(ResourceManager.GetResource("msgInvalidQuantity", "SaleDocumentForm",  "Невалидно количество!"));
+                        _currentQuanty -= quantyRes;
+                    }
                     tbQuanty.SelectAll();
                 }
 

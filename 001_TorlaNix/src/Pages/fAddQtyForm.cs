@@ -527,8 +527,10 @@ namespace TorlaNix.Pages
 
 
                         // The amount is deducted before the result is known. Error cases -1, 1 and
-                        // 21 add it back in ErrorAddingQtyDistribution, and 22 adds it back here.
-                        _currentQuantity-= distributionQuantity;
+                        // 21 add it back in ErrorAddingQtyDistribution; a share not sent (22) is not
+                        // deducted, so the receivers are loaded again for the whole amount.
+                        if (result != 22)
+                            _currentQuantity-= distributionQuantity;
 
                         LoadItemDistribution(_currentLoadedItem.ItemId, (int)_currentQuantity);
 
@@ -545,7 +547,6 @@ namespace TorlaNix.Pages
                                 ErrorAddingQtyDistribution("msgNoShelfEntered", "Не сте въвели рафт!", distributionQuantity);
                                 break;
                             case 22:
-                                _currentQuantity += distributionQuantity;
                                 tbDistributionAddQty.Focus();
                                 tbDistributionAddQty.SelectAll();
                                 break;

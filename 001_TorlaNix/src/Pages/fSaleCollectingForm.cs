@@ -228,6 +228,7 @@ namespace TorlaNix.Pages
             if (!string.IsNullOrEmpty(tbQuanty.Text))
             {
                 decimal tempQuanty = 0;
+                bool answered = false;
                 try
                 {
                     tempQuanty = decimal.Parse(tbQuanty.Text);
@@ -294,6 +295,7 @@ namespace TorlaNix.Pages
                             }
 
 
+                            answered = true;
                             switch (result)
                             {
                                 // A DBError takes the entry back, as nothing was booked, and
@@ -398,11 +400,19 @@ namespace TorlaNix.Pages
                 catch (Exception e)
                 {
                     System.Media.SystemSounds.Asterisk.Play();
-                    MessageBox.Show(ResourceManager.GetResource("msgInvalidQuantity", "SaleDocumentForm", "Невалидно количество!"));
-                    // The catch also runs when decimal.Parse fails, before tempQuanty is set, so
-                    // the subtraction removes 0 in that case; an entry that a branch above has
-                    // already taken back or reset is not taken back again.
-                    _currentQuanty = Math.Max(_currentQuanty - tempQuanty, 0);
+                    // Once the server has answered, what failed is the reload of the line, and the
+                    // branch of the answer has already kept, taken back or reset the entry.
+                    if (answered)
+                    {
+                        MessageBox.Show(ResourceManager.GetResource("msgDownloadError", "SaleDocumentForm", "Има проблем с изтеглянето на данните!"));
+                    }
+                    else
+                    {
+                        MessageBox.Show(ResourceManager.GetResource("msgInvalidQuantity", "SaleDocumentForm", "Невалидно количество!"));
+                        // The catch also runs when decimal.Parse fails, before tempQuanty is set, so
+                        // the subtraction removes 0 in that case.
+                        _currentQuanty -= tempQuanty;
+                    }
                     tbQuanty.SelectAll();
                     return;
                 }
