@@ -299,10 +299,12 @@ namespace TorlaNix.Tests
                     Ui.Scan(page.tbQuanty, "10");
                     Assert.Contains("Няма наличен артикул с този номер в склада!", Dialogs.Seen);
                     Assert.Equal(20, app.Line("SO-2005", "ART-300").Quantity);
-                    // With one more in stock, a booking whose reload fails is not called an invalid quantity.
-                    app.Server.Data.Stock.First(s => s.Bg == "0011" && s.ItemId == "ART-300").Quantity = 1;
+                    // With more in stock, a booking whose reload fails is not called an invalid
+                    // quantity, and the next scan of the item does not send it again.
+                    app.Server.Data.Stock.First(s => s.Bg == "0011" && s.ItemId == "ART-300").Quantity = 2;
                     BookWithAFailedReload(app, page.tbQuanty, "SO-2005", "1");
                     Assert.Equal(DownloadError, Dialogs.Last);
+                    Ui.Scan(page.tbBCode, "^3800000000300");
                     Assert.Equal(21, app.Line("SO-2005", "ART-300").Quantity);
 
                     // The same answers on the second line; in the end what fits the document is booked.
@@ -354,6 +356,7 @@ namespace TorlaNix.Tests
                     Assert.Equal("7 бр.", page.lbCheckedQuantyNum.Text);
                     BookWithAFailedReload(app, page.tbQuanty, "SO-3003", "1");
                     Assert.Equal(DownloadError, Dialogs.Last);
+                    Ui.Scan(page.tbBCode, "^3800000000500");
                     Ui.Scan(page.tbQuanty, "2");
                     Assert.Equal(10, app.Line("SO-3003", "ART-500").Quantity);
                 });

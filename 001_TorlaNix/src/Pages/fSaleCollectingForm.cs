@@ -405,6 +405,9 @@ namespace TorlaNix.Pages
                     if (answered)
                     {
                         MessageBox.Show(ResourceManager.GetResource("msgDownloadError", "SaleDocumentForm", "Има проблем с изтеглянето на данните!"));
+                        // The line is not shown again, so the box is cleared as ShowItem clears it,
+                        // and the next item scan does not send the same entry again.
+                        tbQuanty.Text = "0";
                     }
                     else
                     {
