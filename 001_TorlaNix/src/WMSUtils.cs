@@ -204,7 +204,7 @@ namespace TorlaNix
         {
             try
             {
-                if (System.IO.File.Exists(Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "ValriTro.exe")))
+                if (System.IO.File.Exists(Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), Constants.UpdaterExeName)))
                 {
                     string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
                     XmlDocument _result;
@@ -252,7 +252,7 @@ namespace TorlaNix
         {
             try
             {
-                var path = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "ValriTro.exe");
+                var path = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), Constants.UpdaterExeName);
                 Process proc = new Process();
                 proc.StartInfo.FileName = path;
                 var AppFile = Path.GetFileName(Application.ExecutablePath);
