@@ -14,7 +14,7 @@ namespace TorlaNix.Controlls
     /// </summary>
     public static class LocationManager
     {
-        private static string _shelfId = "DefaultShelf";
+        private static string _shelfId = Constants.DefaultShelf;
         private static int _locationType = 0;
         /// <summary>
         /// Location Code
