@@ -131,8 +131,7 @@ namespace TorlaNix.Controlls
             using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
             {
                 var result = streamReader.ReadToEnd();
-                var o = JsonConvert.DeserializeObject<FormResult>(result);
-                            return o;
+                return JsonConvert.DeserializeObject<FormResult>(result);
                 }
 
             }
@@ -313,8 +312,7 @@ namespace TorlaNix.Controlls
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var result = streamReader.ReadToEnd();
-                    var o = JsonConvert.DeserializeObject<List<DocumentHeader>>(result);
-                    return o;
+                    return JsonConvert.DeserializeObject<List<DocumentHeader>>(result);
                 }
             }
             catch (Exception e)
@@ -353,8 +351,7 @@ namespace TorlaNix.Controlls
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var result = streamReader.ReadToEnd();
-                    var o = JsonConvert.DeserializeObject<DocumentLinesResult>(result);
-                    return o;
+                    return JsonConvert.DeserializeObject<DocumentLinesResult>(result);
                 }
             }
             catch (Exception e)
@@ -393,8 +390,7 @@ namespace TorlaNix.Controlls
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var result = streamReader.ReadToEnd();
-                    var o = JsonConvert.DeserializeObject<BasePackage.Models.uDocumentLinesResult>(result);
-                    return o;
+                    return JsonConvert.DeserializeObject<BasePackage.Models.uDocumentLinesResult>(result);
                 }
             }
             catch (Exception e)
@@ -433,8 +429,7 @@ namespace TorlaNix.Controlls
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var result = streamReader.ReadToEnd();
-                    var o = JsonConvert.DeserializeObject<RevisionResult>(result);
-                    return o;
+                    return JsonConvert.DeserializeObject<RevisionResult>(result);
                 }
             }
             catch (Exception e)
@@ -473,8 +468,7 @@ namespace TorlaNix.Controlls
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var result = streamReader.ReadToEnd();
-                    var o = JsonConvert.DeserializeObject<List<SerialNo>>(result);
-                    return o;
+                    return JsonConvert.DeserializeObject<List<SerialNo>>(result);
                 }
             }
             catch (Exception e)
@@ -513,8 +507,7 @@ namespace TorlaNix.Controlls
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var result = streamReader.ReadToEnd();
-                    var o = JsonConvert.DeserializeObject<LocationResult>(result);
-                    return o;
+                    return JsonConvert.DeserializeObject<LocationResult>(result);
                 }
 
             }
@@ -554,8 +547,7 @@ namespace TorlaNix.Controlls
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var result = streamReader.ReadToEnd();
-                    var o = JsonConvert.DeserializeObject<List<DistributionResponse>>(result);
-                    return o;
+                    return JsonConvert.DeserializeObject<List<DistributionResponse>>(result);
                 }
 
             }
@@ -596,8 +588,7 @@ namespace TorlaNix.Controlls
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var result = streamReader.ReadToEnd();
-                    var o = JsonConvert.DeserializeObject<List<DistributionPurchResponse>>(result);
-                    return o;
+                    return JsonConvert.DeserializeObject<List<DistributionPurchResponse>>(result);
                 }
 
             }
@@ -641,8 +632,7 @@ namespace TorlaNix.Controlls
                     var result = streamReader.ReadToEnd();
                     // int.Parse uses the current culture and throws on empty or non-numeric text.
                     // For example, "42" gives 42 and "ok" goes to the catch block and gives -1.
-                    var o = int.Parse(result);
-                    return o;
+                    return int.Parse(result);
                 }
 
             }
@@ -683,8 +673,7 @@ namespace TorlaNix.Controlls
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
                     var result = streamReader.ReadToEnd();
-                    var o = JsonConvert.DeserializeObject<List<ResourceField>>(result);
-                    return o;
+                    return JsonConvert.DeserializeObject<List<ResourceField>>(result);
                 }
             }
             catch (Exception e)
