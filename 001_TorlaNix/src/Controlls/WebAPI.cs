@@ -265,8 +265,7 @@ namespace TorlaNix.Controlls
                 HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
                 {
-                    var result = streamReader.ReadToEnd();
-                    response = result;
+                    response = streamReader.ReadToEnd();
                     return true;
                 }
 
