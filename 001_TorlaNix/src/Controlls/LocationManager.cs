@@ -121,15 +121,15 @@ namespace TorlaNix.Controlls
             req.ShelfId = shelfId;
 
             string url = string.Format("{0}api/Document/CheckItemPosition?", WebAPI.UrlHost);
-            string resXML;
-            bool res = WebAPI.SendNewQuanty(url, req, out resXML);
+            string reply;
+            bool res = WebAPI.SendNewQuanty(url, req, out reply);
             Loading.Close();
 
             if (!res)
                 return -6;
 
-            if (!string.IsNullOrEmpty(resXML))
-                return decimal.Parse(resXML, CultureInfo.InvariantCulture);
+            if (!string.IsNullOrEmpty(reply))
+                return decimal.Parse(reply, CultureInfo.InvariantCulture);
             return  -1;
         }
 
@@ -141,11 +141,11 @@ namespace TorlaNix.Controlls
             Loading.Start();
             Application.DoEvents();
             string url = string.Format("{0}api/Document/Relocation?", WebAPI.UrlHost);
-            string resXML;
-            bool res = WebAPI.SendNewQuanty(url, req, out resXML);
+            string reply;
+            bool res = WebAPI.SendNewQuanty(url, req, out reply);
             Loading.Close();
             if (res)
-                return Int32.Parse(resXML);
+                return Int32.Parse(reply);
             return -1;
 
         }
