@@ -96,8 +96,8 @@ namespace TorlaNix.Pages
             {
                 // Shows the document number and its date as two-digit day, month and year,
                 // followed by the "г." suffix.
-                string s1 = string.Format("{0} / {1:dd.MM.yy}г.", (object)LoadedDocument.Document.DocumentNo, (object)LoadedDocument.Document.DocumentDate);
-                string s3 = string.Format("{0}:{1}", (object)ResourceManager.GetResource("lblContragentName", "PurchaseDocumentForm", "Контрагент"), (object)LoadedDocument.Document.ContragentName);
+                string s1 = string.Format("{0} / {1:dd.MM.yy}г.", LoadedDocument.Document.DocumentNo, LoadedDocument.Document.DocumentDate);
+                string s3 = string.Format("{0}:{1}", ResourceManager.GetResource("lblContragentName", "PurchaseDocumentForm", "Контрагент"), LoadedDocument.Document.ContragentName);
                 this.lblDocumentNumber.Text = s1;
                 this.tbBCodeBar.Focus();
             }
@@ -109,7 +109,7 @@ namespace TorlaNix.Pages
 
         private void btnShowStatistic_Click(object sender, EventArgs e)
         {
-            Switcher.Switch((UserControl)new StastisticsForm(1), (UserControl)this);
+            Switcher.Switch(new StastisticsForm(1), this);
         }
 
         private void btnCloseDocument_Click(object sender, EventArgs e)
@@ -117,7 +117,7 @@ namespace TorlaNix.Pages
             // Leaves without closing the document on the server. The header is only emptied on the
             // device.
             LoadedDocument.Document = new DocumentHeader();
-            Switcher.Switch(4, (UserControl)this);
+            Switcher.Switch(4, this);
         }
 
         /// <summary>
@@ -129,11 +129,11 @@ namespace TorlaNix.Pages
             if (!string.IsNullOrEmpty(barcode))
             {
                 uDocumentLinesResult documentLinesResult = this.uSearchLine(barcode, isSelected);
-                DocumentLineItem documentLineItem1 = (DocumentLineItem)null;
+                DocumentLineItem documentLineItem1 = null;
                 // Exact ItemId match. It is used only when isSelected is 2, where the barcode is
                 // an entry the user picked from the list.
                 if (documentLinesResult != null && documentLinesResult.DocLines != null)
-                    documentLineItem1 = documentLinesResult.DocLines.FirstOrDefault<DocumentLineItem>((Func<DocumentLineItem, bool>)(dl => dl.ItemId == barcode));
+                    documentLineItem1 = documentLinesResult.DocLines.FirstOrDefault(dl => dl.ItemId == barcode);
                 if (documentLinesResult != null)
                 {
                     if (documentLinesResult.DocLines != null)
@@ -146,7 +146,7 @@ namespace TorlaNix.Pages
                         // exactly one line matched. That line opens directly, with no pick list.
                         if (stringList.Count == 2)
                         {
-                            DocumentLineItem line = documentLinesResult.DocLines.FirstOrDefault<DocumentLineItem>();
+                            DocumentLineItem line = documentLinesResult.DocLines.FirstOrDefault();
                             if (line.ItemTracking)
                             {
                                 this.ShowDialogForItemSerioalNo(line);
@@ -159,7 +159,7 @@ namespace TorlaNix.Pages
                         else if (stringList.Count > 1 && (isSelected == 0 || isSelected == 3))
                         {
                             SystemSounds.Asterisk.Play();
-                            this.lsbResults.DataSource = (object)stringList;
+                            this.lsbResults.DataSource = stringList;
                             this.lsbResults.Visible = true;
                             this.lsbResults.Focus();
                         }
@@ -186,7 +186,7 @@ namespace TorlaNix.Pages
                         if (stringList.Count > 1 && (isSelected == 1 || isSelected == 3))
                         {
                             SystemSounds.Asterisk.Play();
-                            this.lsbResults.DataSource = (object)stringList;
+                            this.lsbResults.DataSource = stringList;
                             this.lsbResults.Visible = true;
                             this.lsbResults.Focus();
                         }
@@ -202,7 +202,7 @@ namespace TorlaNix.Pages
             else
             {
                 SystemSounds.Asterisk.Play();
-                int num = (int)MessageBox.Show(ResourceManager.GetResource("msgEmptyCodeField", "PurchaseDocumentForm", "Не сте въвели код на артикул!"));
+                MessageBox.Show(ResourceManager.GetResource("msgEmptyCodeField", "PurchaseDocumentForm", "Не сте въвели код на артикул!"));
                 this.tbBCodeBar.Focus();
             }
         }
@@ -212,14 +212,14 @@ namespace TorlaNix.Pages
         /// </summary>
         protected virtual void ShowDialogForItemSerioalNo(DocumentLineItem line)
         {
-            Switcher.Switch((UserControl)new SerialNumsForm(line), (UserControl)this);
+            Switcher.Switch(new SerialNumsForm(line), this);
         }
 
         protected virtual void LoadItem(DocumentLineItem line)
         {
             // The scanned barcode is passed on together with the line. It is empty after typed
             // input, because OnKeyDown clears it on that path.
-            Switcher.Switch((UserControl)new fAddQtyForm(line, this._currentScannedBarcode), (UserControl)this);
+            Switcher.Switch(new fAddQtyForm(line, this._currentScannedBarcode), this);
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace TorlaNix.Pages
         protected virtual uDocumentLinesResult uSearchLine(string barcode, int isSelected)
         {
             if (string.IsNullOrEmpty(barcode))
-                return (uDocumentLinesResult)null;
+                return null;
             Loading.Start();
             try
             {
@@ -246,10 +246,7 @@ namespace TorlaNix.Pages
                 documentLineRequest.Type = isSelected;
                 documentLineRequest.IsCombined = LoadedDocument.Document.IsCombined;
                 documentLineRequest.ActionType = LoadedDocument.Document.ActionType;
-                uDocumentLinesResult documentLinesResult1 = WebAPI.uSearchDocument(url, documentLineRequest);
-                uDocumentLinesResult documentLinesResult2 = new uDocumentLinesResult();
-                uDocumentLinesResult documentLinesResult3 = documentLinesResult1;
-                return documentLinesResult3;
+                return WebAPI.uSearchDocument(url, documentLineRequest);
             }
             finally
             {
@@ -331,9 +328,9 @@ namespace TorlaNix.Pages
                 parameters.Add(this.tbBCodeBar.Text);
                 // Logs the code box text so the failing input can be traced. The worker only sees
                 // a generic connection or database message.
-                LogManager.WriteLog(ex, "tbCode/KeyDown/Purchase", parameters, (List<string>)null);
+                LogManager.WriteLog(ex, "tbCode/KeyDown/Purchase", parameters, null);
                 SystemSounds.Asterisk.Play();
-                int num = (int)MessageBox.Show(ResourceManager.GetResource("msgInvalidParams", "PurchaseDocumentForm", "Възникна грешка с базата или връзката бе изгубена!"));
+                MessageBox.Show(ResourceManager.GetResource("msgInvalidParams", "PurchaseDocumentForm", "Възникна грешка с базата или връзката бе изгубена!"));
             }
         }
 
@@ -354,12 +351,12 @@ namespace TorlaNix.Pages
                 // Replaces the loaded header with an empty one before switching to screen 4, so no
                 // closed document stays selected.
                 LoadedDocument.Document = new DocumentHeader();
-                Switcher.Switch(4, (UserControl)this);
+                Switcher.Switch(4, this);
             }
             else
             {
                 SystemSounds.Asterisk.Play();
-                int num = (int)MessageBox.Show(ResourceManager.GetResource("msgEndingError", "PurchaseDocumentForm", "Грешка! Проверете връзката си с интернет!"));
+                MessageBox.Show(ResourceManager.GetResource("msgEndingError", "PurchaseDocumentForm", "Грешка! Проверете връзката си с интернет!"));
             }
         }
 
@@ -382,8 +379,7 @@ namespace TorlaNix.Pages
             closingInfo.BusinessgroupId = LocalData.BussinesGroup_Id;
             closingInfo.UserId = LocalData.User_Id;
             closingInfo.DocumentId = LoadedDocument.Document.DocumentID;
-            int num = WebAPI.CloseDocument(url, closingInfo);
-            return num;
+            return WebAPI.CloseDocument(url, closingInfo);
         }
 
         /// <summary>
@@ -392,16 +388,16 @@ namespace TorlaNix.Pages
         /// </summary>
         public void ResetData()
         {
-            this.tbBCodeBar.Text = (string)null;
-            this.tbHidden.Text = (string)null;
-            this._currentScannedBarcode = (string)null;
+            this.tbBCodeBar.Text = null;
+            this.tbHidden.Text = null;
+            this._currentScannedBarcode = null;
         }
 
         public void NoArticleFound()
         {
             this.ResetData();
             SystemSounds.Asterisk.Play();
-            int num = (int)MessageBox.Show(ResourceManager.GetResource("msgNoSuchItem", "PurchaseDocumentForm", "Не е намерен артикул с такъв баркод!"));
+            MessageBox.Show(ResourceManager.GetResource("msgNoSuchItem", "PurchaseDocumentForm", "Не е намерен артикул с такъв баркод!"));
             this.tbBCodeBar.SelectAll();
             this.tbBCodeBar.Focus();
         }
