@@ -96,9 +96,9 @@ namespace TorlaNix.Pages
             {
                 // Shows the document number and its date as two-digit day, month and year,
                 // followed by the "г." suffix.
-                string s1 = string.Format("{0} / {1:dd.MM.yy}г.", LoadedDocument.Document.DocumentNo, LoadedDocument.Document.DocumentDate);
-                string s3 = string.Format("{0}:{1}", ResourceManager.GetResource("lblContragentName", "PurchaseDocumentForm", "Контрагент"), LoadedDocument.Document.ContragentName);
-                this.lblDocumentNumber.Text = s1;
+                string documentText = string.Format("{0} / {1:dd.MM.yy}г.", LoadedDocument.Document.DocumentNo, LoadedDocument.Document.DocumentDate);
+                string contragentText = string.Format("{0}:{1}", ResourceManager.GetResource("lblContragentName", "PurchaseDocumentForm", "Контрагент"), LoadedDocument.Document.ContragentName);
+                this.lblDocumentNumber.Text = documentText;
                 this.tbBCodeBar.Focus();
             }
         }
@@ -129,19 +129,19 @@ namespace TorlaNix.Pages
             if (!string.IsNullOrEmpty(barcode))
             {
                 uDocumentLinesResult documentLinesResult = this.uSearchLine(barcode, isSelected);
-                DocumentLineItem documentLineItem1 = null;
+                DocumentLineItem matchingLine = null;
                 // Exact ItemId match. It is used only when isSelected is 2, where the barcode is
                 // an entry the user picked from the list.
                 if (documentLinesResult != null && documentLinesResult.DocLines != null)
-                    documentLineItem1 = documentLinesResult.DocLines.FirstOrDefault(dl => dl.ItemId == barcode);
+                    matchingLine = documentLinesResult.DocLines.FirstOrDefault(dl => dl.ItemId == barcode);
                 if (documentLinesResult != null)
                 {
                     if (documentLinesResult.DocLines != null)
                     {
                         List<string> stringList = new List<string>();
                         stringList.Add(ResourceManager.GetResource("resultListChoose", "PurchaseDocumentForm", "Избери артикул"));
-                        foreach (DocumentLineItem documentLineItem2 in documentLinesResult.DocLines)
-                            stringList.Add(documentLineItem2.ItemId);
+                        foreach (DocumentLineItem docLine in documentLinesResult.DocLines)
+                            stringList.Add(docLine.ItemId);
                         // The list always starts with the prompt entry, so a count of 2 means
                         // exactly one line matched. That line opens directly, with no pick list.
                         if (stringList.Count == 2)
@@ -165,13 +165,13 @@ namespace TorlaNix.Pages
                         }
                         else if (isSelected == 2)
                         {
-                            if (documentLineItem1.ItemTracking)
+                            if (matchingLine.ItemTracking)
                             {
-                                this.ShowDialogForItemSerioalNo(documentLineItem1);
+                                this.ShowDialogForItemSerioalNo(matchingLine);
                             }
                             else
                             {
-                                this.LoadItem(documentLineItem1);
+                                this.LoadItem(matchingLine);
                             }
                         }
                         else
