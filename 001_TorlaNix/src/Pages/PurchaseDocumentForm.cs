@@ -275,9 +275,9 @@ namespace TorlaNix.Pages
                     case 2:
                         // Code 2 opens the first receiver. The list was just filled by
                         // GetItemDistribution inside the send.
-                        var dist1 = _distributionList.FirstOrDefault();
+                        var receiver = _distributionList.FirstOrDefault();
                         DocIndex = 0;
-                        ShowDistributionInCatalog(dist1);
+                        ShowDistributionInCatalog(receiver);
                         break;
                     case 21:
                         SystemSounds.Asterisk.Play();
@@ -828,22 +828,22 @@ namespace TorlaNix.Pages
                                     {
                                         // The request goes to the receiver's own document and
                                         // line, not to the loaded document.
-                                        var rn = _distributionList.ToArray()[DocIndex];
+                                        var receiver = _distributionList.ToArray()[DocIndex];
 
                                         if (checkMade == 1)
                                         {
                                             if (LoadedDocument.Document.DocumentType == 0) //purchase
-                                                response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 1, 0, 1);
+                                                response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 1, 0, 1);
                                             else  //return
-                                                response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 0, 0, 1);
+                                                response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 0, 0, 1);
                                             checkMade = 0;
                                         }
                                         else
                                         {
                                             if (LoadedDocument.Document.DocumentType == 0) //purchase
-                                                response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 1, 0, 0);
+                                                response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 1, 0, 0);
                                             else  //return
-                                                response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 0, 0, 0);
+                                                response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 0, 0, 0);
                                             checkMade = 1;
                                         }
                                     }
@@ -852,22 +852,22 @@ namespace TorlaNix.Pages
                                 }
                                 else
                                 {
-                                    var rn = _distributionList.ToArray()[DocIndex];
+                                    var receiver = _distributionList.ToArray()[DocIndex];
 
                                     if (checkMade == 1)
                                     {
                                         if (LoadedDocument.Document.DocumentType == 0) //purchase
-                                            response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 1, 1, 1);
+                                            response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 1, 1, 1);
                                         else  //return
-                                            response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 0, 1, 1);
+                                            response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 0, 1, 1);
                                         checkMade = 0;
                                     }
                                     else
                                     {
                                         if (LoadedDocument.Document.DocumentType == 0) //purchase
-                                            response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 1, 1, 0);
+                                            response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 1, 1, 0);
                                         else  //return
-                                            response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 0, 1, 0);
+                                            response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 0, 1, 0);
                                         checkMade = 1;
                                     }
                                 }
@@ -1035,14 +1035,14 @@ namespace TorlaNix.Pages
             if (loc.Count > 0)
             {
                 // This is the alphabetically first shelf code, not the most recent one.
-                var lastlocation = loc.OrderBy(l => l.ShelfCode).FirstOrDefault();
+                var selectedLocation = loc.OrderBy(l => l.ShelfCode).FirstOrDefault();
                 lblDescription.Visible = true;
                 lblCurrentShelf.Visible = true;
                 lblSCode.Visible = true;
                 lblSCode.Text = string.Format("{0}:{1}",
-                    ResourceManager.GetResource("lblSCode", "PurchaseDocumentForm", "Рафт"), lastlocation.ShelfCode);
+                    ResourceManager.GetResource("lblSCode", "PurchaseDocumentForm", "Рафт"), selectedLocation.ShelfCode);
                 lblDescription.Text = string.Format("{0}:{1}",
-                    ResourceManager.GetResource("lblDescription", "PurchaseDocumentForm", "Описание"), lastlocation.ShelfDescription);
+                    ResourceManager.GetResource("lblDescription", "PurchaseDocumentForm", "Описание"), selectedLocation.ShelfDescription);
                 var lblcurrentshelf = ResourceManager.GetResource("lblCurrentShelf", "PurchaseDocumentForm", "Текущ рафт");
                 lblCurrentShelf.Text = string.Format("{0}:..........", lblcurrentshelf);
             }
@@ -1381,12 +1381,12 @@ namespace TorlaNix.Pages
                     {
                         tbHidden.Text = tbHidden.Text.Substring(1);
 
-                        var findShelf = _distributionList.FirstOrDefault(dl => dl.ReceiverCode == tbHidden.Text);
+                        var receiver = _distributionList.FirstOrDefault(dl => dl.ReceiverCode == tbHidden.Text);
 
                         // An unknown code leaves DocIndex on the receiver chosen before. The null
                         // receiver is then not shown and no quantity is sent.
-                        if (findShelf != null)
-                            DocIndex = _distributionList.IndexOf(findShelf);
+                        if (receiver != null)
+                            DocIndex = _distributionList.IndexOf(receiver);
 
                         if (_distributionList.Count >= (DocIndex + 1))
                         {
@@ -1394,10 +1394,10 @@ namespace TorlaNix.Pages
                             fictiveLocationCheck = false;
 
                             lblListDist.BackColor = System.Drawing.Color.Salmon;
-                            ShowDistributionInCatalog(findShelf);
+                            ShowDistributionInCatalog(receiver);
                         }
 
-                        if (panelDistribution.Visible && findShelf != null)
+                        if (panelDistribution.Visible && receiver != null)
                         {
                             AddQty();
                         }
