@@ -94,7 +94,7 @@ namespace TorlaNix.Pages
                     WebAPI.UrlHost, _lineItem.ItemId, LoadedDocument.Document.DocumentNo, LocalData.BussinesGroup_Id);
                 string xml = WebAPI.Call(addres);
 
-                List<TorlaNix.Models.SerialNo> ss = new List<TorlaNix.Models.SerialNo>();
+                List<TorlaNix.Models.SerialNo> serials = new List<TorlaNix.Models.SerialNo>();
 
                 XmlDocument doc = new XmlDocument();
                 // No resolver is set, so external references in the response are not fetched.
@@ -107,10 +107,10 @@ namespace TorlaNix.Pages
                     // A child with no children would make m null and throw.
                     XmlNode m = n.FirstChild;
                     if (m.Name == "SerialNumber")
-                        ss.Add(new SerialNo() { SerialNumber = m.InnerText });
+                        serials.Add(new SerialNo() { SerialNumber = m.InnerText });
                 }
 
-                return ss;
+                return serials;
             }
             finally
             {
@@ -131,7 +131,7 @@ namespace TorlaNix.Pages
                     // is refused.
                     if ((_current + 1) + _lineItem.Quantity <= _lineItem.DocumentQuantity)
                     {
-                        int urType;
+                        int result;
                         // Shelf-tracked lines need a shelf before they can be sent. A
                         // shelf-tracked line with no shelf falls to the else branch and gets code
                         // 3 without calling the service.
@@ -141,27 +141,27 @@ namespace TorlaNix.Pages
                             // other types send 1 with 0. The last argument is the useShelf flag, 0
                             // here for shelf-tracked lines and 1 below otherwise.
                             if (LoadedDocument.Document.DocumentType == 0)
-                                urType = AddSerialsToLine(serialNo, -1, LocationManager.Shelf, 1, 0);
+                                result = AddSerialsToLine(serialNo, -1, LocationManager.Shelf, 1, 0);
                             else
-                                urType = AddSerialsToLine(serialNo, 1, LocationManager.Shelf, 0, 0);
+                                result = AddSerialsToLine(serialNo, 1, LocationManager.Shelf, 0, 0);
                         }
                         else if (_lineItem.UseShelfs == false)
                         {
                             if (LoadedDocument.Document.DocumentType == 0)
-                                urType = AddSerialsToLine(serialNo, -1, LocationManager.Shelf, 1, 1);
+                                result = AddSerialsToLine(serialNo, -1, LocationManager.Shelf, 1, 1);
                             else
-                                urType = AddSerialsToLine(serialNo, 1, LocationManager.Shelf, 0, 1);
+                                result = AddSerialsToLine(serialNo, 1, LocationManager.Shelf, 0, 1);
                         }
                         else
                         {
-                            urType = 3;
+                            result = 3;
                         }
 
                         // Result codes: 0 means recorded, 1 means the serial is not available, 2
                         // means it is already in the warehouse, -1 means a save error, -6 means
                         // the call failed and 3 means no shelf was chosen. Other values show no
                         // message.
-                        if (urType == 0)
+                        if (result == 0)
                         {
                             // The local list and counter are updated only after the service
                             // accepts the serial, so a failed call leaves the screen unchanged.
@@ -169,35 +169,35 @@ namespace TorlaNix.Pages
                             _Serials.Add(new SerialNo() { SerialNumber = serialNo });
                             LoadLineInfo();
                         }
-                        else if (urType == 1)
+                        else if (result == 1)
                         {
                             System.Media.SystemSounds.Asterisk.Play();
                             MessageBox.Show("Артикул с този сериен номер не е наличен!");
                             tbSerial.Text = string.Empty;
                             tbSerial.Focus();
                         }
-                        else if (urType == -1)
+                        else if (result == -1)
                         {
                             System.Media.SystemSounds.Asterisk.Play();
                             MessageBox.Show("Грешка при записването на сериен номер!");
                             tbSerial.Text = string.Empty;
                             tbSerial.Focus();
                         }
-                        else if (urType == -6)
+                        else if (result == -6)
                         {
                             System.Media.SystemSounds.Asterisk.Play();
                             MessageBox.Show("Нямате връзка с интернет!");
                             tbSerial.Text = string.Empty;
                             tbSerial.Focus();
                         }
-                        else if (urType == 2)
+                        else if (result == 2)
                         {
                             System.Media.SystemSounds.Asterisk.Play();
                             MessageBox.Show("Артикул с този сериен е вече наличен в склада!");
                             tbSerial.Text = string.Empty;
                             tbSerial.Focus();
                         }
-                        else if (urType == 3)
+                        else if (result == 3)
                         {
                             System.Media.SystemSounds.Asterisk.Play();
                             MessageBox.Show("Не сте избрали рафт!");
@@ -296,15 +296,15 @@ namespace TorlaNix.Pages
         }
         protected virtual void LoadExistingLocation(string ItemId)
         {
-            List<ItemsLocationResult> ss = LocationManager.ItemsLoacation(ItemId);
-            if (ss.Count > 0)
+            List<ItemsLocationResult> locations = LocationManager.ItemsLoacation(ItemId);
+            if (locations.Count > 0)
             {
                 // When several shelves hold the item, the one with the lowest shelf code is shown.
-                ItemsLocationResult s = ss.OrderBy(l => l.ShelfCode).FirstOrDefault();
+                ItemsLocationResult location = locations.OrderBy(l => l.ShelfCode).FirstOrDefault();
                 lblText.Text = "Този артикул вече е подреден";
-                lblSCode.Text = string.Format("Рафт:{0}", s.ShelfCode);
-                lblDescription.Text = string.Format("Описание:{0}", s.ShelfDescription);
-                lblQuanty.Text = string.Format("Брой на артикул:{0}", s.Quanty);
+                lblSCode.Text = string.Format("Рафт:{0}", location.ShelfCode);
+                lblDescription.Text = string.Format("Описание:{0}", location.ShelfDescription);
+                lblQuanty.Text = string.Format("Брой на артикул:{0}", location.Quanty);
                 lblSCode.Visible = true;
                 lblDescription.Visible = true;
                 lblQuanty.Visible = true;
@@ -394,23 +394,23 @@ namespace TorlaNix.Pages
 
             if (string.IsNullOrEmpty(selectedSerial) == false)
             {
-                int addType;
+                int result;
                 if (_lineItem.UseShelfs)
                 {
                     if (LoadedDocument.Document.DocumentType == 0)
-                        addType = RemoveSerial(selectedSerial, 1, 0);
+                        result = RemoveSerial(selectedSerial, 1, 0);
                     else
-                        addType = RemoveSerial(selectedSerial, 0, 0);
+                        result = RemoveSerial(selectedSerial, 0, 0);
                 }
                 else
                 {
                     if (LoadedDocument.Document.DocumentType == 0)
-                        addType = RemoveSerial(selectedSerial, 1, 1);
+                        result = RemoveSerial(selectedSerial, 1, 1);
                     else
-                        addType = RemoveSerial(selectedSerial, 0, 1);
+                        result = RemoveSerial(selectedSerial, 0, 1);
                 }
 
-                if (addType == 0)
+                if (result == 0)
                 {
                     // Serials added on this screen are taken back first. Only when _current is 0
                     // is the removal charged against the line's earlier Quantity, so Quantity +
@@ -422,7 +422,7 @@ namespace TorlaNix.Pages
 
                     LoadLineInfo();
                 }
-                else if (addType == -6)
+                else if (result == -6)
                 {
                     System.Media.SystemSounds.Asterisk.Play();
                     MessageBox.Show("Нямате връзка с интернет!");
