@@ -578,12 +578,12 @@ namespace TorlaNix.Pages
             string contragent = string.Format("{0}:{1}", ResourceManager.GetResource("lbContragent", "GetSalesForm", "Контрагент"), header.ContragentName);
             // The date is formatted as day.month.two-digit-year, for example 05.03.24; a null
             // DocumentDate formats as empty text.
-            string docNo = string.Format("{0}:{1} / {2:dd.MM.yy}", ResourceManager.GetResource("lbDocNo", "GetSalesForm", "Документ"), header.DocumentNo, header.DocumentDate);
-            string notCmnt = string.Format("{0}:{1}", ResourceManager.GetResource("lbDate", "GetSalesForm", "Коментар"), header.DocumentComent);
+            string documentText = string.Format("{0}:{1} / {2:dd.MM.yy}", ResourceManager.GetResource("lbDocNo", "GetSalesForm", "Документ"), header.DocumentNo, header.DocumentDate);
+            string commentText = string.Format("{0}:{1}", ResourceManager.GetResource("lbDate", "GetSalesForm", "Коментар"), header.DocumentComent);
 
             lbContragent.Text = contragent;
-            lbDate.Text = notCmnt;
-            lbDocNo.Text = docNo;
+            lbDate.Text = commentText;
+            lbDocNo.Text = documentText;
             // Putting the number of the shown document into the search box means pressing Enter
             // again opens that same document through the matching branch in Search.
             tbDocumentNo.Text = header.DocumentNo;
@@ -716,13 +716,13 @@ namespace TorlaNix.Pages
             }
             else
             {
-                string act = countList
+                string typeDescription = countList
                     .Where(x => x.DocumentType == type)
                     .Select(x => x.TypeDescription)
                     .FirstOrDefault();
                 System.Media.SystemSounds.Asterisk.Play();
                 string noSuchDocumentResource = ResourceManager.GetResource("msgNoSuchType", "GetSalesForm", "Няма документ с номер");
-                string msg = string.Format("{0}:{1}", noSuchDocumentResource, act);
+                string msg = string.Format("{0}:{1}", noSuchDocumentResource, typeDescription);
                 documentPanel.Visible = false;
                 MessageBox.Show(msg);
                 tbDocumentNo.Text = string.Empty;

@@ -481,11 +481,11 @@ namespace TorlaNix.Pages
             {
                 // The type name comes from the last count load. It is null if that type was not in
                 // the reply, and the message then ends right after the colon.
-                var withId = countList.Where(x => x.DocumentType == type).Select(x => x.TypeDescription).FirstOrDefault();
+                var typeDescription = countList.Where(x => x.DocumentType == type).Select(x => x.TypeDescription).FirstOrDefault();
                 System.Media.SystemSounds.Asterisk.Play();
 
                 string msg = ResourceManager.GetResource("msgNoSuchType", "fGetPurchaseForm", "Няма документ с номер");
-                string finalMessage = string.Format("{0}:{1}", msg, withId);
+                string finalMessage = string.Format("{0}:{1}", msg, typeDescription);
                 this.documentPanel.Visible = false;
                 MessageBox.Show(finalMessage);
                 this.tbDocumentNo.Text = string.Empty;
