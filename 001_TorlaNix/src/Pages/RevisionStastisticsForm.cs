@@ -35,13 +35,13 @@ namespace TorlaNix.Pages
             ControlLoad();
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
-            if (disposed && (components != null))
+            if (disposing && (components != null))
             {
                 components.Dispose();
             }
-            base.Dispose(disposed);
+            base.Dispose(disposing);
         }
 
         /// <summary>
