@@ -132,8 +132,7 @@ namespace TorlaNix.Pages
             if (LoadedDocument.Document != null)
             {
                 // Date printed as dd.MM.yy followed by the literal suffix, e.g. 05.03.24г.
-                var docId = string.Format("{0} / {1:dd.MM.yy}г.", LoadedDocument.Document.DocumentNo, LoadedDocument.Document.DocumentDate);
-                lblDocNo.Text = docId;
+                lblDocNo.Text = string.Format("{0} / {1:dd.MM.yy}г.", LoadedDocument.Document.DocumentNo, LoadedDocument.Document.DocumentDate);
                 string contragent = string.Format("{0}:{1}",
                     ResourceManager.GetResource("lblContragentName", "PurchaseDocumentForm", "Контрагент"),
                     LoadedDocument.Document.ContragentName);
@@ -614,13 +613,7 @@ namespace TorlaNix.Pages
                     request.IsCombined = LoadedDocument.Document.IsCombined;
                     request.ActionType = LoadedDocument.Document.ActionType;
 
-                    var result = WebAPI.SearchDocument(apiUrl, request);
-
-                    DocumentLinesResult mResult = new DocumentLinesResult();
-
-                    mResult = result;
-
-                    return mResult;
+                    return WebAPI.SearchDocument(apiUrl, request);
                 }
                 finally
                 {
@@ -653,13 +646,7 @@ namespace TorlaNix.Pages
                     request.IsCombined = LoadedDocument.Document.IsCombined;
                     request.ActionType = LoadedDocument.Document.ActionType;
 
-                    var result = WebAPI.uSearchDocument(apiUrl, request);
-
-                    BasePackage.Models.uDocumentLinesResult mResult = new BasePackage.Models.uDocumentLinesResult();
-
-                    mResult = result;
-
-                    return mResult;
+                    return WebAPI.uSearchDocument(apiUrl, request);
                 }
                 finally
                 {
@@ -681,9 +668,7 @@ namespace TorlaNix.Pages
             closingInfo.UserId = LocalData.User_Id;
             closingInfo.DocumentId = LoadedDocument.Document.DocumentID;
 
-            var check = WebAPI.CloseDocument(url, closingInfo);
-
-            return check;
+            return WebAPI.CloseDocument(url, closingInfo);
         }
 
         /// <summary>
@@ -734,10 +719,8 @@ namespace TorlaNix.Pages
             {
                 panelDistribution.Visible = true;
 
-                var lblItemDistribution = string.Format("{0} {1}/{2}",
+                lblListDist.Text = string.Format("{0} {1}/{2}",
                     ResourceManager.GetResource("lblItemDistribution", "SaleDistribForm", "Получател:"), item.ReceiverName, item.ReceiverCode);
-
-                lblListDist.Text = lblItemDistribution;
                 lblDistNeedQty.Text = string.Format("{0:0}", item.NeededQuantity);
                 // A receiver with no proposed quantity is offered 1. The change is written back
                 // into the list entry, so it remains when the same receiver is shown again.

@@ -282,8 +282,7 @@ namespace TorlaNix.Pages
             request.locatingType = locationType;
             request.UseShelf = useShelf;
 
-            string url = string.Empty;
-            url = string.Format("{0}api/Document/DeleteTrackableDocumentLine?", WebAPI.UrlHost);
+            string url = string.Format("{0}api/Document/DeleteTrackableDocumentLine?", WebAPI.UrlHost);
             string responseMessage;
             bool success = WebAPI.SendNewQuanty(url, request, out responseMessage);
 

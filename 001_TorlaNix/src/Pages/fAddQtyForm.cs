@@ -363,8 +363,7 @@ namespace TorlaNix.Pages
             {
                 DistributionPanel.Visible = true;
 
-                string typeDistribution = string.Format("{0} {1}/{2}", ResourceManager.GetResource("lblItemDistribution", "SaleDistribForm", "Получател:"), item.ReceiverName, item.ReceiverCode);
-                lblDistribution.Text = typeDistribution;
+                lblDistribution.Text = string.Format("{0} {1}/{2}", ResourceManager.GetResource("lblItemDistribution", "SaleDistribForm", "Получател:"), item.ReceiverName, item.ReceiverCode);
 
                 lblDistributionNeededCount.Text = string.Format("{0:0}", item.NeededQuantity);
                 if (item.PlaceQuantity == 0)

@@ -195,7 +195,6 @@ namespace TorlaNix.Pages
                         XmlNodeList childList = node.ChildNodes;
 
                         var header = new DocumentHeader();
-                        DateTime? dateTemp = null;
 
                         foreach (XmlNode headerProp in childList)
                         {
@@ -219,7 +218,7 @@ namespace TorlaNix.Pages
                                 case "DocumentDate":
                                     // An empty date leaves DocumentDate null. Any other value is
                                     // parsed with the device's current culture.
-                                    header.DocumentDate = string.IsNullOrEmpty(headerProp.InnerText) ? dateTemp = null : dateTemp = DateTime.Parse(headerProp.InnerText);
+                                    header.DocumentDate = string.IsNullOrEmpty(headerProp.InnerText) ? (DateTime?)null : DateTime.Parse(headerProp.InnerText);
                                     break;
                                 case "ContragentName":
                                     header.ContragentName = headerProp.InnerText;
