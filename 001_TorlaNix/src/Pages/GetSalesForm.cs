@@ -294,7 +294,7 @@ namespace TorlaNix.Pages
                         if (searchString.ToUpper().Equals(documentList.ToArray()[DocIndex].DocumentNo.ToUpper()))
                         {
                             LoadedDocument.Document = documentList.ToArray()[DocIndex];
-                            LocationManager.LocationType = (int)Response.WHLocationUnique;
+                            LocationManager.LocationType = Response.WHLocationUnique;
                             // Documents with ActionType 1 go to the restricted issuing screen, or
                             // in collection mode to collecting by operation and group; every other
                             // action type goes to plain issuing.
@@ -465,14 +465,14 @@ namespace TorlaNix.Pages
                 // An empty but well-formed response counts as unsuccessful, so callers may index
                 // documentList[0] only after a success result.
                 if (documentList.Count() == 0)
-                    return (int)Response.sdUnsuccess;
+                    return Response.sdUnsuccess;
                 else
-                    return (int)Response.sdSuccess;
+                    return Response.sdSuccess;
             }
             else
             {
                 Loading.Close();
-                return (int)Response.sdUnsuccess;
+                return Response.sdUnsuccess;
             }
         }
 
@@ -556,20 +556,20 @@ namespace TorlaNix.Pages
                     }
                     Loading.Close();
                     if (documentList.Count() == 0)
-                        return (int)Response.sdUnsuccess;
+                        return Response.sdUnsuccess;
                     else
-                        return (int)Response.sdSuccess;
+                        return Response.sdSuccess;
                 }
                 else
                 {
                     Loading.Close();
-                    return (int)Response.sdUnsuccess;
+                    return Response.sdUnsuccess;
                 }
             }
             catch (Exception)
             {
                 Loading.Close();
-                return (int)Response.sdUnsuccess;
+                return Response.sdUnsuccess;
             }
         }
 
@@ -638,20 +638,20 @@ namespace TorlaNix.Pages
                         countList.Add(row);
                     }
                     if (countList.Count() == 0)
-                        return (int)Response.sdUnsuccess;
+                        return Response.sdUnsuccess;
                     else
-                        return (int)Response.sdSuccess;
+                        return Response.sdSuccess;
                 }
                 else
                 {
-                    return (int)Response.sdUnsuccess;
+                    return Response.sdUnsuccess;
                 }
             }
             catch (Exception)
             {
                 // A parse failure is reported the same way as a lost connection; LoadDocumentsInfo
                 // treats both by leaving every type button hidden.
-                return (int)Response.sdNoConnection;
+                return Response.sdNoConnection;
             }
         }
 
@@ -670,7 +670,7 @@ namespace TorlaNix.Pages
             btnDocTypeSp.Visible = false;
 
             int searchResult = GetDocumentsCount();
-            if (searchResult != (int)Response.sdUnsuccess && searchResult != (int)Response.sdNoConnection)
+            if (searchResult != Response.sdUnsuccess && searchResult != Response.sdNoConnection)
             {
                 foreach (DocumentPerTypeInfo line in countList)
                 {
@@ -709,7 +709,7 @@ namespace TorlaNix.Pages
         /// </summary>
         protected virtual void FastLoadDocuments(int type)
         {
-            if (CheckForDocumentByType(type, LocalData.BussinesGroup_Id) == (int)Response.sdSuccess)
+            if (CheckForDocumentByType(type, LocalData.BussinesGroup_Id) == Response.sdSuccess)
             {
                 documentPanel.Visible = true;
                 ShowDocumentInCatalog(documentList.ToArray()[DocIndex]);
