@@ -1322,7 +1322,7 @@ namespace TorlaNix.Pages
 
         protected virtual void btnStatClick()
         {
-            Switcher.Switch(new StastisticsForm(1), this);
+            Switcher.Switch(new StastisticsForm((int)Enumerators.StatisticType.CurrentDocument), this);
         }
 
         /// <summary>

@@ -109,7 +109,7 @@ namespace TorlaNix.Pages
 
         private void btnShowStatistic_Click(object sender, EventArgs e)
         {
-            Switcher.Switch(new StastisticsForm(1), this);
+            Switcher.Switch(new StastisticsForm((int)Enumerators.StatisticType.CurrentDocument), this);
         }
 
         private void btnCloseDocument_Click(object sender, EventArgs e)
