@@ -205,7 +205,7 @@ namespace TorlaNix.Pages
                 {
                     // "DefaultShelf" means no shelf has been chosen yet. For shelf items the
                     // request is then never sent, and code 21 is raised locally instead.
-                    if (LocationManager.Shelf != "DefaultShelf")
+                    if (LocationManager.Shelf != Constants.DefaultShelf)
                     {
                         // Locations direction is 1 for a purchase (DocumentType 0) and 0 for a
                         // return. UseShelf is 0 for items that use shelves and 1 for those that do
@@ -416,7 +416,7 @@ namespace TorlaNix.Pages
                 // placeholder, which is then replaced only when a shelf is already chosen.
                 LoadExistingLocation(item.ItemId);
                 SystemSounds.Asterisk.Play();
-                if (LocationManager.Shelf != "DefaultShelf")
+                if (LocationManager.Shelf != Constants.DefaultShelf)
                 {
                     var lblcurrentshelf = ResourceManager.GetResource("lblCurrentShelf", "PurchaseDocumentForm", "Текущ рафт");
                     lblCurrentShelf.Text = string.Format("{0}:{1}", lblcurrentshelf, LocationManager.Shelf);
@@ -807,7 +807,7 @@ namespace TorlaNix.Pages
                                 _currentDistQuanty = quantity;
                                 if (_item.UseShelfs)
                                 {
-                                    if (LocationManager.Shelf != "DefaultShelf")
+                                    if (LocationManager.Shelf != Constants.DefaultShelf)
                                     {
                                         // The request goes to the receiver's own document and
                                         // line, not to the loaded document.

@@ -446,7 +446,7 @@ namespace TorlaNix.Pages
             // An empty shelf code becomes "DefaultShelf", so after this step LocationManager.Shelf
             // is never null and SendSerial does not reach the "no shelf chosen" branch (3).
             if (string.IsNullOrEmpty(tbShelfId.Text))
-                LocationManager.Shelf = "DefaultShelf";
+                LocationManager.Shelf = Constants.DefaultShelf;
             else
                 LocationManager.Shelf = tbShelfId.Text;
 

@@ -100,7 +100,7 @@ namespace TorlaNix.Pages
 
                 SystemSounds.Asterisk.Play();
 
-                if (LocationManager.Shelf != "DefaultShelf")
+                if (LocationManager.Shelf != Constants.DefaultShelf)
                 {
                     string ShelfLabelCur = ResourceManager.GetResource("lblCurrentShelf", "PurchaseDocumentForm", "Текущ рафт");
                     lblCurrentShelf.Text = string.Format("{0}:{1}", ShelfLabelCur, LocationManager.Shelf);
@@ -210,7 +210,7 @@ namespace TorlaNix.Pages
                 {
                     // "DefaultShelf" means no shelf has been chosen yet. Result 21 is produced
                     // locally, without any server call.
-                    if (LocationManager.Shelf != "DefaultShelf")
+                    if (LocationManager.Shelf != Constants.DefaultShelf)
                     {
                         if (checkMade == 1)
                         {
@@ -456,7 +456,7 @@ namespace TorlaNix.Pages
 
                             if (_currentLoadedItem.UseShelfs)
                             {
-                                if (LocationManager.Shelf != "DefaultShelf")
+                                if (LocationManager.Shelf != Constants.DefaultShelf)
                                 {
                                     // The share is posted against the receiver's own DocumentId
                                     // and DocumentLineId, not against the loaded document header.
