@@ -381,9 +381,9 @@ namespace TorlaNix.Pages
             // DocumentType 1 is a receipt and goes to screen 6, and other types go to screen 7.
             // These are the line lists for each kind.
             if (LoadedDocument.Document.DocumentType == 1) //Приходен
-                Switcher.Switch(6, this);
+                Switcher.Switch(ScreenType.fMain, this);
             else  //Разходен
-                Switcher.Switch(7, this);
+                Switcher.Switch(Response.fIssnDocument, this);
         }
         protected virtual void btnRemoveClick()
         {

@@ -357,17 +357,17 @@ namespace TorlaNix.Pages
             // The numbers passed to Switcher choose the screen to return to, based on the document
             // type and on the action and sale types.
             if (LoadedDocument.Document.DocumentType == 1)
-                Switcher.Switch(6, this);
+                Switcher.Switch(ScreenType.fMain, this);
             else
             {
                 if (LoadedDocument.Document.ActionType == 1 && LoadedDocument.Document.SaleActionType == 1)
                 {
-                    Switcher.Switch(17, this);
+                    Switcher.Switch(Response.fIssnByOpAndGroup, this);
                 }
                 else if (LoadedDocument.Document.ActionType == 1 && LoadedDocument.Document.SaleActionType == 2)
-                    Switcher.Switch(16, this);
+                    Switcher.Switch(Response.fRestrictionsIssnDocument, this);
                 else
-                    Switcher.Switch(7, this);
+                    Switcher.Switch(Response.fIssnDocument, this);
             }
         }
         
