@@ -315,7 +315,7 @@ namespace TorlaNix.Pages
                             // also accepts 2; how these numbers map onto Response.sdSuccess is not
                             // visible in this class, so both comparisons should be kept in step
                             // with it.
-                            if (CheckForSimilarDocNo(searchString.ToUpper(), LocalData.BussinesGroup_Id) == 0)
+                            if (CheckForSimilarDocNo(searchString.ToUpper(), LocalData.BussinesGroup_Id) == Response.sdSuccess)
                             {
                                 documentPanel.Visible = true;
                                 ShowDocumentInCatalog(documentList.ToArray()[DocIndex]);
@@ -335,7 +335,7 @@ namespace TorlaNix.Pages
                     else
                     {
                         int searchResult = CheckForSimilarDocNo(searchString.ToUpper(), LocalData.BussinesGroup_Id);
-                        if (searchResult == 0)
+                        if (searchResult == Response.sdSuccess)
                         {
                             documentPanel.Visible = true;
                             ShowDocumentInCatalog(documentList.ToArray()[DocIndex]);

@@ -76,7 +76,7 @@ namespace TorlaNix.Pages
                             // The typed text differs from the shown document, so the list is
                             // replaced by a new server search. Return code 0 means at least one
                             // match was found, and the first match is then shown at index 0.
-                            if (CheckForSimilarDocNo(documentNo.ToUpper(), LocalData.BussinesGroup_Id) == 0)
+                            if (CheckForSimilarDocNo(documentNo.ToUpper(), LocalData.BussinesGroup_Id) == Response.sdSuccess)
                             {
                                 this.documentPanel.Visible = true;
                                 ShowDocumentInCatalog(documentList[DocIndex]);
@@ -100,7 +100,7 @@ namespace TorlaNix.Pages
                         // and anything else is treated as no match.
                         var result = CheckForSimilarDocNo(documentNo.ToUpper(), LocalData.BussinesGroup_Id);
 
-                        if (result == 0)
+                        if (result == Response.sdSuccess)
                         {
                             this.documentPanel.Visible = true;
                             ShowDocumentInCatalog(documentList[DocIndex]);
@@ -243,21 +243,21 @@ namespace TorlaNix.Pages
                     // The result is 1 when the reply parsed but held no documents, the same as an
                     // empty reply.
                     if (documentList.Count() == 0)
-                        return 1;
+                        return Response.sdUnsuccess;
                     else
-                        return 0;
+                        return Response.sdSuccess;
                 }
                 else
                 {
                     Loading.Close();
-                    return 1;
+                    return Response.sdUnsuccess;
                 }
             }
             catch (Exception)
             {
                 Loading.Close();
 
-                return 1;
+                return Response.sdUnsuccess;
             }
             
 
@@ -341,21 +341,21 @@ namespace TorlaNix.Pages
                         }
                         Loading.Close();
                         if (documentList.Count() == 0)
-                            return 1;
+                            return Response.sdUnsuccess;
                         else
-                            return 0;
+                            return Response.sdSuccess;
                     }
                     else
                     {
                         Loading.Close();
-                        return 1;
+                        return Response.sdUnsuccess;
                     }
             }
             catch (Exception)
             {
                 Loading.Close();
 
-                return 1;
+                return Response.sdUnsuccess;
             }
         }
 
@@ -405,12 +405,12 @@ namespace TorlaNix.Pages
                     }
 
                     if (countList.Count() == 0)
-                        return 1;
+                        return Response.sdUnsuccess;
                     else
-                        return 0;
+                        return Response.sdSuccess;
                 }
 
-                return 1;
+                return Response.sdUnsuccess;
             }
             catch (Exception)
             {
@@ -437,7 +437,7 @@ namespace TorlaNix.Pages
             var checkResult = GetDocumentsCount();
 
             // Показване на графиките за бързо зареждане
-            if (checkResult != 1 && checkResult != -1)
+            if (checkResult != Response.sdUnsuccess && checkResult != -1)
             {
                 // Only types 3, 4 and 5 have buttons. Other types in the reply are ignored. If a
                 // type appears twice, the last entry wins.
@@ -471,7 +471,7 @@ namespace TorlaNix.Pages
         {
             // On success, the first document of the type is shown and the Next and Previous
             // buttons browse the rest.
-            if (CheckForDocumentByType(type, LocalData.BussinesGroup_Id) == 0)
+            if (CheckForDocumentByType(type, LocalData.BussinesGroup_Id) == Response.sdSuccess)
             {
                 this.documentPanel.Visible = true;
                 ShowDocumentInCatalog(documentList[DocIndex]);
