@@ -183,7 +183,7 @@ namespace TorlaNix.Pages
                             tbSerial.Text = string.Empty;
                             tbSerial.Focus();
                         }
-                        else if (result == -6)
+                        else if (result == (int)Enumerators.RequestResult.NoConnection)
                         {
                             System.Media.SystemSounds.Asterisk.Play();
                             MessageBox.Show("Нямате връзка с интернет!");
@@ -261,7 +261,7 @@ namespace TorlaNix.Pages
             // int.Parse throws.
             if (success == false)
             {
-                return -6;
+                return (int)Enumerators.RequestResult.NoConnection;
             }
             else
                 return int.Parse(responseMessage);
@@ -288,7 +288,7 @@ namespace TorlaNix.Pages
 
             if (success == false)
             {
-                return -6;
+                return (int)Enumerators.RequestResult.NoConnection;
             }
             else
                 return int.Parse(responseMessage);
@@ -421,7 +421,7 @@ namespace TorlaNix.Pages
 
                     LoadLineInfo();
                 }
-                else if (result == -6)
+                else if (result == (int)Enumerators.RequestResult.NoConnection)
                 {
                     System.Media.SystemSounds.Asterisk.Play();
                     MessageBox.Show("Нямате връзка с интернет!");
