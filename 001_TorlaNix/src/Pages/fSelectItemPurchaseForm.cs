@@ -281,7 +281,7 @@ namespace TorlaNix.Pages
                         // With the list open, a repeat scan of the same code does nothing. This
                         // return skips the flag reset below, so the next Enter is still treated as
                         // a scan.
-                        if (!(this.tbBCodeBar.Text != this._currentScannedBarcode))
+                        if (this.tbBCodeBar.Text == this._currentScannedBarcode)
                             return;
                         this._currentScannedBarcode = this.tbBCodeBar.Text;
                         SearchLinesByBarcode(this._currentScannedBarcode, 0);
