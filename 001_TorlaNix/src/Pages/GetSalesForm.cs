@@ -294,7 +294,7 @@ namespace TorlaNix.Pages
                         if (searchString.ToUpper().Equals(documentList.ToArray()[DocIndex].DocumentNo.ToUpper()))
                         {
                             LoadedDocument.Document = documentList.ToArray()[DocIndex];
-                            LocationManager.LocationType = (int)Response.WHLocationUnique;
+                            LocationManager.LocationType = Response.WHLocationUnique;
                             // Documents with ActionType 1 go to the restricted issuing screen, or
                             // in collection mode to collecting by operation and group; every other
                             // action type goes to plain issuing.
@@ -315,7 +315,7 @@ namespace TorlaNix.Pages
                             // also accepts 2; how these numbers map onto Response.sdSuccess is not
                             // visible in this class, so both comparisons should be kept in step
                             // with it.
-                            if (CheckForSimilarDocNo(searchString.ToUpper(), LocalData.BussinesGroup_Id) == 0)
+                            if (CheckForSimilarDocNo(searchString.ToUpper(), LocalData.BussinesGroup_Id) == Response.sdSuccess)
                             {
                                 documentPanel.Visible = true;
                                 ShowDocumentInCatalog(documentList.ToArray()[DocIndex]);
@@ -335,7 +335,7 @@ namespace TorlaNix.Pages
                     else
                     {
                         int searchResult = CheckForSimilarDocNo(searchString.ToUpper(), LocalData.BussinesGroup_Id);
-                        if (searchResult == 0)
+                        if (searchResult == Response.sdSuccess)
                         {
                             documentPanel.Visible = true;
                             ShowDocumentInCatalog(documentList.ToArray()[DocIndex]);
@@ -465,14 +465,14 @@ namespace TorlaNix.Pages
                 // An empty but well-formed response counts as unsuccessful, so callers may index
                 // documentList[0] only after a success result.
                 if (documentList.Count() == 0)
-                    return (int)Response.sdUnsuccess;
+                    return Response.sdUnsuccess;
                 else
-                    return (int)Response.sdSuccess;
+                    return Response.sdSuccess;
             }
             else
             {
                 Loading.Close();
-                return (int)Response.sdUnsuccess;
+                return Response.sdUnsuccess;
             }
         }
 
@@ -556,20 +556,20 @@ namespace TorlaNix.Pages
                     }
                     Loading.Close();
                     if (documentList.Count() == 0)
-                        return (int)Response.sdUnsuccess;
+                        return Response.sdUnsuccess;
                     else
-                        return (int)Response.sdSuccess;
+                        return Response.sdSuccess;
                 }
                 else
                 {
                     Loading.Close();
-                    return (int)Response.sdUnsuccess;
+                    return Response.sdUnsuccess;
                 }
             }
             catch (Exception)
             {
                 Loading.Close();
-                return (int)Response.sdUnsuccess;
+                return Response.sdUnsuccess;
             }
         }
 
@@ -578,12 +578,12 @@ namespace TorlaNix.Pages
             string contragent = string.Format("{0}:{1}", ResourceManager.GetResource("lbContragent", "GetSalesForm", "Контрагент"), header.ContragentName);
             // The date is formatted as day.month.two-digit-year, for example 05.03.24; a null
             // DocumentDate formats as empty text.
-            string docNo = string.Format("{0}:{1} / {2:dd.MM.yy}", ResourceManager.GetResource("lbDocNo", "GetSalesForm", "Документ"), header.DocumentNo, header.DocumentDate);
-            string notCmnt = string.Format("{0}:{1}", ResourceManager.GetResource("lbDate", "GetSalesForm", "Коментар"), header.DocumentComent);
+            string documentText = string.Format("{0}:{1} / {2:dd.MM.yy}", ResourceManager.GetResource("lbDocNo", "GetSalesForm", "Документ"), header.DocumentNo, header.DocumentDate);
+            string commentText = string.Format("{0}:{1}", ResourceManager.GetResource("lbDate", "GetSalesForm", "Коментар"), header.DocumentComent);
 
             lbContragent.Text = contragent;
-            lbDate.Text = notCmnt;
-            lbDocNo.Text = docNo;
+            lbDate.Text = commentText;
+            lbDocNo.Text = documentText;
             // Putting the number of the shown document into the search box means pressing Enter
             // again opens that same document through the matching branch in Search.
             tbDocumentNo.Text = header.DocumentNo;
@@ -638,20 +638,20 @@ namespace TorlaNix.Pages
                         countList.Add(row);
                     }
                     if (countList.Count() == 0)
-                        return (int)Response.sdUnsuccess;
+                        return Response.sdUnsuccess;
                     else
-                        return (int)Response.sdSuccess;
+                        return Response.sdSuccess;
                 }
                 else
                 {
-                    return (int)Response.sdUnsuccess;
+                    return Response.sdUnsuccess;
                 }
             }
             catch (Exception)
             {
                 // A parse failure is reported the same way as a lost connection; LoadDocumentsInfo
                 // treats both by leaving every type button hidden.
-                return (int)Response.sdNoConnection;
+                return Response.sdNoConnection;
             }
         }
 
@@ -670,7 +670,7 @@ namespace TorlaNix.Pages
             btnDocTypeSp.Visible = false;
 
             int searchResult = GetDocumentsCount();
-            if (searchResult != (int)Response.sdUnsuccess && searchResult != (int)Response.sdNoConnection)
+            if (searchResult != Response.sdUnsuccess && searchResult != Response.sdNoConnection)
             {
                 foreach (DocumentPerTypeInfo line in countList)
                 {
@@ -709,20 +709,20 @@ namespace TorlaNix.Pages
         /// </summary>
         protected virtual void FastLoadDocuments(int type)
         {
-            if (CheckForDocumentByType(type, LocalData.BussinesGroup_Id) == (int)Response.sdSuccess)
+            if (CheckForDocumentByType(type, LocalData.BussinesGroup_Id) == Response.sdSuccess)
             {
                 documentPanel.Visible = true;
                 ShowDocumentInCatalog(documentList.ToArray()[DocIndex]);
             }
             else
             {
-                string act = countList
+                string typeDescription = countList
                     .Where(x => x.DocumentType == type)
                     .Select(x => x.TypeDescription)
                     .FirstOrDefault();
                 System.Media.SystemSounds.Asterisk.Play();
                 string noSuchDocumentResource = ResourceManager.GetResource("msgNoSuchType", "GetSalesForm", "Няма документ с номер");
-                string msg = string.Format("{0}:{1}", noSuchDocumentResource, act);
+                string msg = string.Format("{0}:{1}", noSuchDocumentResource, typeDescription);
                 documentPanel.Visible = false;
                 MessageBox.Show(msg);
                 tbDocumentNo.Text = string.Empty;

@@ -132,8 +132,7 @@ namespace TorlaNix.Pages
             if (LoadedDocument.Document != null)
             {
                 // Date printed as dd.MM.yy followed by the literal suffix, e.g. 05.03.24г.
-                var docId = string.Format("{0} / {1:dd.MM.yy}г.", LoadedDocument.Document.DocumentNo, LoadedDocument.Document.DocumentDate);
-                lblDocNo.Text = docId;
+                lblDocNo.Text = string.Format("{0} / {1:dd.MM.yy}г.", LoadedDocument.Document.DocumentNo, LoadedDocument.Document.DocumentDate);
                 string contragent = string.Format("{0}:{1}",
                     ResourceManager.GetResource("lblContragentName", "PurchaseDocumentForm", "Контрагент"),
                     LoadedDocument.Document.ContragentName);
@@ -206,7 +205,7 @@ namespace TorlaNix.Pages
                 {
                     // "DefaultShelf" means no shelf has been chosen yet. For shelf items the
                     // request is then never sent, and code 21 is raised locally instead.
-                    if (LocationManager.Shelf != "DefaultShelf")
+                    if (LocationManager.Shelf != Constants.DefaultShelf)
                     {
                         // Locations direction is 1 for a purchase (DocumentType 0) and 0 for a
                         // return. UseShelf is 0 for items that use shelves and 1 for those that do
@@ -275,9 +274,9 @@ namespace TorlaNix.Pages
                     case 2:
                         // Code 2 opens the first receiver. The list was just filled by
                         // GetItemDistribution inside the send.
-                        var dist1 = _distributionList.FirstOrDefault();
+                        var receiver = _distributionList.FirstOrDefault();
                         DocIndex = 0;
-                        ShowDistributionInCatalog(dist1);
+                        ShowDistributionInCatalog(receiver);
                         break;
                     case 21:
                         SystemSounds.Asterisk.Play();
@@ -417,7 +416,7 @@ namespace TorlaNix.Pages
                 // placeholder, which is then replaced only when a shelf is already chosen.
                 LoadExistingLocation(item.ItemId);
                 SystemSounds.Asterisk.Play();
-                if (LocationManager.Shelf != "DefaultShelf")
+                if (LocationManager.Shelf != Constants.DefaultShelf)
                 {
                     var lblcurrentshelf = ResourceManager.GetResource("lblCurrentShelf", "PurchaseDocumentForm", "Текущ рафт");
                     lblCurrentShelf.Text = string.Format("{0}:{1}", lblcurrentshelf, LocationManager.Shelf);
@@ -614,13 +613,7 @@ namespace TorlaNix.Pages
                     request.IsCombined = LoadedDocument.Document.IsCombined;
                     request.ActionType = LoadedDocument.Document.ActionType;
 
-                    var result = WebAPI.SearchDocument(apiUrl, request);
-
-                    DocumentLinesResult mResult = new DocumentLinesResult();
-
-                    mResult = result;
-
-                    return mResult;
+                    return WebAPI.SearchDocument(apiUrl, request);
                 }
                 finally
                 {
@@ -653,13 +646,7 @@ namespace TorlaNix.Pages
                     request.IsCombined = LoadedDocument.Document.IsCombined;
                     request.ActionType = LoadedDocument.Document.ActionType;
 
-                    var result = WebAPI.uSearchDocument(apiUrl, request);
-
-                    BasePackage.Models.uDocumentLinesResult mResult = new BasePackage.Models.uDocumentLinesResult();
-
-                    mResult = result;
-
-                    return mResult;
+                    return WebAPI.uSearchDocument(apiUrl, request);
                 }
                 finally
                 {
@@ -681,9 +668,7 @@ namespace TorlaNix.Pages
             closingInfo.UserId = LocalData.User_Id;
             closingInfo.DocumentId = LoadedDocument.Document.DocumentID;
 
-            var check = WebAPI.CloseDocument(url, closingInfo);
-
-            return check;
+            return WebAPI.CloseDocument(url, closingInfo);
         }
 
         /// <summary>
@@ -734,10 +719,8 @@ namespace TorlaNix.Pages
             {
                 panelDistribution.Visible = true;
 
-                var lblItemDistribution = string.Format("{0} {1}/{2}",
+                lblListDist.Text = string.Format("{0} {1}/{2}",
                     ResourceManager.GetResource("lblItemDistribution", "SaleDistribForm", "Получател:"), item.ReceiverName, item.ReceiverCode);
-
-                lblListDist.Text = lblItemDistribution;
                 lblDistNeedQty.Text = string.Format("{0:0}", item.NeededQuantity);
                 // A receiver with no proposed quantity is offered 1. The change is written back
                 // into the list entry, so it remains when the same receiver is shown again.
@@ -824,26 +807,26 @@ namespace TorlaNix.Pages
                                 _currentDistQuanty = quantity;
                                 if (_item.UseShelfs)
                                 {
-                                    if (LocationManager.Shelf != "DefaultShelf")
+                                    if (LocationManager.Shelf != Constants.DefaultShelf)
                                     {
                                         // The request goes to the receiver's own document and
                                         // line, not to the loaded document.
-                                        var rn = _distributionList.ToArray()[DocIndex];
+                                        var receiver = _distributionList.ToArray()[DocIndex];
 
                                         if (checkMade == 1)
                                         {
                                             if (LoadedDocument.Document.DocumentType == 0) //purchase
-                                                response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 1, 0, 1);
+                                                response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 1, 0, 1);
                                             else  //return
-                                                response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 0, 0, 1);
+                                                response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 0, 0, 1);
                                             checkMade = 0;
                                         }
                                         else
                                         {
                                             if (LoadedDocument.Document.DocumentType == 0) //purchase
-                                                response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 1, 0, 0);
+                                                response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 1, 0, 0);
                                             else  //return
-                                                response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 0, 0, 0);
+                                                response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 0, 0, 0);
                                             checkMade = 1;
                                         }
                                     }
@@ -852,22 +835,22 @@ namespace TorlaNix.Pages
                                 }
                                 else
                                 {
-                                    var rn = _distributionList.ToArray()[DocIndex];
+                                    var receiver = _distributionList.ToArray()[DocIndex];
 
                                     if (checkMade == 1)
                                     {
                                         if (LoadedDocument.Document.DocumentType == 0) //purchase
-                                            response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 1, 1, 1);
+                                            response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 1, 1, 1);
                                         else  //return
-                                            response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 0, 1, 1);
+                                            response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 0, 1, 1);
                                         checkMade = 0;
                                     }
                                     else
                                     {
                                         if (LoadedDocument.Document.DocumentType == 0) //purchase
-                                            response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 1, 1, 0);
+                                            response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 1, 1, 0);
                                         else  //return
-                                            response = SendTheDistLineQuanty(rn.DocumentId, rn.DocumentLineId, LocationManager.Shelf, 0, 1, 0);
+                                            response = SendTheDistLineQuanty(receiver.DocumentId, receiver.DocumentLineId, LocationManager.Shelf, 0, 1, 0);
                                         checkMade = 1;
                                     }
                                 }
@@ -1035,14 +1018,14 @@ namespace TorlaNix.Pages
             if (loc.Count > 0)
             {
                 // This is the alphabetically first shelf code, not the most recent one.
-                var lastlocation = loc.OrderBy(l => l.ShelfCode).FirstOrDefault();
+                var selectedLocation = loc.OrderBy(l => l.ShelfCode).FirstOrDefault();
                 lblDescription.Visible = true;
                 lblCurrentShelf.Visible = true;
                 lblSCode.Visible = true;
                 lblSCode.Text = string.Format("{0}:{1}",
-                    ResourceManager.GetResource("lblSCode", "PurchaseDocumentForm", "Рафт"), lastlocation.ShelfCode);
+                    ResourceManager.GetResource("lblSCode", "PurchaseDocumentForm", "Рафт"), selectedLocation.ShelfCode);
                 lblDescription.Text = string.Format("{0}:{1}",
-                    ResourceManager.GetResource("lblDescription", "PurchaseDocumentForm", "Описание"), lastlocation.ShelfDescription);
+                    ResourceManager.GetResource("lblDescription", "PurchaseDocumentForm", "Описание"), selectedLocation.ShelfDescription);
                 var lblcurrentshelf = ResourceManager.GetResource("lblCurrentShelf", "PurchaseDocumentForm", "Текущ рафт");
                 lblCurrentShelf.Text = string.Format("{0}:..........", lblcurrentshelf);
             }
@@ -1339,7 +1322,7 @@ namespace TorlaNix.Pages
 
         protected virtual void btnStatClick()
         {
-            Switcher.Switch(new StastisticsForm(1), this);
+            Switcher.Switch(new StastisticsForm((int)Enumerators.StatisticType.CurrentDocument), this);
         }
 
         /// <summary>
@@ -1381,12 +1364,12 @@ namespace TorlaNix.Pages
                     {
                         tbHidden.Text = tbHidden.Text.Substring(1);
 
-                        var findShelf = _distributionList.FirstOrDefault(dl => dl.ReceiverCode == tbHidden.Text);
+                        var receiver = _distributionList.FirstOrDefault(dl => dl.ReceiverCode == tbHidden.Text);
 
                         // An unknown code leaves DocIndex on the receiver chosen before. The null
                         // receiver is then not shown and no quantity is sent.
-                        if (findShelf != null)
-                            DocIndex = _distributionList.IndexOf(findShelf);
+                        if (receiver != null)
+                            DocIndex = _distributionList.IndexOf(receiver);
 
                         if (_distributionList.Count >= (DocIndex + 1))
                         {
@@ -1394,10 +1377,10 @@ namespace TorlaNix.Pages
                             fictiveLocationCheck = false;
 
                             lblListDist.BackColor = System.Drawing.Color.Salmon;
-                            ShowDistributionInCatalog(findShelf);
+                            ShowDistributionInCatalog(receiver);
                         }
 
-                        if (panelDistribution.Visible && findShelf != null)
+                        if (panelDistribution.Visible && receiver != null)
                         {
                             AddQty();
                         }

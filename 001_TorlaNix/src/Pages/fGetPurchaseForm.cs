@@ -76,7 +76,7 @@ namespace TorlaNix.Pages
                             // The typed text differs from the shown document, so the list is
                             // replaced by a new server search. Return code 0 means at least one
                             // match was found, and the first match is then shown at index 0.
-                            if (CheckForSimilarDocNo(documentNo.ToUpper(), LocalData.BussinesGroup_Id) == 0)
+                            if (CheckForSimilarDocNo(documentNo.ToUpper(), LocalData.BussinesGroup_Id) == Response.sdSuccess)
                             {
                                 this.documentPanel.Visible = true;
                                 ShowDocumentInCatalog(documentList[DocIndex]);
@@ -100,7 +100,7 @@ namespace TorlaNix.Pages
                         // and anything else is treated as no match.
                         var result = CheckForSimilarDocNo(documentNo.ToUpper(), LocalData.BussinesGroup_Id);
 
-                        if (result == 0)
+                        if (result == Response.sdSuccess)
                         {
                             this.documentPanel.Visible = true;
                             ShowDocumentInCatalog(documentList[DocIndex]);
@@ -195,7 +195,6 @@ namespace TorlaNix.Pages
                         XmlNodeList childList = node.ChildNodes;
 
                         var header = new DocumentHeader();
-                        DateTime? dateTemp = null;
 
                         foreach (XmlNode headerProp in childList)
                         {
@@ -219,7 +218,7 @@ namespace TorlaNix.Pages
                                 case "DocumentDate":
                                     // An empty date leaves DocumentDate null. Any other value is
                                     // parsed with the device's current culture.
-                                    header.DocumentDate = string.IsNullOrEmpty(headerProp.InnerText) ? dateTemp = null : dateTemp = DateTime.Parse(headerProp.InnerText);
+                                    header.DocumentDate = string.IsNullOrEmpty(headerProp.InnerText) ? (DateTime?)null : DateTime.Parse(headerProp.InnerText);
                                     break;
                                 case "ContragentName":
                                     header.ContragentName = headerProp.InnerText;
@@ -244,21 +243,21 @@ namespace TorlaNix.Pages
                     // The result is 1 when the reply parsed but held no documents, the same as an
                     // empty reply.
                     if (documentList.Count() == 0)
-                        return 1;
+                        return Response.sdUnsuccess;
                     else
-                        return 0;
+                        return Response.sdSuccess;
                 }
                 else
                 {
                     Loading.Close();
-                    return 1;
+                    return Response.sdUnsuccess;
                 }
             }
             catch (Exception)
             {
                 Loading.Close();
 
-                return 1;
+                return Response.sdUnsuccess;
             }
             
 
@@ -342,21 +341,21 @@ namespace TorlaNix.Pages
                         }
                         Loading.Close();
                         if (documentList.Count() == 0)
-                            return 1;
+                            return Response.sdUnsuccess;
                         else
-                            return 0;
+                            return Response.sdSuccess;
                     }
                     else
                     {
                         Loading.Close();
-                        return 1;
+                        return Response.sdUnsuccess;
                     }
             }
             catch (Exception)
             {
                 Loading.Close();
 
-                return 1;
+                return Response.sdUnsuccess;
             }
         }
 
@@ -406,12 +405,12 @@ namespace TorlaNix.Pages
                     }
 
                     if (countList.Count() == 0)
-                        return 1;
+                        return Response.sdUnsuccess;
                     else
-                        return 0;
+                        return Response.sdSuccess;
                 }
 
-                return 1;
+                return Response.sdUnsuccess;
             }
             catch (Exception)
             {
@@ -438,7 +437,7 @@ namespace TorlaNix.Pages
             var checkResult = GetDocumentsCount();
 
             // Показване на графиките за бързо зареждане
-            if (checkResult != 1 && checkResult != -1)
+            if (checkResult != Response.sdUnsuccess && checkResult != -1)
             {
                 // Only types 3, 4 and 5 have buttons. Other types in the reply are ignored. If a
                 // type appears twice, the last entry wins.
@@ -472,7 +471,7 @@ namespace TorlaNix.Pages
         {
             // On success, the first document of the type is shown and the Next and Previous
             // buttons browse the rest.
-            if (CheckForDocumentByType(type, LocalData.BussinesGroup_Id) == 0)
+            if (CheckForDocumentByType(type, LocalData.BussinesGroup_Id) == Response.sdSuccess)
             {
                 this.documentPanel.Visible = true;
                 ShowDocumentInCatalog(documentList[DocIndex]);
@@ -481,11 +480,11 @@ namespace TorlaNix.Pages
             {
                 // The type name comes from the last count load. It is null if that type was not in
                 // the reply, and the message then ends right after the colon.
-                var withId = countList.Where(x => x.DocumentType == type).Select(x => x.TypeDescription).FirstOrDefault();
+                var typeDescription = countList.Where(x => x.DocumentType == type).Select(x => x.TypeDescription).FirstOrDefault();
                 System.Media.SystemSounds.Asterisk.Play();
 
                 string msg = ResourceManager.GetResource("msgNoSuchType", "fGetPurchaseForm", "Няма документ с номер");
-                string finalMessage = string.Format("{0}:{1}", msg, withId);
+                string finalMessage = string.Format("{0}:{1}", msg, typeDescription);
                 this.documentPanel.Visible = false;
                 MessageBox.Show(finalMessage);
                 this.tbDocumentNo.Text = string.Empty;
