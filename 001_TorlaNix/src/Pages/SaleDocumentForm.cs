@@ -329,7 +329,7 @@ namespace TorlaNix.Pages
                         answered = true;
                         switch (result)
                         {
-                            case 1:
+                            case (int)Enumerators.RequestResult.DBError:
 
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgQuantityExceedCheck", "SaleDocumentForm","Въведените количества на този артикул надвишават очакваните количества по документ! Потвърдете отново заявката!"));
@@ -340,13 +340,13 @@ namespace TorlaNix.Pages
                                 var p = LinesLoad(_item.ItemId, 0);
                                 ShowItem(p.DocLines.FirstOrDefault());
                                 break;
-                            case -6:
+                            case (int)Enumerators.RequestResult.NoConnection:
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgNoConnection", "SaleDocumentForm", "Проблем с връзката ви с интернет!"));
                                 _currentQuanty -= quantyRes;
                                 tbBCode.Focus();
                                 break;
-                            case 0:
+                            case (int)Enumerators.RequestResult.Succes:
                             default:
                                 // Success resets checkMade, so the next line starts with
                                 // checkBeforeAdd 0.
@@ -409,20 +409,20 @@ namespace TorlaNix.Pages
                                     ShowItem(info.DocLines.FirstOrDefault());
                                 }
                                 break;
-                            case -1:
+                            case (int)Enumerators.RequestResult.GeneralError:
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgSavingError", "SaleDocumentForm", "Грешка при записването!"));
                                 _currentQuanty  -= quantyRes;
                                 tbBCode.Focus();
                                 break;
-                            case 7:
+                            case (int)Enumerators.RequestResult.Failed:
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgNotValidQuantity", "SaleDocumentForm", "Количеството на добавените артикули е по-голямо от количеството на документа!"));
                                 _currentQuanty -= quantyRes;
                                 var p2 = LinesLoad(_item.ItemId, 0);
                                 ShowItem(p2.DocLines.FirstOrDefault());
                                 break;
-                                    case 6:
+                                    case (int)Enumerators.RequestResult.NAAvailableItem:
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgNotAvailableItem", "SaleDocumentForm", "Няма наличен артикул с този номер в склада!"));
                                     tbBCode.Focus();
@@ -513,7 +513,7 @@ namespace TorlaNix.Pages
                         Loading.Close();
                         if (!isSuccess)
                         {
-                            return -6;
+                            return (int)Enumerators.RequestResult.NoConnection;
                         }
                         else
                             return int.Parse(message);
@@ -828,7 +828,7 @@ namespace TorlaNix.Pages
 
         protected virtual void btnStatClick()
         {
-            Switcher.Switch(new StastisticsForm(1), this);
+            Switcher.Switch(new StastisticsForm((int)Enumerators.StatisticType.CurrentDocument), this);
         }
 
         /// <summary>
@@ -849,7 +849,7 @@ namespace TorlaNix.Pages
                     // or whose shelf is already confirmed, the pending quantity is sent before the
                     // box is reset to 1.
                     int res = CheckItem(tbBCode.Text);
-                    if (res == 0)
+                    if (res == (int)Enumerators.RequestResult.Succes)
                     {
                         lblItemIndicator.BackColor = Color.LawnGreen;
                         this.ItemChecked = true;
@@ -938,7 +938,7 @@ namespace TorlaNix.Pages
                 else
                 {
                     int res = CheckItem(tbBCode.Text);
-                    if (res == 0)
+                    if (res == (int)Enumerators.RequestResult.Succes)
                     {
                         lblItemIndicator.BackColor = Color.LawnGreen;
                         ItemChecked = true;
