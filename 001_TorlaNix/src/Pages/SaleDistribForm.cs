@@ -172,42 +172,42 @@ namespace TorlaNix.Pages
                     string message;
                     bool isSuccess = WebAPI.SendNewQuanty(url, model, out message);
                     Loading.Close();
-                    int result = isSuccess ? int.Parse(message) : -6;
+                    int result = isSuccess ? int.Parse(message) : (int)Enumerators.RequestResult.NoConnection;
 
                     // The codes of SaleDocumentForm: 1 confirm again, 6 no stock, 7 more than the
                     // document, -1 saving error, -6 no connection; 0 booked.
                     switch (result)
                     {
-                        case 1:
+                        case (int)Enumerators.RequestResult.DBError:
                             SystemSounds.Asterisk.Play();
                             MessageBox.Show(ResourceManager.GetResource("msgQuantityExceedCheck", "SaleDistribForm", "Въведените количества на този артикул надвишават очакваните количества по документ! Потвърдете отново заявката!"));
                             tbDistQuantity.SelectAll();
                             tbDistQuantity.Focus();
                             break;
-                        case 6:
+                        case (int)Enumerators.RequestResult.NAAvailableItem:
                             SystemSounds.Asterisk.Play();
                             MessageBox.Show(ResourceManager.GetResource("msgNotAvailableItem", "SaleDistribForm", "Няма наличен артикул с този номер в склада!"));
                             tbDistQuantity.SelectAll();
                             tbDistQuantity.Focus();
                             break;
-                        case 7:
+                        case (int)Enumerators.RequestResult.Failed:
                             SystemSounds.Asterisk.Play();
                             MessageBox.Show(ResourceManager.GetResource("msgNotValidQuantity", "SaleDistribForm", "Количеството на добавените артикули е по-голямо от количеството на документа!"));
                             LoadItemDistribution(_item.ItemId, 1);
                             break;
-                        case -1:
+                        case (int)Enumerators.RequestResult.GeneralError:
                             SystemSounds.Asterisk.Play();
                             MessageBox.Show(ResourceManager.GetResource("msgSavingError", "SaleDistribForm", "Грешка при записването!"));
                             tbDistQuantity.SelectAll();
                             tbDistQuantity.Focus();
                             break;
-                        case -6:
+                        case (int)Enumerators.RequestResult.NoConnection:
                             SystemSounds.Asterisk.Play();
                             MessageBox.Show(ResourceManager.GetResource("msgNoConnection", "SaleDistribForm", "Проблем с връзката ви с интернет!"));
                             tbDistQuantity.SelectAll();
                             tbDistQuantity.Focus();
                             break;
-                        case 0:
+                        case (int)Enumerators.RequestResult.Succes:
                         default:
                             checkMade = 0;
                             _item.Quantity += quantity;
@@ -601,7 +601,7 @@ namespace TorlaNix.Pages
 
         protected virtual void btnStatClick()
         {
-            Switcher.Switch(new StastisticsForm(1), this);
+            Switcher.Switch(new StastisticsForm((int)Enumerators.StatisticType.CurrentDocument), this);
         }
 
         /// <summary>
