@@ -279,11 +279,11 @@ namespace TorlaNix.Pages
         }
 
         /// <summary>
-        /// Looks the code up among the document's lines (isSale 0); docType is the search Type: 0
+        /// Looks the code up among the document's lines (isSale 0); isSelected is the search Type: 0
         /// scanned, 1 typed, 2 picked from the list. One line opens; several, or the ids offered for
         /// a typed code, are offered in the list.
         /// </summary>
-        protected virtual void SearchLinesByBarcode(String barcode, int docType)
+        protected virtual void SearchLinesByBarcode(String barcode, int isSelected)
         {
             if (string.IsNullOrEmpty(barcode))
             {
@@ -300,7 +300,7 @@ namespace TorlaNix.Pages
             request.bgId = LocalData.BussinesGroup_Id;
             request.itemId = barcode;
             request.isSale = 0;
-            request.Type = docType;
+            request.Type = isSelected;
             request.IsCombined = LoadedDocument.Document.IsCombined;
             request.ActionType = LoadedDocument.Document.ActionType;
             BasePackage.Models.uDocumentLinesResult result = WebAPI.uSearchDocument(url, request);
@@ -308,7 +308,7 @@ namespace TorlaNix.Pages
 
             // A line with an empty Id is an item the document does not hold.
             List<DocumentLineItem> lines = result == null || result.DocLines == null ? new List<DocumentLineItem>()
-                : result.DocLines.Where(l => l != null && !string.IsNullOrEmpty(l.Id) && (docType != 2 || l.ItemId == barcode)).ToList();
+                : result.DocLines.Where(l => l != null && !string.IsNullOrEmpty(l.Id) && (isSelected != 2 || l.ItemId == barcode)).ToList();
             if (lines.Count == 1)
             {
                 if (lines[0].ItemTracking && !lines[0].UseShelfs)
@@ -316,7 +316,7 @@ namespace TorlaNix.Pages
                 else
                     LoadUntrackableItem(lines[0]);
             }
-            else if (lines.Count > 1 || (docType == 1 && result != null && result.DocLinesId != null && result.DocLinesId.Count > 0))
+            else if (lines.Count > 1 || (isSelected == 1 && result != null && result.DocLinesId != null && result.DocLinesId.Count > 0))
             {
                 List<string> choice = new List<string>();
                 choice.Add(ResourceManager.GetResource("resultListChoose", "SaleDistribForm", "Избери артикул"));
@@ -358,11 +358,11 @@ namespace TorlaNix.Pages
         }
 
         /// <summary>
-        /// Loads the receivers of the item storeCode that still need some, with docType as the share
+        /// Loads the receivers of the item itemId that still need some, with qty as the share
         /// proposed to each (as PurchaseDocumentForm.LoadItemDistribution(itemId, qty)), and shows the
         /// first. None left means the item has reached its quantity, and the line closes.
         /// </summary>
-        protected virtual void LoadItemDistribution(String storeCode, int docType)
+        protected virtual void LoadItemDistribution(String itemId, int qty)
         {
             Loading.Start();
             Application.DoEvents();
@@ -370,8 +370,8 @@ namespace TorlaNix.Pages
             ItemDistributionRequest request = new ItemDistributionRequest();
             request.BussinesgroupId = LocalData.BussinesGroup_Id;
             request.DocumentID = LoadedDocument.Document.HeaderId;
-            request.ItemId = storeCode;
-            request.Quantity = docType;
+            request.ItemId = itemId;
+            request.Quantity = qty;
             List<DistributionResponse> list = WebAPI.CallItemDistribution(url, request);
             Loading.Close();
 
@@ -396,12 +396,12 @@ namespace TorlaNix.Pages
         }
 
         /// <summary>
-        /// Shows the shelf with the lowest code that holds the item shelf (an item id, as in the
-        /// other sale pages) and keeps it in _shelfCode.
+        /// Shows the shelf with the lowest code that holds the item ItemId (as in the other sale
+        /// pages) and keeps it in _shelfCode.
         /// </summary>
-        protected virtual void LoadExistingLocation(String shelf)
+        protected virtual void LoadExistingLocation(String ItemId)
         {
-            List<ItemsLocationResult> res = LocationManager.ItemsLoacation(shelf);
+            List<ItemsLocationResult> res = LocationManager.ItemsLoacation(ItemId);
             if (res.Count > 0)
             {
                 ItemsLocationResult result = res.OrderBy(l => l.ShelfCode).FirstOrDefault();
