@@ -73,8 +73,7 @@ namespace TorlaNix.Pages
 
                 // Type 1 with an empty item id asks for the list of line ids (DocLinesId), not for
                 // line details.
-                var p = LinesLoad("", 1);
-                _itemIds = p.DocLinesId;
+                _itemIds = LinesLoad("", 1).DocLinesId;
 
                     // Lets the form paint the header before the second server call.
                     Application.DoEvents();
@@ -113,11 +112,7 @@ namespace TorlaNix.Pages
             model.IsCombined = LoadedDocument.Document.IsCombined;
             model.ActionType = LoadedDocument.Document.ActionType;
             
-            uDocumentLinesResult result = new uDocumentLinesResult();
-                var clientRes = WebAPI.uSearchDocument(url, model);
-                result = clientRes;
-            
-            return result;
+            return WebAPI.uSearchDocument(url, model);
         }
 
         /// <summary>
@@ -135,11 +130,7 @@ namespace TorlaNix.Pages
             model.IsCombined = LoadedDocument.Document.IsCombined;
             model.ActionType = LoadedDocument.Document.ActionType;
 
-            uDocumentLinesResult result = new uDocumentLinesResult();
-                var clientRes = WebAPI.uSearchDocument(url, model);
-                result = clientRes;
-
-            return result;
+            return WebAPI.uSearchDocument(url, model);
         }
         
 
@@ -245,9 +236,7 @@ namespace TorlaNix.Pages
             string answer = WebAPI.Call(check);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(answer);
-            int result = int.Parse(doc.DocumentElement.FirstChild.InnerText);
-
-            return result;
+            return int.Parse(doc.DocumentElement.FirstChild.InnerText);
         }
 
         /// <summary>
@@ -337,8 +326,7 @@ namespace TorlaNix.Pages
                                 // failures, and the line is reloaded from the server so the shown
                                 // checked quantity matches the server.
                                 _currentQuanty -= quantyRes;
-                                var p = LinesLoad(_item.ItemId, 0);
-                                ShowItem(p.DocLines.FirstOrDefault());
+                                ShowItem(LinesLoad(_item.ItemId, 0).DocLines.FirstOrDefault());
                                 break;
                             case (int)Enumerators.RequestResult.NoConnection:
                                 SystemSounds.Asterisk.Play();
@@ -419,8 +407,7 @@ namespace TorlaNix.Pages
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgNotValidQuantity", "SaleDocumentForm", "Количеството на добавените артикули е по-голямо от количеството на документа!"));
                                 _currentQuanty -= quantyRes;
-                                var p2 = LinesLoad(_item.ItemId, 0);
-                                ShowItem(p2.DocLines.FirstOrDefault());
+                                ShowItem(LinesLoad(_item.ItemId, 0).DocLines.FirstOrDefault());
                                 break;
                                     case (int)Enumerators.RequestResult.NAAvailableItem:
                                 SystemSounds.Asterisk.Play();
@@ -430,8 +417,7 @@ namespace TorlaNix.Pages
                                     _currentQuanty = 0;
                                 // The whole line is reloaded and shown, and ShowItem resets the
                                 // quantity box to 0.
-                                var p3 = LinesLoad(_item.ItemId, 0);
-                                ShowItem(p3.DocLines.FirstOrDefault());
+                                ShowItem(LinesLoad(_item.ItemId, 0).DocLines.FirstOrDefault());
                                 break;
                             }
                     }
@@ -543,9 +529,7 @@ namespace TorlaNix.Pages
                 model.IsCombined = LoadedDocument.Document.IsCombined;
                 model.ActionType = LoadedDocument.Document.ActionType;
 
-                uDocumentLinesResult result = new uDocumentLinesResult();
-                var clientRes = WebAPI.uSearchDocument(url, model);
-                result = clientRes;
+                uDocumentLinesResult result = WebAPI.uSearchDocument(url, model);
                 
                 Loading.Close();
                 return result;
@@ -634,8 +618,7 @@ namespace TorlaNix.Pages
             info.UserId = LocalData.User_Id;
             info.DocumentId = LoadedDocument.Document.DocumentID;
 
-            int res = WebAPI.CloseDocument(url, info);
-            return res;
+            return WebAPI.CloseDocument(url, info);
         }
 
         /// <summary>
@@ -712,9 +695,7 @@ namespace TorlaNix.Pages
         /// </summary>
         protected virtual void ShowNewBarcodeDialog()
         {
-            var p = LinesLoad("", 3);
-            var linesIds = p.DocLinesId;
-            lsbLinesIds.DataSource = linesIds;
+            lsbLinesIds.DataSource = LinesLoad("", 3).DocLinesId;
             lsbLinesIds.Visible = true;
             lsbLinesIds.Focus();
             pnNewBarcode.Visible = true;
