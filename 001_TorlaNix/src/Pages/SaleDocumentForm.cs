@@ -82,9 +82,9 @@ namespace TorlaNix.Pages
                 {
                     // Type 0 with a single item id fetches that line's details. The first one
                     // found is shown.
-                    var p1 = uLinesLoad(_itemIds.FirstOrDefault(), 0);
+                    var lineResult = uLinesLoad(_itemIds.FirstOrDefault(), 0);
                     tbBCode.Focus();
-                    ShowItem(p1.DocLines.FirstOrDefault());
+                    ShowItem(lineResult.DocLines.FirstOrDefault());
                 }
                 else
                 {
@@ -548,30 +548,30 @@ namespace TorlaNix.Pages
             
                     if (result.DocLines != null)
                     {
-                        DocumentLineItem firstLine = new DocumentLineItem();
+                        DocumentLineItem lastLine = new DocumentLineItem();
                         // The loop keeps the last non-null line. The id match below uses the first
                         // line with a non-null ItemId.
                         foreach (var line in result.DocLines)
                         {
                             if(line != null)
-                                firstLine = line;
+                                lastLine = line;
                         }
 
-                        if (firstLine != null && firstLine.ItemId != null)
+                        if (lastLine != null && lastLine.ItemId != null)
                         {
-                            var lineItem = _itemIds.Where(i => i.ToUpper().Equals(result.DocLines.FirstOrDefault(it => it.ItemId != null).ItemId.ToUpper())).FirstOrDefault() ;
+                            var listedItemId = _itemIds.Where(i => i.ToUpper().Equals(result.DocLines.FirstOrDefault(it => it.ItemId != null).ItemId.ToUpper())).FirstOrDefault() ;
                             // The id must still be in _itemIds. Ids of lines that are already full
                             // were removed, so the message here says the limit is reached.
-                            if (!string.IsNullOrEmpty(lineItem))
+                            if (!string.IsNullOrEmpty(listedItemId))
                             {
                                 for (int i = 0; i < _itemIds.Count; i++)
                                 {
                                     if (_itemIds.ToArray()[i].ToUpper().Equals(result.DocLines.FirstOrDefault(it => it.Id != null).ItemId.ToUpper()))
                                     {
                                         DocIndex = i;
-                                        var p1 = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
+                                        var lineResult = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
                                         tbBCode.Focus();
-                                        ShowItem(p1.DocLines.FirstOrDefault(it => it.Id != null));
+                                        ShowItem(lineResult.DocLines.FirstOrDefault(it => it.Id != null));
                                         ItemChecked = true;
                                         tbQuanty.Text = "1";
                                         break;
@@ -1013,9 +1013,9 @@ namespace TorlaNix.Pages
             if (_itemIds.Count > DocIndex + 1)
             {
                 DocIndex++;
-                var p1 = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
+                var lineResult = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
                 tbBCode.Focus();
-                ShowItem(p1.DocLines.FirstOrDefault());
+                ShowItem(lineResult.DocLines.FirstOrDefault());
                 _scannedOrTyped = 1;
                 _scanedBarcode = string.Empty;
             }
@@ -1039,9 +1039,9 @@ namespace TorlaNix.Pages
             if (0 < DocIndex)
             {
                 DocIndex--;
-                var p1 = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
+                var lineResult = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
                 tbBCode.Focus();
-                ShowItem(p1.DocLines.FirstOrDefault());
+                ShowItem(lineResult.DocLines.FirstOrDefault());
                 _scannedOrTyped = 1;
                 _scanedBarcode = string.Empty;
             }
