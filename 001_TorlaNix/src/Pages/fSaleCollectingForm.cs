@@ -106,11 +106,7 @@ namespace TorlaNix.Pages
             request.IsCombined = LoadedDocument.Document.IsCombined;
             request.ActionType = LoadedDocument.Document.ActionType;
 
-            uDocumentLinesResult result = WebAPI.uSearchDocument(url, request);
-            uDocumentLinesResult documentResult = new uDocumentLinesResult();
-            documentResult = result;
-
-            return documentResult;
+            return WebAPI.uSearchDocument(url, request);
         }
 
         /// <summary>
@@ -218,8 +214,7 @@ namespace TorlaNix.Pages
             System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
             xmlDoc.LoadXml(result);
 
-            int resultItemCode = int.Parse(xmlDoc.DocumentElement.FirstChild.InnerText);
-            return resultItemCode;
+            return int.Parse(xmlDoc.DocumentElement.FirstChild.InnerText);
         }
 
         protected virtual void AddQuantyToUntrackableItem()
@@ -305,8 +300,7 @@ namespace TorlaNix.Pages
                                     System.Media.SystemSounds.Asterisk.Play();
                                     MessageBox.Show(ResourceManager.GetResource("msgQuantityExceedCheck", "SaleDocumentForm", "Въведените количества на този артикул надвишават очакваните количества по документ! Потвърдете отново заявката!"));
                                     _currentQuanty -= tempQuanty;
-                                    uDocumentLinesResult item = LinesLoad(_item.ItemId, 0);
-                                    ShowItem(item.DocLines.FirstOrDefault());
+                                    ShowItem(LinesLoad(_item.ItemId, 0).DocLines.FirstOrDefault());
                                     break;
                                 case (int)Enumerators.RequestResult.GeneralError:
                                     System.Media.SystemSounds.Asterisk.Play();
@@ -328,15 +322,13 @@ namespace TorlaNix.Pages
                                     tbBCode.Focus();
                                     tbBCode.Text = "";
                                     _currentQuanty = 0;
-                                    uDocumentLinesResult crItem = LinesLoad(_item.ItemId, 0);
-                                    ShowItem(crItem.DocLines.FirstOrDefault());
+                                    ShowItem(LinesLoad(_item.ItemId, 0).DocLines.FirstOrDefault());
                                     break;
                                 case (int)Enumerators.RequestResult.Failed:
                                     System.Media.SystemSounds.Asterisk.Play();
                                     MessageBox.Show(ResourceManager.GetResource("msgNotValidQuantity", "SaleDocumentForm", "Количеството на добавените артикули е по-голямо от количеството на документа!"));
                                     _currentQuanty -= tempQuanty;
-                                    uDocumentLinesResult sitem = LinesLoad(_item.ItemId, 0);
-                                    ShowItem(sitem.DocLines.FirstOrDefault());
+                                    ShowItem(LinesLoad(_item.ItemId, 0).DocLines.FirstOrDefault());
                                     break;
                                 default:
                                     checkMade = 0;
@@ -500,11 +492,9 @@ namespace TorlaNix.Pages
                 request.ActionType = LoadedDocument.Document.ActionType;
 
                 uDocumentLinesResult result = WebAPI.uSearchDocument(url, request);
-                uDocumentLinesResult documentResult = new uDocumentLinesResult();
-                documentResult = result;
                 Loading.Close();
 
-                return documentResult;
+                return result;
             }
             else return null;
         }
@@ -578,8 +568,7 @@ namespace TorlaNix.Pages
             result.UserId = LocalData.User_Id;
             result.DocumentId = LoadedDocument.Document.DocumentID;
 
-            int closeSucces = WebAPI.CloseDocument(url, result);
-            return closeSucces;
+            return WebAPI.CloseDocument(url, result);
         }
 
         protected virtual void SaveCartCode()
