@@ -219,7 +219,7 @@ namespace TorlaNix.Pages
 
         protected virtual void AddQuantyToUntrackableItem()
         {
-            string barcode = lbItemId.Text;
+            string itemId = lbItemId.Text;
             if (!string.IsNullOrEmpty(tbQuanty.Text))
             {
                 decimal tempQuanty = 0;
@@ -227,7 +227,7 @@ namespace TorlaNix.Pages
                 try
                 {
                     tempQuanty = decimal.Parse(tbQuanty.Text);
-                    if (!string.IsNullOrEmpty(barcode))
+                    if (!string.IsNullOrEmpty(itemId))
                     {
                         // The check counts the collected quantity, everything added in this
                         // session and the new entry, e.g. collected 3, session 2, new 1 against a
@@ -332,27 +332,27 @@ namespace TorlaNix.Pages
                                     break;
                                 default:
                                     checkMade = 0;
-                                    bool notFound = false;
+                                    bool itemRemoved = false;
                                     // The line counts as finished only when collected plus the
                                     // session quantity equals the document quantity exactly; it is
                                     // then taken out of _itemIds so next and previous skip it.
                                     if (_item.CollectedQuantity + _currentQuanty == _item.DocumentQuantity)
                                     {
                                         _itemIds.Remove(_item.ItemId);
-                                        notFound = true;
+                                        itemRemoved = true;
                                     }
                                     tbBCode.Focus();
                                     tbBCode.Text = "";
                                     _currentQuanty = 0;
                                     // With no lines left the panel is hidden and the method
                                     // returns before any further load.
-                                    if (notFound && _itemIds.Count() == 0)
+                                    if (itemRemoved && _itemIds.Count() == 0)
                                     {
                                         linePanel.Visible = false;
                                         return;
                                     }
-                                    uDocumentLinesResult iitem = new uDocumentLinesResult();
-                                    if (!notFound) iitem = LinesLoad(_item.ItemId, 0);
+                                    uDocumentLinesResult lineResult = new uDocumentLinesResult();
+                                    if (!itemRemoved) lineResult = LinesLoad(_item.ItemId, 0);
                                     else
                                     {
                                         // After finishing a line the form steps back one position,
@@ -362,7 +362,7 @@ namespace TorlaNix.Pages
                                         if (0 < DocIndex)
                                         {
                                             DocIndex -= 1;
-                                            iitem = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
+                                            lineResult = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
                                             tbBCode.Focus();
                                             _scannedOrTyped = 1;
                                             _scanedBarcode = string.Empty;
@@ -371,11 +371,11 @@ namespace TorlaNix.Pages
                                         {
                                             DocIndex = 0;
                                             uDocumentLinesResult results = LinesLoad("", 1);
-                                            iitem = LinesLoad(results.DocLinesId.FirstOrDefault(), 0);
+                                            lineResult = LinesLoad(results.DocLinesId.FirstOrDefault(), 0);
                                         }
 
                                     }
-                                    ShowItem(iitem.DocLines.FirstOrDefault());
+                                    ShowItem(lineResult.DocLines.FirstOrDefault());
                                     break;
 
                             }
@@ -425,7 +425,7 @@ namespace TorlaNix.Pages
             // subtracts 0.
             if (_currentQuanty != 0)
             {
-                var Dlines = new TorlaNix.Models.DocumentLine
+                var line = new TorlaNix.Models.DocumentLine
                 {
                     Item = new TorlaNix.Models.Item { ItemId = _item.ItemId },
                     DocumentQuantity = _item.DocumentQuantity,
@@ -445,7 +445,7 @@ namespace TorlaNix.Pages
                     ShelfId = shelfId,
                     LocationDirection = locationDirection,
                     UseShelf = useShelf,//0 is false, 1 is true
-                    Item = Dlines,
+                    Item = line,
                     ActionType = 1, //1 is sale 0 is purchase
                     CartCode = _cartSavedCode
                 };
@@ -457,11 +457,11 @@ namespace TorlaNix.Pages
                 Loading.Start();
                 Application.DoEvents();
                 string result;
-                bool flag = WebAPI.SendNewQuanty(url, body, out result);
+                bool isSuccess = WebAPI.SendNewQuanty(url, body, out result);
                 Loading.Close();
-                // A false flag from SendNewQuanty is reported as NoConnection; otherwise the reply
-                // text must be an integer result code, or int.Parse throws.
-                if (!flag)
+                // A false isSuccess from SendNewQuanty is reported as NoConnection; otherwise the
+                // reply text must be an integer result code, or int.Parse throws.
+                if (!isSuccess)
                 {
                     return (int)Enumerators.RequestResult.NoConnection;
                 }
@@ -513,8 +513,8 @@ namespace TorlaNix.Pages
                 {
                     // A line found on the server but no longer in _itemIds has already reached its
                     // document quantity.
-                    string s = _itemIds.Where(i => i.ToUpper() == result.DocLines.FirstOrDefault().ItemId.ToUpper()).FirstOrDefault();
-                    if (!string.IsNullOrEmpty(s))
+                    string listedItemId = _itemIds.Where(i => i.ToUpper() == result.DocLines.FirstOrDefault().ItemId.ToUpper()).FirstOrDefault();
+                    if (!string.IsNullOrEmpty(listedItemId))
                     {
                         for (int i = 0; i < _itemIds.Count; i++)
                         {
@@ -562,13 +562,13 @@ namespace TorlaNix.Pages
         protected virtual int EndDocument()
         {
             string url = string.Format("{0}api/Document/EndDocument?", WebAPI.UrlHost);
-            ClosingInfo result = new ClosingInfo();
+            ClosingInfo info = new ClosingInfo();
 
-            result.BusinessgroupId = LocalData.BussinesGroup_Id;
-            result.UserId = LocalData.User_Id;
-            result.DocumentId = LoadedDocument.Document.DocumentID;
+            info.BusinessgroupId = LocalData.BussinesGroup_Id;
+            info.UserId = LocalData.User_Id;
+            info.DocumentId = LoadedDocument.Document.DocumentID;
 
-            return WebAPI.CloseDocument(url, result);
+            return WebAPI.CloseDocument(url, info);
         }
 
         protected virtual void SaveCartCode()
