@@ -174,29 +174,29 @@ namespace TorlaNix.Pages
 
             // The password goes in the request body, so that it shows in no address or log.
             string url = string.Format("{0}api/Master/Login?userId={1}&businessgroup={2}&deviceId={3}", WebAPI.UrlHost, userId, bussinesGroup, Device.GetDeviceID());
-            string ret = WebAPI.CallPost(url, "password=" + Uri.EscapeDataString(password));
+            string loginAnswer = WebAPI.CallPost(url, "password=" + Uri.EscapeDataString(password));
 
-            XmlDocument xdoc = new XmlDocument();
-            xdoc.LoadXml(ret);
+            XmlDocument loginDoc = new XmlDocument();
+            loginDoc.LoadXml(loginAnswer);
 
-            bool validUser = bool.Parse(xdoc.DocumentElement.ChildNodes[2].InnerText);
-            LocalData.ConfirmQtyScan = int.Parse(xdoc.DocumentElement.ChildNodes[0].InnerText);
-            LocalData.DefaultShelf = xdoc.DocumentElement.ChildNodes[1].InnerText;
+            bool validUser = bool.Parse(loginDoc.DocumentElement.ChildNodes[2].InnerText);
+            LocalData.ConfirmQtyScan = int.Parse(loginDoc.DocumentElement.ChildNodes[0].InnerText);
+            LocalData.DefaultShelf = loginDoc.DocumentElement.ChildNodes[1].InnerText;
             #endregion
 
             #region Open Forms
 
             url = string.Format("{0}api/Master/GetAllForms", WebAPI.UrlHost);
 
-            string ret2 = WebAPI.Call(url);
+            string formsAnswer = WebAPI.Call(url);
 
-            XmlDocument xdoc2 = new XmlDocument();
-            xdoc2.LoadXml(ret2);
+            XmlDocument formsDoc = new XmlDocument();
+            formsDoc.LoadXml(formsAnswer);
 
             LocalData.AllForms.Clear();
-            for (int i = 0; i < xdoc2.DocumentElement.ChildNodes.Count; i++)
+            for (int i = 0; i < formsDoc.DocumentElement.ChildNodes.Count; i++)
             {
-                string[] valuses = xdoc2.DocumentElement.ChildNodes[i].InnerText.Split('^');
+                string[] valuses = formsDoc.DocumentElement.ChildNodes[i].InnerText.Split('^');
 
                 FormModel model = new FormModel();
                 model.Caption = valuses[0];
