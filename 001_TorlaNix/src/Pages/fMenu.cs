@@ -187,7 +187,7 @@ namespace TorlaNix.Pages
         /// </summary>
         protected virtual void btnGetStocksClick()
         {
-            Switcher.Switch(4, (UserControl)this);
+            Switcher.Switch(4, this);
         }
 
         /// <summary>
@@ -218,18 +218,18 @@ namespace TorlaNix.Pages
 
         protected virtual void btnSendStockClick()
         {
-            Switcher.Switch(5, (UserControl)this);
+            Switcher.Switch(5, this);
         }
 
         protected virtual void btnRevisionClick()
         {
             var frm = new RevisionEntryForm();
-            Switcher.Switch(frm, (UserControl)this);
+            Switcher.Switch(frm, this);
         }
 
         protected virtual void btnRelocationClick()
         {
-            Switcher.Switch(new RelocationMenu(), (UserControl)this);
+            Switcher.Switch(new RelocationMenu(), this);
         }
         protected virtual void btnLogoutClick()
         {
@@ -237,7 +237,7 @@ namespace TorlaNix.Pages
             // Session data is cleared before the login screen is shown, so the next user starts
             // without the previous user's data.
             LocalData.Clear();
-            Switcher.Switch(new LoginForm(), (UserControl)this);
+            Switcher.Switch(new LoginForm(), this);
         }
 
             #endregion //Button Handlers
