@@ -223,8 +223,7 @@ namespace TorlaNix.Pages
 
         protected virtual void btnRevisionClick()
         {
-            var frm = new RevisionEntryForm();
-            Switcher.Switch(frm, this);
+            Switcher.Switch(new RevisionEntryForm(), this);
         }
 
         protected virtual void btnRelocationClick()
