@@ -73,8 +73,7 @@ namespace TorlaNix.Pages
 
                 // Type 1 with an empty item id asks for the list of line ids (DocLinesId), not for
                 // line details.
-                var p = LinesLoad("", 1);
-                _itemIds = p.DocLinesId;
+                _itemIds = LinesLoad("", 1).DocLinesId;
 
                     // Lets the form paint the header before the second server call.
                     Application.DoEvents();
@@ -83,9 +82,9 @@ namespace TorlaNix.Pages
                 {
                     // Type 0 with a single item id fetches that line's details. The first one
                     // found is shown.
-                    var p1 = uLinesLoad(_itemIds.FirstOrDefault(), 0);
+                    var lineResult = uLinesLoad(_itemIds.FirstOrDefault(), 0);
                     tbBCode.Focus();
-                    ShowItem(p1.DocLines.FirstOrDefault());
+                    ShowItem(lineResult.DocLines.FirstOrDefault());
                 }
                 else
                 {
@@ -113,11 +112,7 @@ namespace TorlaNix.Pages
             model.IsCombined = LoadedDocument.Document.IsCombined;
             model.ActionType = LoadedDocument.Document.ActionType;
             
-            uDocumentLinesResult result = new uDocumentLinesResult();
-                var clientRes = WebAPI.uSearchDocument(url, model);
-                result = clientRes;
-            
-            return result;
+            return WebAPI.uSearchDocument(url, model);
         }
 
         /// <summary>
@@ -135,11 +130,7 @@ namespace TorlaNix.Pages
             model.IsCombined = LoadedDocument.Document.IsCombined;
             model.ActionType = LoadedDocument.Document.ActionType;
 
-            uDocumentLinesResult result = new uDocumentLinesResult();
-                var clientRes = WebAPI.uSearchDocument(url, model);
-                result = clientRes;
-
-            return result;
+            return WebAPI.uSearchDocument(url, model);
         }
         
 
@@ -245,9 +236,7 @@ namespace TorlaNix.Pages
             string answer = WebAPI.Call(check);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(answer);
-            int result = int.Parse(doc.DocumentElement.FirstChild.InnerText);
-
-            return result;
+            return int.Parse(doc.DocumentElement.FirstChild.InnerText);
         }
 
         /// <summary>
@@ -329,7 +318,7 @@ namespace TorlaNix.Pages
                         answered = true;
                         switch (result)
                         {
-                            case 1:
+                            case (int)Enumerators.RequestResult.DBError:
 
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgQuantityExceedCheck", "SaleDocumentForm","Въведените количества на този артикул надвишават очакваните количества по документ! Потвърдете отново заявката!"));
@@ -337,16 +326,15 @@ namespace TorlaNix.Pages
                                 // failures, and the line is reloaded from the server so the shown
                                 // checked quantity matches the server.
                                 _currentQuanty -= quantyRes;
-                                var p = LinesLoad(_item.ItemId, 0);
-                                ShowItem(p.DocLines.FirstOrDefault());
+                                ShowItem(LinesLoad(_item.ItemId, 0).DocLines.FirstOrDefault());
                                 break;
-                            case -6:
+                            case (int)Enumerators.RequestResult.NoConnection:
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgNoConnection", "SaleDocumentForm", "Проблем с връзката ви с интернет!"));
                                 _currentQuanty -= quantyRes;
                                 tbBCode.Focus();
                                 break;
-                            case 0:
+                            case (int)Enumerators.RequestResult.Succes:
                             default:
                                 // Success resets checkMade, so the next line starts with
                                 // checkBeforeAdd 0.
@@ -409,20 +397,19 @@ namespace TorlaNix.Pages
                                     ShowItem(info.DocLines.FirstOrDefault());
                                 }
                                 break;
-                            case -1:
+                            case (int)Enumerators.RequestResult.GeneralError:
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgSavingError", "SaleDocumentForm", "Грешка при записването!"));
                                 _currentQuanty  -= quantyRes;
                                 tbBCode.Focus();
                                 break;
-                            case 7:
+                            case (int)Enumerators.RequestResult.Failed:
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgNotValidQuantity", "SaleDocumentForm", "Количеството на добавените артикули е по-голямо от количеството на документа!"));
                                 _currentQuanty -= quantyRes;
-                                var p2 = LinesLoad(_item.ItemId, 0);
-                                ShowItem(p2.DocLines.FirstOrDefault());
+                                ShowItem(LinesLoad(_item.ItemId, 0).DocLines.FirstOrDefault());
                                 break;
-                                    case 6:
+                                    case (int)Enumerators.RequestResult.NAAvailableItem:
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgNotAvailableItem", "SaleDocumentForm", "Няма наличен артикул с този номер в склада!"));
                                     tbBCode.Focus();
@@ -430,8 +417,7 @@ namespace TorlaNix.Pages
                                     _currentQuanty = 0;
                                 // The whole line is reloaded and shown, and ShowItem resets the
                                 // quantity box to 0.
-                                var p3 = LinesLoad(_item.ItemId, 0);
-                                ShowItem(p3.DocLines.FirstOrDefault());
+                                ShowItem(LinesLoad(_item.ItemId, 0).DocLines.FirstOrDefault());
                                 break;
                             }
                     }
@@ -513,7 +499,7 @@ namespace TorlaNix.Pages
                         Loading.Close();
                         if (!isSuccess)
                         {
-                            return -6;
+                            return (int)Enumerators.RequestResult.NoConnection;
                         }
                         else
                             return int.Parse(message);
@@ -543,9 +529,7 @@ namespace TorlaNix.Pages
                 model.IsCombined = LoadedDocument.Document.IsCombined;
                 model.ActionType = LoadedDocument.Document.ActionType;
 
-                uDocumentLinesResult result = new uDocumentLinesResult();
-                var clientRes = WebAPI.uSearchDocument(url, model);
-                result = clientRes;
+                uDocumentLinesResult result = WebAPI.uSearchDocument(url, model);
                 
                 Loading.Close();
                 return result;
@@ -564,30 +548,30 @@ namespace TorlaNix.Pages
             
                     if (result.DocLines != null)
                     {
-                        DocumentLineItem firstLine = new DocumentLineItem();
+                        DocumentLineItem lastLine = new DocumentLineItem();
                         // The loop keeps the last non-null line. The id match below uses the first
                         // line with a non-null ItemId.
                         foreach (var line in result.DocLines)
                         {
                             if(line != null)
-                                firstLine = line;
+                                lastLine = line;
                         }
 
-                        if (firstLine != null && firstLine.ItemId != null)
+                        if (lastLine != null && lastLine.ItemId != null)
                         {
-                            var lineItem = _itemIds.Where(i => i.ToUpper().Equals(result.DocLines.FirstOrDefault(it => it.ItemId != null).ItemId.ToUpper())).FirstOrDefault() ;
+                            var listedItemId = _itemIds.Where(i => i.ToUpper().Equals(result.DocLines.FirstOrDefault(it => it.ItemId != null).ItemId.ToUpper())).FirstOrDefault() ;
                             // The id must still be in _itemIds. Ids of lines that are already full
                             // were removed, so the message here says the limit is reached.
-                            if (!string.IsNullOrEmpty(lineItem))
+                            if (!string.IsNullOrEmpty(listedItemId))
                             {
                                 for (int i = 0; i < _itemIds.Count; i++)
                                 {
                                     if (_itemIds.ToArray()[i].ToUpper().Equals(result.DocLines.FirstOrDefault(it => it.Id != null).ItemId.ToUpper()))
                                     {
                                         DocIndex = i;
-                                        var p1 = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
+                                        var lineResult = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
                                         tbBCode.Focus();
-                                        ShowItem(p1.DocLines.FirstOrDefault(it => it.Id != null));
+                                        ShowItem(lineResult.DocLines.FirstOrDefault(it => it.Id != null));
                                         ItemChecked = true;
                                         tbQuanty.Text = "1";
                                         break;
@@ -634,8 +618,7 @@ namespace TorlaNix.Pages
             info.UserId = LocalData.User_Id;
             info.DocumentId = LoadedDocument.Document.DocumentID;
 
-            int res = WebAPI.CloseDocument(url, info);
-            return res;
+            return WebAPI.CloseDocument(url, info);
         }
 
         /// <summary>
@@ -712,9 +695,7 @@ namespace TorlaNix.Pages
         /// </summary>
         protected virtual void ShowNewBarcodeDialog()
         {
-            var p = LinesLoad("", 3);
-            var linesIds = p.DocLinesId;
-            lsbLinesIds.DataSource = linesIds;
+            lsbLinesIds.DataSource = LinesLoad("", 3).DocLinesId;
             lsbLinesIds.Visible = true;
             lsbLinesIds.Focus();
             pnNewBarcode.Visible = true;
@@ -828,7 +809,7 @@ namespace TorlaNix.Pages
 
         protected virtual void btnStatClick()
         {
-            Switcher.Switch(new StastisticsForm(1), this);
+            Switcher.Switch(new StastisticsForm((int)Enumerators.StatisticType.CurrentDocument), this);
         }
 
         /// <summary>
@@ -849,7 +830,7 @@ namespace TorlaNix.Pages
                     // or whose shelf is already confirmed, the pending quantity is sent before the
                     // box is reset to 1.
                     int res = CheckItem(tbBCode.Text);
-                    if (res == 0)
+                    if (res == (int)Enumerators.RequestResult.Succes)
                     {
                         lblItemIndicator.BackColor = Color.LawnGreen;
                         this.ItemChecked = true;
@@ -938,7 +919,7 @@ namespace TorlaNix.Pages
                 else
                 {
                     int res = CheckItem(tbBCode.Text);
-                    if (res == 0)
+                    if (res == (int)Enumerators.RequestResult.Succes)
                     {
                         lblItemIndicator.BackColor = Color.LawnGreen;
                         ItemChecked = true;
@@ -1032,9 +1013,9 @@ namespace TorlaNix.Pages
             if (_itemIds.Count > DocIndex + 1)
             {
                 DocIndex++;
-                var p1 = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
+                var lineResult = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
                 tbBCode.Focus();
-                ShowItem(p1.DocLines.FirstOrDefault());
+                ShowItem(lineResult.DocLines.FirstOrDefault());
                 _scannedOrTyped = 1;
                 _scanedBarcode = string.Empty;
             }
@@ -1058,9 +1039,9 @@ namespace TorlaNix.Pages
             if (0 < DocIndex)
             {
                 DocIndex--;
-                var p1 = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
+                var lineResult = LinesLoad(_itemIds.ToArray()[DocIndex], 0);
                 tbBCode.Focus();
-                ShowItem(p1.DocLines.FirstOrDefault());
+                ShowItem(lineResult.DocLines.FirstOrDefault());
                 _scannedOrTyped = 1;
                 _scanedBarcode = string.Empty;
             }
