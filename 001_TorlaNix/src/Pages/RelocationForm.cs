@@ -30,8 +30,8 @@ namespace TorlaNix.Pages
 
         protected int _buttonListener = 0;
 
-        protected string _fromShelf = "DefaultShelf";
-        protected string _toShelf = "DefaultShelf";
+        protected string _fromShelf = Constants.DefaultShelf;
+        protected string _toShelf = Constants.DefaultShelf;
 
         protected List<TorlaNix.Models.ShelfItem> _locations;
 
@@ -99,7 +99,7 @@ namespace TorlaNix.Pages
                             // preset, the lookup runs straight away with that shelf.
                             if (_fullRelocation)
                             {
-                                if (_fromShelf == "DefaultShelf")
+                                if (_fromShelf == Constants.DefaultShelf)
                                 {
                                     // The result is fetched again when passed to ShowItem, so a
                                     // found item makes two server calls.
@@ -271,7 +271,7 @@ namespace TorlaNix.Pages
                         // The text "DefaultShelf" means no target shelf is preset. When one is
                         // preset it is filled in, and for a serial item the move is saved at once
                         // with quantity 1.
-                        if (_toShelf == "DefaultShelf")
+                        if (_toShelf == Constants.DefaultShelf)
                             tbNewShelf.Focus();
                         else
                         {
@@ -319,7 +319,7 @@ namespace TorlaNix.Pages
                             lblCurrentQuanty.Text = string.Format("Брой на артикул:{0:0}", onLoc);
 
                             LinePanel.Visible = true;
-                            if (_toShelf == "DefaultShelf")
+                            if (_toShelf == Constants.DefaultShelf)
                                 tbNewShelf.Focus();
                             else
                             {
@@ -921,17 +921,17 @@ namespace TorlaNix.Pages
             // the target shelf. tbDefaultShelfKeyDownEnter writes into the matching field.
             if (_buttonListener == 2)
             {
-                if (_toShelf == "DefaultShelf")
+                if (_toShelf == Constants.DefaultShelf)
                     btnDefToShelf.BackColor = System.Drawing.Color.Salmon;
             }
 
             // A second press on a set preset clears it back to "DefaultShelf". A press while the
             // entry panel is open for the same preset closes the panel.
-            if (_fromShelf != "DefaultShelf")
+            if (_fromShelf != Constants.DefaultShelf)
             {
                 btnDefFromShelf.Text = "От рафт";
                 btnDefFromShelf.BackColor = System.Drawing.Color.Salmon;
-                _fromShelf = "DefaultShelf";
+                _fromShelf = Constants.DefaultShelf;
 
                 _buttonListener = 1;
                 tbBCode.Focus();
@@ -943,7 +943,7 @@ namespace TorlaNix.Pages
                     DefaultShelfPanel.Visible = false;
                     btnDefFromShelf.Text = "От рафт";
                     btnDefFromShelf.BackColor = System.Drawing.Color.Salmon;
-                    _fromShelf = "DefaultShelf";
+                    _fromShelf = Constants.DefaultShelf;
 
                     _buttonListener = 1;
                     tbBCode.Focus();
@@ -997,15 +997,15 @@ namespace TorlaNix.Pages
         {
             if (_buttonListener == 1)
             {
-                if (_fromShelf == "DefaultShelf")
+                if (_fromShelf == Constants.DefaultShelf)
                     btnDefFromShelf.BackColor = System.Drawing.Color.Salmon;
             }
 
-            if (_toShelf != "DefaultShelf")
+            if (_toShelf != Constants.DefaultShelf)
             {
                 btnDefToShelf.Text = "На рафт";
                 btnDefToShelf.BackColor = System.Drawing.Color.Salmon;
-                _toShelf = "DefaultShelf";
+                _toShelf = Constants.DefaultShelf;
 
                 _buttonListener = 2;
                 tbBCode.Focus();
@@ -1017,7 +1017,7 @@ namespace TorlaNix.Pages
                     DefaultShelfPanel.Visible = false;
                     btnDefToShelf.Text = "На рафт";
                     btnDefToShelf.BackColor = System.Drawing.Color.Salmon;
-                    _toShelf = "DefaultShelf";
+                    _toShelf = Constants.DefaultShelf;
 
                     _buttonListener = 2;
                     tbBCode.Focus();
@@ -1071,7 +1071,7 @@ namespace TorlaNix.Pages
             // The shelf label "Неподредени" is never sent as a shelf code. tbShelf is left empty
             // instead, so for an item with no serial TbShelfManipulating shows "Невалиден код на
             // рафт!" unless IsShefl was set by a '#' key earlier.
-            if (item.ShelfCode != "Неподредени")
+            if (item.ShelfCode != Constants.ItemsWithNoLocation)
                 tbShelf.Text = item.ShelfCode;
             else
                 tbShelf.Text = string.Empty;

@@ -142,7 +142,7 @@ namespace TorlaNix.Pages
                     int result;
                     // "DefaultShelf" marks that no shelf code was entered; a line that uses
                     // shelves is not sent without a real shelf code and falls through to result 3.
-                    if (_lineItem.UseShelfs && LocationManager.Shelf != "DefaultShelf")
+                    if (_lineItem.UseShelfs && LocationManager.Shelf != Constants.DefaultShelf)
                     {
                         result = AddSerialsToLine(serialNo, LocationManager.Shelf, 0);
                     }
@@ -236,7 +236,7 @@ namespace TorlaNix.Pages
                 userId = LocalData.User_Id,
                 Serials = serial,
                 ItemTracking = true,
-                ShelfCode = shelfId == "DefaultShelf" ? null : shelfId
+                ShelfCode = shelfId == Constants.DefaultShelf ? null : shelfId
             };
             string url = string.Format("{0}api/Revision/AddRevisionLine?", WebAPI.UrlHost);
             Loading.Start();
@@ -246,7 +246,7 @@ namespace TorlaNix.Pages
             Loading.Close();
             // The shelf is reset whatever the outcome, so every serial on a shelved line needs a
             // fresh shelf scan.
-            LocationManager.Shelf = "DefaultShelf";
+            LocationManager.Shelf = Constants.DefaultShelf;
             if (!R)
             {
                 return -6;
@@ -568,7 +568,7 @@ namespace TorlaNix.Pages
             // An empty shelf code is stored as "DefaultShelf", which SendSerial then rejects with
             // result 3 for shelved lines.
             if (string.IsNullOrEmpty(tbShelfId.Text))
-                LocationManager.Shelf = "DefaultShelf";
+                LocationManager.Shelf = Constants.DefaultShelf;
             else LocationManager.Shelf = tbShelfId.Text;
             SendSerial();
             tbShelfId.Text = "";
