@@ -143,7 +143,7 @@ namespace TorlaNix.Pages
                                 if (WebAPI.SendNewQuanty(url, request, out json))
                                     response = Int32.Parse(json);
                                 else
-                                    response = -6;
+                                    response = (int)Enumerators.RequestResult.NoConnection;
                             }
                             finally
                             {
@@ -152,7 +152,7 @@ namespace TorlaNix.Pages
                         }
                         switch (response)
                         {
-                            case 0:
+                            case (int)Enumerators.RequestResult.Succes:
                                 tbCode.Text = "";
                                 tbCode.Focus();
                                 LinePanel.Visible = false;
@@ -163,7 +163,7 @@ namespace TorlaNix.Pages
                                 MessageBox.Show(ResourceManager.GetResource("msgNoShelfEntered", "RevisionForm", "Не сте въвели рафт!"));
                                 tbCode.Focus();
                                 break;
-                            case -6:
+                            case (int)Enumerators.RequestResult.NoConnection:
                                 SystemSounds.Asterisk.Play();
                                 MessageBox.Show(ResourceManager.GetResource("msgNoConnection", "RevisionForm", "Нямате връзка с интернет!"));
                                 tbQuanty.Focus();

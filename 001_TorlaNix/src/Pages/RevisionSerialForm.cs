@@ -158,7 +158,7 @@ namespace TorlaNix.Pages
                     }
                     // Result codes: 0 added, 1 serial not available, 2 already in the warehouse,
                     // -1 save error, -6 no connection; any other value shows nothing.
-                    if (result == 0)
+                    if (result == (int)Enumerators.RequestResult.Succes)
                     {
                         _current++;
                         _Serials.Add(new SerialNo()
@@ -181,7 +181,7 @@ namespace TorlaNix.Pages
                         tbSerial.Text = string.Empty;
                         tbSerial.Focus();
                     }
-                    else if (result == -6)
+                    else if (result == (int)Enumerators.RequestResult.NoConnection)
                     {
                         SystemSounds.Asterisk.Play();
                         MessageBox.Show("Нямате връзка с интернет!");
@@ -249,7 +249,7 @@ namespace TorlaNix.Pages
             LocationManager.Shelf = Constants.DefaultShelf;
             if (!R)
             {
-                return -6;
+                return (int)Enumerators.RequestResult.NoConnection;
             }
             else return int.Parse(json);
 
@@ -274,7 +274,7 @@ namespace TorlaNix.Pages
             bool R = WebAPI.SendNewQuanty(url, request, out jsonValue);
             if (!R)
             {
-                return -6;
+                return (int)Enumerators.RequestResult.NoConnection;
             }
             else return int.Parse(jsonValue);
         }
@@ -533,7 +533,7 @@ namespace TorlaNix.Pages
                     result = RemoveSerial(serialNo, LocationManager.LocationType, 0);
                 else
                     result = RemoveSerial(serialNo, LocationManager.LocationType, 1);
-                if (result == 0)
+                if (result == (int)Enumerators.RequestResult.Succes)
                 {
                     // Removals first cancel serials added on this screen, and only after that
                     // reduce the line quantity that came with the line.
@@ -542,7 +542,7 @@ namespace TorlaNix.Pages
                     else _lineItem.Quantity--;
                     LoadLineInfo();
                 }
-                else if (result == -6)
+                else if (result == (int)Enumerators.RequestResult.NoConnection)
                 {
                     SystemSounds.Asterisk.Play();
                     MessageBox.Show("Нямате връзка с интернет!");
