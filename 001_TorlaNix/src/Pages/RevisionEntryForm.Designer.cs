@@ -118,7 +118,7 @@ namespace TorlaNix.Pages
                         if (revCode.ToUpper().Equals(_list.ToArray()[DocIndex].RevisionNo.ToUpper()))
                         {
                             LoadedRevision.Revision = _list.ToArray()[DocIndex];
-                            LocationManager.LocationType = 0;
+                            LocationManager.LocationType = TargetLocation.Storehouse;
                             Switcher.Switch(10, this);
                         }
                         else
