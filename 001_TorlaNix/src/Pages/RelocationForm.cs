@@ -551,8 +551,6 @@ namespace TorlaNix.Pages
 
         protected virtual LocationResult CheckLocation(string itemCode)
         {
-            LocationResult _result = new LocationResult();
-
             string url = string.Format("{0}api/Relocation/CheckLocation?", WebAPI.UrlHost);
 
             LocationRequest input = new LocationRequest()
@@ -561,11 +559,7 @@ namespace TorlaNix.Pages
                 bgId = LocalData.BussinesGroup_Id
             };
 
-            LocationResult checkResult = WebAPI.CallForLocation(url, input);
-
-            _result = checkResult;
-
-            return _result;
+            return WebAPI.CallForLocation(url, input);
         }
 
         protected virtual void ShowItem(LocationResult item)

@@ -123,8 +123,7 @@ namespace TorlaNix.Pages
                         }
                         else
                         {
-                            int res = LoadHeaders();
-                            if (res == 0)
+                            if (LoadHeaders() == 0)
                             {
                                 pnRevisions.Visible = true;
                                 ShowDocumentInCatalog(_list.ToArray()[DocIndex]);
@@ -141,8 +140,7 @@ namespace TorlaNix.Pages
                     }
                     else
                     {
-                        int res = LoadHeaders();
-                        if (res == 0)
+                        if (LoadHeaders() == 0)
                         {
                             pnRevisions.Visible = true;
                             ShowDocumentInCatalog(_list.ToArray()[DocIndex]);

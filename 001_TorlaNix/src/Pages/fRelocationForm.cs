@@ -124,7 +124,6 @@ namespace TorlaNix.Pages
         
         virtual protected LocationResult CheckLocation(string itemCode, string fromShelf)
         {
-            var result = new LocationResult();
             var url = string.Format("{0}api/Relocation/CheckLocation?", WebAPI.UrlHost);
             var req = new LocationRequest
             {
@@ -132,8 +131,7 @@ namespace TorlaNix.Pages
                 bgId = LocalData.BussinesGroup_Id,
                 fromShelf = fromShelf
             };
-            result = WebAPI.CallForLocation(url, req);
-            return result;
+            return WebAPI.CallForLocation(url, req);
         }
         /// <summary>
         /// Извлича артикул по баркод
