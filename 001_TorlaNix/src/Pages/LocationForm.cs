@@ -22,13 +22,13 @@ namespace TorlaNix.Pages
             tbCode.Focus();
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
-            if (disposed && (components != null))
+            if (disposing && (components != null))
             {
                 components.Dispose();
             }
-            base.Dispose(disposed);
+            base.Dispose(disposing);
         }
 
         public void UtilizeState(System.Object parameter)
