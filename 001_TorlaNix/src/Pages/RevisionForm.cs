@@ -69,13 +69,13 @@ namespace TorlaNix.Pages
             ControlLoad();
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
-            if (disposed && (components != null))
+            if (disposing && (components != null))
             {
                 components.Dispose();
             }
-            base.Dispose(disposed);
+            base.Dispose(disposing);
         }
 
         /// <summary>
@@ -215,10 +215,10 @@ namespace TorlaNix.Pages
         }
 
         /// <summary>
-        /// Takes a docType alongside the barcode, so the same barcode can be searched under
-        /// different document types.
+        /// Takes isSelected alongside the barcode, so the same barcode can be searched in
+        /// different modes.
         /// </summary>
-        protected virtual void SearchLinesByBarcode(string specialBarcode, int docType)
+        protected virtual void SearchLinesByBarcode(string specialBarcode, int isSelected)
         {
             if (!string.IsNullOrEmpty(specialBarcode))
             {
@@ -227,14 +227,14 @@ namespace TorlaNix.Pages
                 try
                 {
                     Application.DoEvents();
-                    // docType is the search mode: 0 scanned, 1 typed (parts of a code match too),
+                    // isSelected is the search mode: 0 scanned, 1 typed (parts of a code match too),
                     // 2 picked from the list.
                     RevisionSearchRequest request = new RevisionSearchRequest()
                     {
                         RevisionId = LoadedRevision.Revision.Id,
                         bgID = LocalData.BussinesGroup_Id,
                         code = specialBarcode,
-                        Selected = docType
+                        Selected = isSelected
                     };
                     string url = string.Format("{0}api/Revision/SearchRevision?", WebAPI.UrlHost);
                     result = WebAPI.SearchRevision(url, request);
