@@ -437,9 +437,9 @@ namespace TorlaNix.Pages
 
                         // Only 0 counts as success. Any other result leaves every field as it is,
                         // so the worker can retry.
-                        int checkInput = LocationManager.Relocate(input);
+                        int result = LocationManager.Relocate(input);
 
-                        if (checkInput == 0)
+                        if (result == 0)
                         {
                             tbShelf.Text = string.Empty;
                             tbNewShelf.Text = string.Empty;
@@ -1052,10 +1052,10 @@ namespace TorlaNix.Pages
 
         protected virtual void lsbShelfsKeyDownEnter()
         {
-            string shelfId = (string)lsbShelfs.SelectedItem;
+            string selectedRow = (string)lsbShelfs.SelectedItem;
             // The row number is the text before the first '.'. A shelf code that contains a dot
             // does not upset this, because only the first dot is used.
-            int shelfIndex = int.Parse(shelfId.Substring(0, shelfId.IndexOf('.')));
+            int shelfIndex = int.Parse(selectedRow.Substring(0, selectedRow.IndexOf('.')));
 
             // The leading number in the selected row is 1-based, so the row "3. A12 / Брой:5"
             // reads index 2 of _locations. This only lines up while _locations holds the same
