@@ -127,9 +127,9 @@ namespace TorlaNix.Pages
             List<SerialNo> models = WebAPI.SerachSerials(url, request);
             // A null reply is treated as an empty list, so callers can iterate without a null
             // check.
-            List<SerialNo> _Serials = models ?? new List<SerialNo>();
+            List<SerialNo> serials = models ?? new List<SerialNo>();
             Loading.Close();
-            return _Serials;
+            return serials;
         }
 
         protected virtual void SendSerial()
@@ -242,12 +242,12 @@ namespace TorlaNix.Pages
             Loading.Start();
             Application.DoEvents();
             string json = string.Empty;
-            bool R = WebAPI.SendNewQuanty(url, request, out json);
+            bool sent = WebAPI.SendNewQuanty(url, request, out json);
             Loading.Close();
             // The shelf is reset whatever the outcome, so every serial on a shelved line needs a
             // fresh shelf scan.
             LocationManager.Shelf = Constants.DefaultShelf;
-            if (!R)
+            if (!sent)
             {
                 return (int)Enumerators.RequestResult.NoConnection;
             }
@@ -271,8 +271,8 @@ namespace TorlaNix.Pages
             request.UseShelf = useShelf;
             string jsonValue = string.Empty;
             string url = string.Format("{0}api/Document/DeleteTrackableDocumentLine?", WebAPI.UrlHost);
-            bool R = WebAPI.SendNewQuanty(url, request, out jsonValue);
-            if (!R)
+            bool sent = WebAPI.SendNewQuanty(url, request, out jsonValue);
+            if (!sent)
             {
                 return (int)Enumerators.RequestResult.NoConnection;
             }
