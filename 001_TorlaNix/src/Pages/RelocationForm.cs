@@ -30,8 +30,8 @@ namespace TorlaNix.Pages
 
         protected int _buttonListener = 0;
 
-        protected string _fromShelf = "DefaultShelf";
-        protected string _toShelf = "DefaultShelf";
+        protected string _fromShelf = Constants.DefaultShelf;
+        protected string _toShelf = Constants.DefaultShelf;
 
         protected List<TorlaNix.Models.ShelfItem> _locations;
 
@@ -99,7 +99,7 @@ namespace TorlaNix.Pages
                             // preset, the lookup runs straight away with that shelf.
                             if (_fullRelocation)
                             {
-                                if (_fromShelf == "DefaultShelf")
+                                if (_fromShelf == Constants.DefaultShelf)
                                 {
                                     // The result is fetched again when passed to ShowItem, so a
                                     // found item makes two server calls.
@@ -271,7 +271,7 @@ namespace TorlaNix.Pages
                         // The text "DefaultShelf" means no target shelf is preset. When one is
                         // preset it is filled in, and for a serial item the move is saved at once
                         // with quantity 1.
-                        if (_toShelf == "DefaultShelf")
+                        if (_toShelf == Constants.DefaultShelf)
                             tbNewShelf.Focus();
                         else
                         {
@@ -319,7 +319,7 @@ namespace TorlaNix.Pages
                             lblCurrentQuanty.Text = string.Format("Брой на артикул:{0:0}", onLoc);
 
                             LinePanel.Visible = true;
-                            if (_toShelf == "DefaultShelf")
+                            if (_toShelf == Constants.DefaultShelf)
                                 tbNewShelf.Focus();
                             else
                             {
@@ -437,9 +437,9 @@ namespace TorlaNix.Pages
 
                         // Only 0 counts as success. Any other result leaves every field as it is,
                         // so the worker can retry.
-                        int checkInput = LocationManager.Relocate(input);
+                        int result = LocationManager.Relocate(input);
 
-                        if (checkInput == 0)
+                        if (result == 0)
                         {
                             tbShelf.Text = string.Empty;
                             tbNewShelf.Text = string.Empty;
@@ -551,8 +551,6 @@ namespace TorlaNix.Pages
 
         protected virtual LocationResult CheckLocation(string itemCode)
         {
-            LocationResult _result = new LocationResult();
-
             string url = string.Format("{0}api/Relocation/CheckLocation?", WebAPI.UrlHost);
 
             LocationRequest input = new LocationRequest()
@@ -561,11 +559,7 @@ namespace TorlaNix.Pages
                 bgId = LocalData.BussinesGroup_Id
             };
 
-            LocationResult checkResult = WebAPI.CallForLocation(url, input);
-
-            _result = checkResult;
-
-            return _result;
+            return WebAPI.CallForLocation(url, input);
         }
 
         protected virtual void ShowItem(LocationResult item)
@@ -921,17 +915,17 @@ namespace TorlaNix.Pages
             // the target shelf. tbDefaultShelfKeyDownEnter writes into the matching field.
             if (_buttonListener == 2)
             {
-                if (_toShelf == "DefaultShelf")
+                if (_toShelf == Constants.DefaultShelf)
                     btnDefToShelf.BackColor = System.Drawing.Color.Salmon;
             }
 
             // A second press on a set preset clears it back to "DefaultShelf". A press while the
             // entry panel is open for the same preset closes the panel.
-            if (_fromShelf != "DefaultShelf")
+            if (_fromShelf != Constants.DefaultShelf)
             {
                 btnDefFromShelf.Text = "От рафт";
                 btnDefFromShelf.BackColor = System.Drawing.Color.Salmon;
-                _fromShelf = "DefaultShelf";
+                _fromShelf = Constants.DefaultShelf;
 
                 _buttonListener = 1;
                 tbBCode.Focus();
@@ -943,7 +937,7 @@ namespace TorlaNix.Pages
                     DefaultShelfPanel.Visible = false;
                     btnDefFromShelf.Text = "От рафт";
                     btnDefFromShelf.BackColor = System.Drawing.Color.Salmon;
-                    _fromShelf = "DefaultShelf";
+                    _fromShelf = Constants.DefaultShelf;
 
                     _buttonListener = 1;
                     tbBCode.Focus();
@@ -997,15 +991,15 @@ namespace TorlaNix.Pages
         {
             if (_buttonListener == 1)
             {
-                if (_fromShelf == "DefaultShelf")
+                if (_fromShelf == Constants.DefaultShelf)
                     btnDefFromShelf.BackColor = System.Drawing.Color.Salmon;
             }
 
-            if (_toShelf != "DefaultShelf")
+            if (_toShelf != Constants.DefaultShelf)
             {
                 btnDefToShelf.Text = "На рафт";
                 btnDefToShelf.BackColor = System.Drawing.Color.Salmon;
-                _toShelf = "DefaultShelf";
+                _toShelf = Constants.DefaultShelf;
 
                 _buttonListener = 2;
                 tbBCode.Focus();
@@ -1017,7 +1011,7 @@ namespace TorlaNix.Pages
                     DefaultShelfPanel.Visible = false;
                     btnDefToShelf.Text = "На рафт";
                     btnDefToShelf.BackColor = System.Drawing.Color.Salmon;
-                    _toShelf = "DefaultShelf";
+                    _toShelf = Constants.DefaultShelf;
 
                     _buttonListener = 2;
                     tbBCode.Focus();
@@ -1058,10 +1052,10 @@ namespace TorlaNix.Pages
 
         protected virtual void lsbShelfsKeyDownEnter()
         {
-            string shelfId = (string)lsbShelfs.SelectedItem;
+            string selectedRow = (string)lsbShelfs.SelectedItem;
             // The row number is the text before the first '.'. A shelf code that contains a dot
             // does not upset this, because only the first dot is used.
-            int shelfIndex = int.Parse(shelfId.Substring(0, shelfId.IndexOf('.')));
+            int shelfIndex = int.Parse(selectedRow.Substring(0, selectedRow.IndexOf('.')));
 
             // The leading number in the selected row is 1-based, so the row "3. A12 / Брой:5"
             // reads index 2 of _locations. This only lines up while _locations holds the same
@@ -1071,7 +1065,7 @@ namespace TorlaNix.Pages
             // The shelf label "Неподредени" is never sent as a shelf code. tbShelf is left empty
             // instead, so for an item with no serial TbShelfManipulating shows "Невалиден код на
             // рафт!" unless IsShefl was set by a '#' key earlier.
-            if (item.ShelfCode != "Неподредени")
+            if (item.ShelfCode != Constants.ItemsWithNoLocation)
                 tbShelf.Text = item.ShelfCode;
             else
                 tbShelf.Text = string.Empty;

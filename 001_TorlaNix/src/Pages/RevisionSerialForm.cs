@@ -127,9 +127,9 @@ namespace TorlaNix.Pages
             List<SerialNo> models = WebAPI.SerachSerials(url, request);
             // A null reply is treated as an empty list, so callers can iterate without a null
             // check.
-            List<SerialNo> _Serials = models ?? new List<SerialNo>();
+            List<SerialNo> serials = models ?? new List<SerialNo>();
             Loading.Close();
-            return _Serials;
+            return serials;
         }
 
         protected virtual void SendSerial()
@@ -142,7 +142,7 @@ namespace TorlaNix.Pages
                     int result;
                     // "DefaultShelf" marks that no shelf code was entered; a line that uses
                     // shelves is not sent without a real shelf code and falls through to result 3.
-                    if (_lineItem.UseShelfs && LocationManager.Shelf != "DefaultShelf")
+                    if (_lineItem.UseShelfs && LocationManager.Shelf != Constants.DefaultShelf)
                     {
                         result = AddSerialsToLine(serialNo, LocationManager.Shelf, 0);
                     }
@@ -158,7 +158,7 @@ namespace TorlaNix.Pages
                     }
                     // Result codes: 0 added, 1 serial not available, 2 already in the warehouse,
                     // -1 save error, -6 no connection; any other value shows nothing.
-                    if (result == 0)
+                    if (result == (int)Enumerators.RequestResult.Succes)
                     {
                         _current++;
                         _Serials.Add(new SerialNo()
@@ -181,7 +181,7 @@ namespace TorlaNix.Pages
                         tbSerial.Text = string.Empty;
                         tbSerial.Focus();
                     }
-                    else if (result == -6)
+                    else if (result == (int)Enumerators.RequestResult.NoConnection)
                     {
                         SystemSounds.Asterisk.Play();
                         MessageBox.Show("Нямате връзка с интернет!");
@@ -236,20 +236,20 @@ namespace TorlaNix.Pages
                 userId = LocalData.User_Id,
                 Serials = serial,
                 ItemTracking = true,
-                ShelfCode = shelfId == "DefaultShelf" ? null : shelfId
+                ShelfCode = shelfId == Constants.DefaultShelf ? null : shelfId
             };
             string url = string.Format("{0}api/Revision/AddRevisionLine?", WebAPI.UrlHost);
             Loading.Start();
             Application.DoEvents();
             string json = string.Empty;
-            bool R = WebAPI.SendNewQuanty(url, request, out json);
+            bool sent = WebAPI.SendNewQuanty(url, request, out json);
             Loading.Close();
             // The shelf is reset whatever the outcome, so every serial on a shelved line needs a
             // fresh shelf scan.
-            LocationManager.Shelf = "DefaultShelf";
-            if (!R)
+            LocationManager.Shelf = Constants.DefaultShelf;
+            if (!sent)
             {
-                return -6;
+                return (int)Enumerators.RequestResult.NoConnection;
             }
             else return int.Parse(json);
 
@@ -271,10 +271,10 @@ namespace TorlaNix.Pages
             request.UseShelf = useShelf;
             string jsonValue = string.Empty;
             string url = string.Format("{0}api/Document/DeleteTrackableDocumentLine?", WebAPI.UrlHost);
-            bool R = WebAPI.SendNewQuanty(url, request, out jsonValue);
-            if (!R)
+            bool sent = WebAPI.SendNewQuanty(url, request, out jsonValue);
+            if (!sent)
             {
-                return -6;
+                return (int)Enumerators.RequestResult.NoConnection;
             }
             else return int.Parse(jsonValue);
         }
@@ -533,7 +533,7 @@ namespace TorlaNix.Pages
                     result = RemoveSerial(serialNo, LocationManager.LocationType, 0);
                 else
                     result = RemoveSerial(serialNo, LocationManager.LocationType, 1);
-                if (result == 0)
+                if (result == (int)Enumerators.RequestResult.Succes)
                 {
                     // Removals first cancel serials added on this screen, and only after that
                     // reduce the line quantity that came with the line.
@@ -542,7 +542,7 @@ namespace TorlaNix.Pages
                     else _lineItem.Quantity--;
                     LoadLineInfo();
                 }
-                else if (result == -6)
+                else if (result == (int)Enumerators.RequestResult.NoConnection)
                 {
                     SystemSounds.Asterisk.Play();
                     MessageBox.Show("Нямате връзка с интернет!");
@@ -568,7 +568,7 @@ namespace TorlaNix.Pages
             // An empty shelf code is stored as "DefaultShelf", which SendSerial then rejects with
             // result 3 for shelved lines.
             if (string.IsNullOrEmpty(tbShelfId.Text))
-                LocationManager.Shelf = "DefaultShelf";
+                LocationManager.Shelf = Constants.DefaultShelf;
             else LocationManager.Shelf = tbShelfId.Text;
             SendSerial();
             tbShelfId.Text = "";

@@ -118,13 +118,12 @@ namespace TorlaNix.Pages
                         if (revCode.ToUpper().Equals(_list.ToArray()[DocIndex].RevisionNo.ToUpper()))
                         {
                             LoadedRevision.Revision = _list.ToArray()[DocIndex];
-                            LocationManager.LocationType = 0;
+                            LocationManager.LocationType = TargetLocation.Storehouse;
                             Switcher.Switch(10, this);
                         }
                         else
                         {
-                            int res = LoadHeaders();
-                            if (res == 0)
+                            if (LoadHeaders() == 0)
                             {
                                 pnRevisions.Visible = true;
                                 ShowDocumentInCatalog(_list.ToArray()[DocIndex]);
@@ -141,8 +140,7 @@ namespace TorlaNix.Pages
                     }
                     else
                     {
-                        int res = LoadHeaders();
-                        if (res == 0)
+                        if (LoadHeaders() == 0)
                         {
                             pnRevisions.Visible = true;
                             ShowDocumentInCatalog(_list.ToArray()[DocIndex]);
