@@ -80,17 +80,17 @@ namespace TorlaNix.Pages
                 _distributionList = new List<DistributionPurchResponse>();
 
                 var request = string.Format("{0}api/Master/GetItemsPurchaseDistribution?", WebAPI.UrlHost);
-                var d = new ItemDistributionRequest();
-                d.BussinesgroupId = LocalData.BussinesGroup_Id;
-                d.DocumentID = LoadedDocument.Document.HeaderId;
-                d.ItemId = itemId;
-                d.Quantity = quantity;
+                var distributionRequest = new ItemDistributionRequest();
+                distributionRequest.BussinesgroupId = LocalData.BussinesGroup_Id;
+                distributionRequest.DocumentID = LoadedDocument.Document.HeaderId;
+                distributionRequest.ItemId = itemId;
+                distributionRequest.Quantity = quantity;
 
                 // On a null or empty reply the list stays as the new empty list and -1 is
                 // returned. The finally block still closes the loading indicator.
-                var response1 = WebAPI.CallPurchItemDistribution(request, d);
-                if (response1 != null && response1.Count > 0)
-                    _distributionList = response1;
+                var response = WebAPI.CallPurchItemDistribution(request, distributionRequest);
+                if (response != null && response.Count > 0)
+                    _distributionList = response;
                 else
                     return -1;
             }
@@ -138,15 +138,15 @@ namespace TorlaNix.Pages
                     {
                      dl.ReceiverCode, docQty, dl.CollectedQuantity.ToString(),
                     };
-                    var item1 = new ListViewItem(items);
+                    var row = new ListViewItem(items);
 
                     // The two values are compared as text. A row turns green when nothing more is
                     // needed: 0 + 4 gives "4", which equals the collected "4".
                     if (docQty == dl.CollectedQuantity.ToString())
                     {
-                        item1.BackColor = Color.Green;
+                        row.BackColor = Color.Green;
                     }
-                    dgShelfs.Items.Add(item1);
+                    dgShelfs.Items.Add(row);
                 }
 
                 // This overwrites the receiver caption set above, so the header shows the article
@@ -205,7 +205,7 @@ namespace TorlaNix.Pages
         /// </summary>
         protected override void tbHiddenKeyDownEnter()
         {
-            DistributionPurchResponse d;
+            DistributionPurchResponse receiver;
             try
             {
                 // A leading '#' marks a receiver code, or a shelf when no receivers are shown,
@@ -222,11 +222,11 @@ namespace TorlaNix.Pages
                     // The '#' is stripped before the lookup, so ReceiverCode must match the rest
                     // of the text exactly.
                     tbHidden.Text = tbHidden.Text.Substring(1);
-                    d = _distributionList.FirstOrDefault(dl => dl.ReceiverCode == tbHidden.Text);
+                    receiver = _distributionList.FirstOrDefault(dl => dl.ReceiverCode == tbHidden.Text);
 
                     // An unknown code leaves DocIndex on the receiver chosen before.
-                    if (d != null)
-                        DocIndex = _distributionList.IndexOf(d);
+                    if (receiver != null)
+                        DocIndex = _distributionList.IndexOf(receiver);
                     if (_distributionList.Count >= DocIndex + 1)
                     {
                         LocatonChecked = false;
@@ -237,8 +237,8 @@ namespace TorlaNix.Pages
 
                     // A receiver can only be given up to its own NeededQuantity. A non-numeric
                     // quantity makes decimal.Parse throw, which ends in the catch.
-                    if (panelDistribution.Visible && d != null
-                        && decimal.Parse(tbDistQuantity.Text) <= d.NeededQuantity)
+                    if (panelDistribution.Visible && receiver != null
+                        && decimal.Parse(tbDistQuantity.Text) <= receiver.NeededQuantity)
                     {
                         // The running marked total grows before AddQty runs, so AddQty sees the
                         // new amount.
@@ -276,32 +276,32 @@ namespace TorlaNix.Pages
 
         public void ShowPicture()
         {
-            var t = 0L;
+            var tecDocNo = 0L;
             try
             {
                 // A missing or non-numeric number becomes 0, which leads to the invalid-number
                 // message instead of a request.
-                t = Int64.Parse(_item.ProducerTecDocNo);
+                tecDocNo = Int64.Parse(_item.ProducerTecDocNo);
             }
             catch (Exception e)
             {
-                t = 0;
+                tecDocNo = 0;
             }
-            if (t != 0)
+            if (tecDocNo != 0)
             {
                 var url =
-                    $"{WebAPI.UrlHost}api/Custom/GetItemPhoto?articleNo={_item.ItemId}&brandNo={t}";
+                    $"{WebAPI.UrlHost}api/Custom/GetItemPhoto?articleNo={_item.ItemId}&brandNo={tecDocNo}";
                 var response = WebAPI.Call(url);
 
                 if (response != null && response != "")
                 {
-                    var ph = new XmlDocument();
+                    var xmlDoc = new XmlDocument();
                     // With no resolver, external entities and DTDs in the service reply are not
                     // fetched.
-                    ph.XmlResolver = null;
-                    ph.LoadXml(response);
+                    xmlDoc.XmlResolver = null;
+                    xmlDoc.LoadXml(response);
 
-                    var nodeList = ph.DocumentElement.ChildNodes;
+                    var nodeList = xmlDoc.DocumentElement.ChildNodes;
                     string tecDocURL = null;
                     // Only the last child node's text is kept.
                     foreach (XmlNode node in nodeList)
@@ -344,11 +344,11 @@ namespace TorlaNix.Pages
 
                 if (response != null && response != "")
                 {
-                    var ph = new XmlDocument();
-                    ph.XmlResolver = null;
-                    ph.LoadXml(response);
+                    var xmlDoc = new XmlDocument();
+                    xmlDoc.XmlResolver = null;
+                    xmlDoc.LoadXml(response);
 
-                    var nodeList = ph.DocumentElement.ChildNodes;
+                    var nodeList = xmlDoc.DocumentElement.ChildNodes;
                     string success = null;
                     foreach (XmlNode node in nodeList)
                     {
