@@ -90,10 +90,7 @@ namespace TorlaNix.Forms
             // constructor to the caller.
             using (var httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
             {
-                Bitmap bmp;
-
-                bmp = new Bitmap(httpWebResponse.GetResponseStream());
-                this.pictureBox1.Image = bmp;
+                this.pictureBox1.Image = new Bitmap(httpWebResponse.GetResponseStream());
                 pictureBox1.Visible = true;
             }
         }

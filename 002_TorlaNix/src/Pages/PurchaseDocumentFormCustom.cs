@@ -443,8 +443,7 @@ namespace TorlaNix.Pages
             receipt.BussinessGroup = LocalData.BussinesGroup_Id;
             receipt.DocumentId = _documentId;
 
-            var res = WebAPI.CloseDocument(request, receipt);
-            return res;
+            return WebAPI.CloseDocument(request, receipt);
         }
         #endregion
 
