@@ -55,15 +55,15 @@ namespace TorlaNix.Pages
                 {
                     string url = string.Format("{0}api/Custom/GetItemPhoto?articleNo={1}&brandNo={2}", TorlaNix.Controlls.WebAPI.UrlHost, _item.ItemId, TecDocNo);
 
-                    string xmlPLU = TorlaNix.Controlls.WebAPI.Call(url);
-                    if (xmlPLU != null && xmlPLU != "")
+                    string response = TorlaNix.Controlls.WebAPI.Call(url);
+                    if (response != null && response != "")
                     {
 
                         System.Xml.XmlDocument xmldoc = new System.Xml.XmlDocument();
                         xmldoc.XmlResolver = null;
 
 
-                        xmldoc.LoadXml(xmlPLU);
+                        xmldoc.LoadXml(response);
                         System.Xml.XmlNodeList nodes = xmldoc.DocumentElement.ChildNodes;
                         string murl = null;
                         foreach (System.Xml.XmlNode item in nodes)

@@ -82,15 +82,15 @@ namespace TorlaNix.Pages
                 {
                     string url = String.Format("{0}api/Custom/GetItemPhoto?articleNo={1}&brandNo={2}", TorlaNix.Controlls.WebAPI.UrlHost, _item.ItemId, TecDocNo);
 
-                    string xmlPLU = WebAPI.Call(url);
-                    if (xmlPLU != null && xmlPLU != "")
+                    string response = WebAPI.Call(url);
+                    if (response != null && response != "")
                     {
 
                         XmlDocument xmldoc = new XmlDocument();
                         xmldoc.XmlResolver = null;
 
 
-                        xmldoc.LoadXml(xmlPLU);
+                        xmldoc.LoadXml(response);
                         XmlNodeList nodes = xmldoc.DocumentElement.ChildNodes;
                         string murl = null;
                         foreach (XmlNode item in nodes)

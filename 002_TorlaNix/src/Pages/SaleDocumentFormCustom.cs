@@ -54,9 +54,9 @@ namespace TorlaNix.Pages
                     
                         string url = String.Format("{0}api/Custom/GetItemPhoto?articleNo={1}&brandNo={2}", TorlaNix.Controlls.WebAPI.UrlHost, _item.ItemId,TecDocNo);
 
-                        string xmlPLU = WebAPI.Call(url);
+                        string response = WebAPI.Call(url);
                         // A null or empty reply from the service counts as no picture.
-                        if (xmlPLU != null && xmlPLU != "")
+                        if (response != null && response != "")
                         {
 
                             XmlDocument xmldoc = new XmlDocument();
@@ -65,7 +65,7 @@ namespace TorlaNix.Pages
                             xmldoc.XmlResolver = null;
 
 
-                            xmldoc.LoadXml(xmlPLU);
+                            xmldoc.LoadXml(response);
                             XmlNodeList nodes = xmldoc.DocumentElement.ChildNodes;
                             string murl = null;
                             // Each child of the root overwrites murl, so the last child's text
