@@ -100,14 +100,14 @@ namespace LanraNo.Pages
 
 		protected virtual void SendSerial() {
             // Counts characters of tbSerialD; this count is sent when tbSerialD is not empty.
-            int a=0;
+            int charCount=0;
            
             foreach (var Value in tbSerialD.Text)
             {
-                a++;
+                charCount++;
             }
 		
-		    (controller as SerialNumsController).SendSerial(tbSerial.Text, tbSerialD.Text.Length == 0 ? tbSerial.Text.TrimEnd('\n').Split('\n').Length : a, tbShelfId.Text.Trim(), tbQuantity.Text);
+		    (controller as SerialNumsController).SendSerial(tbSerial.Text, tbSerialD.Text.Length == 0 ? tbSerial.Text.TrimEnd('\n').Split('\n').Length : charCount, tbShelfId.Text.Trim(), tbQuantity.Text);
 
 			// The shelf box is locked after the first send, so later serials go to the same shelf.
 			if (!tbShelfId.Text.Contains("\n"))
@@ -126,8 +126,8 @@ namespace LanraNo.Pages
         /// <summary>
         /// decommisioned feture, allows worker to correctly identify location.
         /// </summary>
-        /// <param name="s">location id</param>
-        protected virtual void LoadExistingLocation(String s)
+        /// <param name="shelf">location id</param>
+        protected virtual void LoadExistingLocation(String shelf)
 		{
 		}
 
@@ -141,16 +141,16 @@ namespace LanraNo.Pages
             {
                 // Takes the last line; when the text ends with a newline that line is empty, so
                 // the one before it is used, e.g. "A\nB\n" gives "B".
-                string s = tbSerial.Text.Split('\n')[tbSerial.Text.Split('\n').Length - 1];
-                if (s == "")
+                string serial = tbSerial.Text.Split('\n')[tbSerial.Text.Split('\n').Length - 1];
+                if (serial == "")
                 {
                     if (tbSerial.Text.Split('\n').Length > 1)
-                        s = tbSerial.Text.Split('\n')[tbSerial.Text.Split('\n').Length - 2];
+                        serial = tbSerial.Text.Split('\n')[tbSerial.Text.Split('\n').Length - 2];
                     else
                         return;
                 }
                 // Logs the scanned serial before sending it.
-                new MonitoringManager("SerialNumsForm.tbSerialKeyDownEnter", "serialNum", s).insert();
+                new MonitoringManager("SerialNumsForm.tbSerialKeyDownEnter", "serialNum", serial).insert();
                 SendSerial();
             }
             else
@@ -196,7 +196,7 @@ namespace LanraNo.Pages
                 return;
 
             string prodTestStr = "PROD_HOST_PLACEHOLDER";
-            bool testOrProd = QueryManager.TestHost().ToString() == prodTestStr;
+            bool isProdHost = QueryManager.TestHost().ToString() == prodTestStr;
 
             DeletingRequest req = new DeletingRequest()
             {
@@ -204,7 +204,7 @@ namespace LanraNo.Pages
                 Serial = data[data.Length - 1],
                 ItemId = (controller as SerialNumsController).LoadedLineItem.ItemId,
                 BgID = LogedUser.BussinesGroup,
-                locatingType = testOrProd ? (Convert.ToInt32(SerialHelper.LocationType.VirtualLocation)) : 0,
+                locatingType = isProdHost ? (Convert.ToInt32(SerialHelper.LocationType.VirtualLocation)) : 0,
                 UseShelf = LoadedDocument.Document.DocumentHeader.UseShelf ? 1 : 0,
                 ShelfCode = tbShelfId.Text.Trim(),
             };
