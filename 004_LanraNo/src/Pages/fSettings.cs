@@ -54,7 +54,7 @@ namespace LanraNo.Pages
         {
             // Holds the last step reached and is logged at the end, even if an exception was
             // caught.
-            string az = "HDIL-0057 Loading the Setting Axis";
+            string lastStep = "HDIL-0057 Loading the Setting Axis";
             List<Models.Setings> set = new List<Models.Setings>();
             try
             {
@@ -62,15 +62,15 @@ namespace LanraNo.Pages
                 set = RigidSetings.FindAll();
                 if (set.Count > 0)
                 {
-                    az = "HDIL-0058 the Access Settings were found";
-                    az = "HDIL-0059 Try ToString";
+                    lastStep = "HDIL-0058 the Access Settings were found";
+                    lastStep = "HDIL-0059 Try ToString";
                     tbIp.Text = set[0].UpdaterAddress;
                     tbPrinterIp.Text = set[0].PrinterAddress;
                     tbWarehouse.Text = set[0].Warehouse;
                 }
                 if (set.Count == 0)
                 {
-                    az = "HDIL-0060 Nothing was added";
+                    lastStep = "HDIL-0060 Nothing was added";
                     Console.WriteLine("empty");
                 }
             }
@@ -96,7 +96,7 @@ namespace LanraNo.Pages
                 LogManager.getInstance().log(exp.Message + Environment.StackTrace);
             }
             
-            LogManager.getInstance().log(az + Environment.StackTrace);
+            LogManager.getInstance().log(lastStep + Environment.StackTrace);
             lbErrorDreport.Visible = true;
             // In storage WIFI 0 means checked; with no settings the box is unchecked.
             cbWifi.Checked = set.Count > 0 && set[0].WIFI == 0;
