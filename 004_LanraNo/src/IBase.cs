@@ -8,7 +8,7 @@ namespace LanraNo
 		/// <summary>
 		/// Switcher passes state here before a page is shown.
 		/// </summary>
-		void UtilizeState(Object p);
+		void UtilizeState(Object state);
 
 
 		void OnKeyDown(Object sender, KeyEventArgs arg);

@@ -34,13 +34,13 @@ namespace LanraNo
 		/// Same as Switch, but the page is given the caller's object instead of the main form's
 		/// state.
 		/// </summary>
-		public static void Switch(UserControl form, object p)
+		public static void Switch(UserControl form, object state)
 		{
 			if (Instances.MainForm.control.Controls.Count > 0)
 				Instances.MainForm.control.Controls.RemoveAt(0);
 			if (form is Page)
 			{
-				(form as Page).UtilizeState(p);
+				(form as Page).UtilizeState(state);
 			}
 			Instances.MainForm.control.Controls.Add(form);
 			form.Dock = DockStyle.Fill;

@@ -54,8 +54,8 @@ namespace LanraNo.Pages
 		/// <summary>
 		/// make copy of passed objects
 		/// </summary>
-		/// <param name="p"></param>
-		public void UtilizeState(Object p)
+		/// <param name="state"></param>
+		public void UtilizeState(Object state)
 		{
 		}
 
