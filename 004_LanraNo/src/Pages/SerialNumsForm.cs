@@ -195,8 +195,7 @@ namespace LanraNo.Pages
             if (data.Length == 0)
                 return;
 
-            string prodTestStr = "PROD_HOST_PLACEHOLDER";
-            bool isProdHost = QueryManager.TestHost().ToString() == prodTestStr;
+            bool isProdHost = QueryManager.TestHost().ToString() == "PROD_HOST_PLACEHOLDER";
 
             DeletingRequest req = new DeletingRequest()
             {

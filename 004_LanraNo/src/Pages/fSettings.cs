@@ -83,8 +83,7 @@ namespace LanraNo.Pages
                 // Shows the deployed version if network deployed; otherwise shows "Test".
                 if (ApplicationDeployment.IsNetworkDeployed)
                 {
-                    Version e = ApplicationDeployment.CurrentDeployment.CurrentVersion;
-                    tbVersion.Text = e.ToString();
+                    tbVersion.Text = ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
                 }
                 else
                 {
