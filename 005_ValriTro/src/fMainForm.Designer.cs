@@ -73,7 +73,7 @@ namespace ValriTro
             this.Name = "fMainForm";
             this.Text = "Сваляне на нова версия";
             this.Activated += new System.EventHandler(this.fMainForm_Activated);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.LoadingForm_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.fMainForm_Closing);
             this.ResumeLayout(false);
         }
         #endregion

@@ -190,7 +190,7 @@ namespace ValriTro
             pbCurrnetFile.Value = (int)e.CurrentProgressFileItem.Percentage;
         }
 
-        private void LoadingForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void fMainForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (pblUpdating && !pblSuccess)
             {
