@@ -27,7 +27,7 @@ namespace ValriTro
 
             int newWidth = Screen.PrimaryScreen.WorkingArea.Width - 20;
             //coeffitient
-            int newHeight = (int)(this.Height * (decimal)((decimal)newWidth /(decimal)this.Width));
+            int newHeight = (int)(this.Height * ((decimal)newWidth /(decimal)this.Width));
             this.Width = newWidth;
             this.Height = newHeight;
             this.Top = Screen.PrimaryScreen.WorkingArea.Height / 2 - this.Height / 2;
