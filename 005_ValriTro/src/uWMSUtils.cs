@@ -63,8 +63,7 @@ namespace ValriTro
 
             try
             {
-                bool ret = TerminateProcess(hProcess, 0);
-                if (!ret)
+                if (!TerminateProcess(hProcess, 0))
                     throw new Win32Exception(Marshal.GetLastWin32Error(), "TerminateProcess failed.");
             }
             finally
