@@ -55,11 +55,11 @@ namespace TorlaNix
             NavigateNew(new LoginForm(), null);
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
-            if (disposed && components != null)
+            if (disposing && components != null)
                 components.Dispose();
-            base.Dispose(disposed);
+            base.Dispose(disposing);
         }
 
         public bool isMinimizing()

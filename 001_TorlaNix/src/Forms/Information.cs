@@ -35,9 +35,9 @@ namespace TorlaNix.Forms
             ClientSize = new Size(300, 172);
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
-            base.Dispose(disposed);
+            base.Dispose(disposing);
         }
 
     }

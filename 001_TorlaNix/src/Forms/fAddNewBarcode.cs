@@ -65,9 +65,9 @@ namespace TorlaNix.Forms
             ActiveControl = edBarcode;
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
-            base.Dispose(disposed);
+            base.Dispose(disposing);
         }
 
     }

@@ -51,9 +51,9 @@ namespace TorlaNix.Forms
             Dispose();
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
-            base.Dispose(disposed);
+            base.Dispose(disposing);
         }
 
     }

@@ -25,9 +25,9 @@ namespace TorlaNix.Forms
             Size = new Size(315, 290);
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
-            base.Dispose(disposed);
+            base.Dispose(disposing);
         }
 
     }

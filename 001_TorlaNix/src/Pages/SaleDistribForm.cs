@@ -758,13 +758,13 @@ namespace TorlaNix.Pages
             tbDistQuantity.Focus();
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
-            if (disposed && (components != null))
+            if (disposing && (components != null))
             {
                 components.Dispose();
             }
-            base.Dispose(disposed);
+            base.Dispose(disposing);
         }
 
         #region Component Designer generated code

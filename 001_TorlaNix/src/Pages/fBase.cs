@@ -11,9 +11,9 @@ namespace TorlaNix.Pages
     [DesktopCompatible(true)]
     public class fBase : UserControl, IBase
     {
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {          
-            base.Dispose(disposed);
+            base.Dispose(disposing);
         }
 
         /// <summary>

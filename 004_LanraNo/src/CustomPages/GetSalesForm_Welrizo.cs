@@ -68,7 +68,7 @@ namespace LanraNo.CustomPages
         {
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
         }
     }

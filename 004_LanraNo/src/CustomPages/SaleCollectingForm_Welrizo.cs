@@ -77,7 +77,7 @@ namespace LanraNo.CustomPages
         {
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
         }
     }

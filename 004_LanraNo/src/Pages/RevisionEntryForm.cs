@@ -6,7 +6,7 @@ namespace LanraNo.Pages
         {
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
         }
 

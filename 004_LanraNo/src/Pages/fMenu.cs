@@ -37,7 +37,7 @@ namespace LanraNo.Pages
         {
         }
 
-        protected override void Dispose(bool disposed)
+        protected override void Dispose(bool disposing)
         {
         }
 
